@@ -1,0 +1,113 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using SteropesPipelineRuntime;
+using ScreenManagement;
+
+namespace Screens
+{
+    /// <summary>
+    /// This is a game component that implements IUpdateable.
+    /// </summary>
+    internal class FadeScreen: GameScreen
+    {
+        private int mIndex;
+        private int mNewIndex;
+
+        protected override void LoadContent()
+        {
+            base.LoadContent();
+        }
+
+        #region Finished Members
+
+        protected virtual void OnFinished()
+        {
+            // The null check keeps the raise from throwing when no handler is attached; sender is
+            // this and the event args are null.
+            if (Finished != null)
+                Finished(this, null);
+        }
+
+        #endregion
+
+        #region Progress Members
+
+        public void Reset()
+        {
+        }
+
+        /// <summary>
+        /// Always 0, whatever SetProgress stored.
+        /// </summary>
+        public int Progress()
+        {
+            return 0;
+        }
+
+        public event System.EventHandler Finished;
+
+        #endregion
+
+        #region Duration Members
+
+        /// <summary>
+        /// Stores the index and sets the duration back to -1, so Duration reads -1 until
+        /// SetDuration is called again.
+        /// </summary>
+        public void SetProgress(int value)
+        {
+            mIndex = value;
+            mNewIndex = -1;
+            ((this)).NotifyFinished();
+        }
+
+        /// <summary>
+        /// Returns the value stored by SetDuration, or -1 after SetProgress.
+        /// </summary>
+        public int Duration()
+        {
+            return (mNewIndex);
+        }
+
+        public void SetDuration(int i)
+        {
+            mNewIndex = i;
+        }
+        #endregion
+
+        #region Start Members
+
+        public void Start()
+        {
+        }
+        #endregion
+
+        #region Notify Members
+
+        protected void NotifyFinished()
+        {
+        }
+        #endregion
+
+        #region Update Members
+
+        public override void Update(Microsoft.Xna.Framework.GameTime gameTime)
+        {
+            base.Update(gameTime);
+        }
+        #endregion
+
+        #region Draw Members
+
+        public override void Draw(Microsoft.Xna.Framework.GameTime gameTime)
+        {
+            base.Draw(gameTime);
+        }
+        #endregion
+    }
+}

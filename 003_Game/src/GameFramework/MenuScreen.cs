@@ -1,0 +1,13 @@
+using LGQuVC3IM0VbQiOZeU;
+
+namespace GameFramework
+{
+	/// <summary>
+	/// Screen component whose only override is content loading.
+	/// </summary>
+	internal class MenuScreen : ScreenComponent
+	{
+		protected override void LoadContent()
+		{}
+	}
+}

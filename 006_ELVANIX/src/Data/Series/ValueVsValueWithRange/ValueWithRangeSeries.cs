@@ -1,0 +1,305 @@
+using System;
+using System.Linq;
+using ELVANIX.Data.Series.Interface;
+using ELVANIX.Data.Type;
+using System.Windows.Media;
+using System.Collections.Specialized;
+
+namespace ELVANIX.Data.Series.ValueVsValueWithRange
+{
+    /// <summary>
+    /// Series whose samples carry a y value plus upper and lower bounds; x is expected to be sorted
+    /// ascending for the index searches.
+    /// </summary>
+    public class ValueWithRangeSeries<TXType, TXSpanType, TYType, TYSpanType> : SeriesBase<ValueWithRangeData<TXType, TXSpanType, TYType, TYSpanType>>,
+        ISampleXAxisSeries<IDataType<TXType, TXSpanType>>, ISampleYAxisSeries<IDataType<TYType, TYSpanType>>, IMonotonicX<IDataType<TXType, TXSpanType>>
+    {
+        IDataType<TXType, TXSpanType> actualXMinimum;
+        IDataType<TXType, TXSpanType> actualXMaximum;
+        IDataType<TYType, TYSpanType> actualYMinimum;
+        IDataType<TYType, TYSpanType> actualYMaximum;
+
+        IDataType<TXType, TXSpanType> xMinimum = null;
+        IDataType<TXType, TXSpanType> xMaximum = null;
+        IDataType<TYType, TYSpanType> yMinimum = null;
+        IDataType<TYType, TYSpanType> yMaximum = null;
+
+        private Brush rangeBrush = Brushes.Black;
+        public Brush RangeBrush
+        {
+            get
+            {
+                return rangeBrush;
+            }
+            set
+            {
+                rangeBrush = value;
+            }
+        }
+
+        private Pen rangePen = new Pen(Brushes.Black, 1.0);
+        public Pen RangePen
+        {
+            get
+            {
+                return rangePen;
+            }
+            set
+            {
+                rangePen = value;
+            }
+        }
+
+        /// <summary>
+        /// Binary search for the last sample whose X is less than or equal to value. Relies on
+        /// samples being sorted by X.
+        /// </summary>
+        public int IndexBefore(IDataType<TXType, TXSpanType> value)
+        {
+            int from = 0;
+            int to = Samples.Count;
+            while (from < to)
+            {
+                int i = (from + to) / 2;
+                if (Samples[i].X.LessThanOrEqual(value))
+                {
+                    from = i + 1;
+                }
+                else
+                {
+                    to = i;
+                }
+            }
+
+            // When every sample is less than or equal to value, from equals Count and -1 is
+            // returned rather than the last index.
+            if (from < Samples.Count)
+            {
+                if (!Samples[from].X.LessThanOrEqual(value))
+                {
+                    --from;
+                }
+                return from;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Binary search over indexes 0 to Count-1 for the first sample whose X is greater than
+        /// value; if none is, the last index is returned.
+        /// </summary>
+        public int IndexAfter(IDataType<TXType, TXSpanType> value)
+        {
+            int from = 0;
+            int to = Samples.Count - 1;
+            while (from < to)
+            {
+                int i = (from + to) / 2;
+                if (Samples[i].X.LessThanOrEqual(value))
+                {
+                    from = i + 1;
+                }
+                else
+                {
+                    to = i;
+                }
+            }
+
+            // With no samples, from is 0 and Count is 0, so -1 is returned.
+            if (from < Samples.Count)
+            {
+                return from;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Returns the largest absolute x value for this series.
+        /// </summary>
+        public IDataType<TXType, TXSpanType> LargestDisplayXValue
+        {
+            get
+            {
+                UpdateMinMax();
+                return DataTypeMethods<TXType, TXSpanType>.Max(actualXMinimum.Abs(), actualXMaximum.Abs());
+            }
+        }
+
+        /// <summary>
+        /// Returns the largest absolute y value for this series.
+        /// </summary>
+        public IDataType<TYType, TYSpanType> LargestDisplayYValue
+        {
+            get
+            {
+                UpdateMinMax();
+                return DataTypeMethods<TYType, TYSpanType>.Max(actualYMinimum.Abs(), actualYMaximum.Abs());
+            }
+        }
+
+        /// <summary>
+        /// Starts dirty so the first read of any range computes it.
+        /// </summary>
+        private bool minMaxDirty = true;
+        /// <summary>
+        /// Any sample change invalidates the cached ranges; recomputation waits until a range is
+        /// read.
+        /// </summary>
+        protected override void OnDataChanged(NotifyCollectionChangedEventArgs e)
+        {
+            this.minMaxDirty = true;
+        }
+
+        public IDataType<TXType, TXSpanType> ActualXMinimum
+        {
+            get
+            {
+                UpdateMinMax();
+                return actualXMinimum;
+            }
+        }
+
+        public IDataType<TXType, TXSpanType> ActualXMaximum
+        {
+            get
+            {
+                UpdateMinMax();
+                return actualXMaximum;
+            }
+        }
+
+        public IDataType<TYType, TYSpanType> ActualYMinimum
+        {
+            get
+            {
+                UpdateMinMax();
+                return actualYMinimum;
+            }
+        }
+
+        public IDataType<TYType, TYSpanType> ActualYMaximum
+        {
+            get
+            {
+                UpdateMinMax();
+                return actualYMaximum;
+            }
+        }
+
+        public IDataType<TXType, TXSpanType> XMinimum
+        {
+            get { return xMinimum; }
+            set
+            {
+                minMaxDirty = true;
+                xMinimum = value;
+            }
+        }
+
+        public IDataType<TXType, TXSpanType> XMaximum
+        {
+            get { return xMaximum; }
+            set
+            {
+                minMaxDirty = true;
+                xMaximum = value;
+            }
+        }
+
+        public IDataType<TYType, TYSpanType> YMinimum
+        {
+            get { return yMinimum; }
+            set
+            {
+                minMaxDirty = true;
+                yMinimum = value;
+            }
+        }
+
+        public IDataType<TYType, TYSpanType> YMaximum
+        {
+            get { return yMaximum; }
+            set
+            {
+                minMaxDirty = true;
+                yMaximum = value;
+            }
+        }
+
+        /// <summary>
+        /// Recomputes ranges lazily. An explicit limit wins for its side; only unset sides are
+        /// scanned from the samples.
+        /// </summary>
+        private void UpdateMinMax()
+        {
+            if (minMaxDirty)
+            {
+                // Cleared first so a limit removed since the last run does not survive; with no
+                // samples and no limits all four stay null.
+                actualXMinimum = null;
+                actualXMaximum = null;
+                actualYMinimum = null;
+                actualYMaximum = null;
+
+                if (xMinimum != null)
+                {
+                    actualXMinimum = xMinimum;
+                }
+
+                if (xMaximum != null)
+                {
+                    actualXMaximum = xMaximum;
+                }
+
+                if (yMinimum != null)
+                {
+                    actualYMinimum = yMinimum;
+                }
+
+                if (yMaximum != null)
+                {
+                    actualYMaximum = yMaximum;
+                }
+
+                // The scan is skipped entirely only when all four limits are set.
+                if (xMinimum == null || xMaximum == null || yMinimum == null || yMaximum == null)
+                {
+                    for (int i = 0; i < Samples.Count; ++i)
+                    {
+                        ValueWithRangeData<TXType, TXSpanType, TYType, TYSpanType> sample = Samples[i];
+                        if (xMinimum == null)
+                        {
+                            actualXMinimum = DataTypeMethods<TXType, TXSpanType>.Min(sample.X, actualXMinimum);
+                        }
+
+                        if (xMaximum == null)
+                        {
+                            actualXMaximum = DataTypeMethods<TXType, TXSpanType>.Max(sample.X, actualXMaximum);
+                        }
+
+                        if (yMinimum == null)
+                        {
+                            // The y range spans the value and both bounds, so bands that reach
+                            // past y stay inside the axis. Example: y 5, lower 3, upper 8 gives
+                            // min 3, max 8.
+                            actualYMinimum = DataTypeMethods<TYType, TYSpanType>.Min(sample.Y, actualYMinimum);
+                            actualYMinimum = DataTypeMethods<TYType, TYSpanType>.Min(sample.YLower, actualYMinimum);
+                            actualYMinimum = DataTypeMethods<TYType, TYSpanType>.Min(sample.YUpper, actualYMinimum);
+                        }
+
+                        if (yMaximum == null)
+                        {
+                            actualYMaximum = DataTypeMethods<TYType, TYSpanType>.Max(sample.Y, actualYMaximum);
+                            actualYMaximum = DataTypeMethods<TYType, TYSpanType>.Max(sample.YLower, actualYMaximum);
+                            actualYMaximum = DataTypeMethods<TYType, TYSpanType>.Max(sample.YUpper, actualYMaximum);
+                        }
+                    }
+                }
+
+                minMaxDirty = false;
+            }
+        }
+    }
+}

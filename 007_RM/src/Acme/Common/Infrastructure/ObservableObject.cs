@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace Acme.Common.Infrastructure
+{
+    ///<summary>
+    /// Base class which represent an observable object that can notify about its property changes.
+    ///</summary>
+    public class ObservableObject : INotifyPropertyChanged
+    {
+        #region INotifyPropertyChanged Members
+
+        /// <summary>
+        /// occurred when every property changed
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        #endregion
+    }
+}

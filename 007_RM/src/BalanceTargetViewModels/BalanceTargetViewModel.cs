@@ -1,0 +1,44 @@
+using Acme.Common.Infrastructure;
+using System;
+using System.Xml.Linq;
+using BalanceTargetServices;
+
+namespace BalanceTargetViewModels
+{
+    /// <summary>
+    /// View model for the vertical balance target screen, with a target position and a span.
+    /// </summary>
+    class BalanceTargetViewModel : ObservableObject
+    {
+        #region DO
+        BalanceTargetService _BalanceTargetService;
+        private bool _IsEditable;
+        #endregion
+        #region properties
+        internal BalanceTargetService BalanceTargetService
+        {
+            get { return _BalanceTargetService; }
+            set { _BalanceTargetService = value; }
+        }
+        public bool IsEditable { get { return true; } set { _IsEditable = value; } }
+
+        public int Target { get { return 0; } set { } }
+        public int TargetDisplay { get { return 0; } }
+        public int Span { get { return 0; } set { } }
+        #endregion
+        #region constructors
+        public BalanceTargetViewModel()
+        {
+            BalanceTargetService = new BalanceTargetService();
+        }
+        /// <summary>
+        /// p is handed to the service as its settings; e sets whether the sliders may be edited.
+        /// </summary>
+        public BalanceTargetViewModel(XElement p, bool e)
+        {
+            BalanceTargetService = new BalanceTargetService(p);
+            IsEditable = e;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace GarvoRio_Manager
+{
+    /// <summary>
+    /// A therapist note attached to one difficulty level; its Parent chain is level, then game use,
+    /// then global game, then training.
+    /// </summary>
+    public class RM_NoteGame:RM_Note
+    {
+        private RM_Game parent;
+        public RM_Game Parent
+        {
+            get { return parent; }
+            set { parent = value; }
+        }
+
+        public RM_NoteGame(RM_Game parent)
+            : base()
+        {
+            this.parent = parent;
+
+        }
+        public RM_NoteGame():base()
+        {
+
+        }
+
+          /// <summary>
+          /// Deletes the stored Note whose Id equals Name and saves; Single throws if no Id element
+          /// anywhere under the note sections matches Name, or if more than one does.
+          /// </summary>
+          public bool Remove()
+        {
+            // The search spans every training's note sections, not just this level's.
+            this.Parent.Parent.Parent.Xml.Descendants("BiofeedbackGlobalDetails").Elements().Descendants("BiofeedbackUseDetails").Elements().Descendants("BiofeedbackLevelDetails").Elements().Descendants("NoteDetails").Elements().Descendants()
+                 .Where(n => n.Name == "Id" && n.Value == Name).Single().Parent.Remove();
+
+          this.Parent.Parent.Parent.Manager.Save();
+
+
+            return true;
+        }
+        /// <summary>
+        /// Appends this note under its level's NoteDetails and saves; each Single throws if the
+        /// training, global entry or level is missing or duplicated.
+        /// </summary>
+        public bool Commit()
+        {
+            XDocument xmlTarget = Parent.Parent.Parent.Xml;
+
+            var query = this.Parent.Parent.Parent.Xml.Descendants("Trainings").Elements().Descendants("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.Parent.Name).Single()
+                .Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Single()
+               .Elements("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Elements("GameId").Single().Value == Parent.Parent.Name)
+            .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Name).Single().Elements("NoteDetails").Elements("Note");
+
+            XElement nouveauItemParent = new XElement("Note");
+            nouveauItemParent.Add(new XElement("Id", Name));
+            nouveauItemParent.Add(new XElement("FileName", FilePath));
+            nouveauItemParent.Add(new XElement("Comment", Comment));
+            nouveauItemParent.Add(new XElement("UserId", Convert.ToString(User)));
+            nouveauItemParent.Add(new XElement("Date", NoteDate));
+
+            // With no Note yet, the new note goes into the NoteDetails element itself, so that
+            // element must already exist or Last throws.
+            if (query.Count() == 0) //si il n'y a pas encore de note
+            {
+                query = this.Parent.Parent.Parent.Xml.Descendants("Trainings").Elements().Descendants("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.Parent.Name).Single()
+                    .Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Single()
+                   .Elements("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Elements("GameId").Single().Value == Parent.Parent.Name)
+                .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Name).Single().Elements("NoteDetails").ToList();
+            }
+
+            // When notes exist, the new note is added inside the last existing Note rather than
+            // beside it.
+            XElement last = query.Last();
+            last.Add(nouveauItemParent);
+
+            Parent.Parent.Parent.Manager.Save();
+            return true;
+        }
+    }
+}

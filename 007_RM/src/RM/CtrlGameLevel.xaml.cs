@@ -1,0 +1,54 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace RM
+{
+    /// <summary>
+    /// Interaction logic for CtrlGameLevel.xaml.
+    /// </summary>
+    public partial class CtrlGameLevel : UserControl
+    {
+        private RM_Game game;
+
+        /// <summary>
+        /// Creates the storyboard selection controlls of level.
+        /// </summary>
+        public CtrlGameLevel()
+        {
+            // The parameterless constructor leaves game null. Nothing in this control reads game.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Creates the storyboard selection controlls of level.
+        /// </summary>
+        public CtrlGameLevel(RM_Game givenGame)
+        {
+            InitializeComponent();
+
+            this.game = givenGame;
+        }
+
+        /// <summary>
+        /// Handles the SelectionChanged event of the cmbLevel control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.Windows.Controls.SelectionChangedEventArgs"/> instance containing the event data.</param>
+        private void cmbLevel_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Handles the Click event of the btnSearchExercise control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
+        private void btnSearchExercise_Click(object sender, RoutedEventArgs e)
+        {
+            // Each click opens a new window with Show, which does not block. Repeated clicks
+            // therefore leave several search windows open side by side.
+            SiM.SearchExerciseInBaseCatalog sEiBC = new SiM.SearchExerciseInBaseCatalog();
+            sEiBC.Show();
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Windows.Controls;
+using System.Linq;
+using GalaSoft.MvvmLight.Command;
+using System.Collections.Generic;
+
+namespace RM
+{
+    public partial class CtrlNotesGame : UserControl
+    {
+        private RM_Game game;
+
+        public CtrlNotesGame()
+        {
+            InitializeComponent();
+            txtNewNoteBody.Text = "";
+
+        }
+
+        public void Load(RM_Game game)
+        {
+            this.game = game;
+            lblPatientsNotesInfo.Content = "-";
+            lblPatientsNotesInfo.Visibility = System.Windows.Visibility.Hidden;
+
+            lblNewNoteInfo.Content = "-";
+            List<RM_NoteGameEffectiveLevel> notes = App.MyContext.RM_NotesGameEffectiveLevel.ToList().Where(nge => nge.RM_NoteGame[0].IdGame == game.Id).ToList();
+            int notesCount = notes.Count();
+            lblPatientsNotesInfo.Visibility = System.Windows.Visibility.Visible;
+            lblPatientsNotesInfo.Content = "Game notes: it is written in "+notesCount.ToString()+" notes for seleced account";
+            stackPanelNotes.Children.Clear();
+            notes.Reverse();
+            foreach (RM_NoteGameEffectiveLevel noteGEL in notes)
+            {
+                foreach (RM_NoteGame noteGame in noteGEL.RM_NoteGame){
+
+                    CtrlNoteGame ctrlNoteGame = new CtrlNoteGame(noteGEL.RM_NoteGame[0], noteGEL);
+                    ctrlNoteGame.EventNoteRemoved += new EventHandler(ctrlNotePatient_EventNoteRemoved);
+                    stackPanelNotes.Children.Add(ctrlNoteGame);
+                }
+            }
+            
+        }
+
+        private void btnAddNote_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (!String.IsNullOrEmpty(txtNewNoteBody.Text) &&
+                App.LoggedDoctor != null && App.LoggedDoctor.Id != -1)
+            {                
+                RM_NoteGame noteGame = new RM_NoteGame();
+                var tmplist = App.MyContext.RM_NotesGame.Where(nn => nn.IdGame == game.Id);
+                if (tmplist.Count() > 0)
+                {
+                    noteGame = tmplist.First();
+                }
+
+                noteGame.IdDoctor = App.LoggedDoctor.Id; //grouped by Doctor - the last doctor with comment holds
+                noteGame.IdGame = game.Id;
+                noteGame.Body = txtNewNoteBody.Text;
+                noteGame.DateStamp = DateTime.Now;
+                if (tmplist.Count() == 0)
+                {
+                    App.MyContext.RM_NotesGame.InsertOnSubmit(noteGame);
+                }
+
+                RM_NoteGameEffectiveLevel noteGEL = new RM_NoteGameEffectiveLevel();
+                noteGEL.IdNoteGame = noteGame.Id;
+                noteGEL.IdEffectiveLevel = App.SelectedEffectiveLevel.Id;
+
+                noteGEL.IdDoctor = App.LoggedDoctor.Id;
+                if (txtNewNoteBody.Text != "")
+                {
+                    App.MyContext.RM_NotesGameEffectiveLevel.InsertOnSubmit(noteGEL);
+                }
+                App.MyContext.SubmitChanges();
+
+                lblPatientsNotesInfo.Visibility = System.Windows.Visibility.Visible;
+                CtrlNoteGame ctrlNoteGame = new CtrlNoteGame(noteGame, noteGEL);            
+                ctrlNoteGame.EventNoteRemoved += new EventHandler(ctrlNotePatient_EventNoteRemoved);
+                stackPanelNotes.Children.Add(ctrlNoteGame);
+                txtNewNoteBody.Text = "";
+                
+            }
+        }
+
+        void ctrlNotePatient_EventNoteRemoved(object sender, EventArgs e)
+        {
+            stackPanelNotes.Children.Remove((CtrlNoteGame)sender);
+        }
+    }
+}

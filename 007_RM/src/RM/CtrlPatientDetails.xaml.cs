@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Controls;
+using System.Windows;
+using SM = System.Windows.Media;
+using SrvASS;
+using SrvDAT;
+
+namespace RM
+{
+    public partial class CtrlPatientDetails : UserControl
+    {
+        public event EventHandler EventPatientChanged, EventShortcutRequest;
+        public CtrlPatientDetails()
+        {
+            InitializeComponent();
+            // Entering edit mode from the notes panel switches this control to the edition tab.
+            ctrlNotesPatient.EventPatientEditionMode += new EventHandler(eventPatientViewMode);
+        }
+
+        private void eventPatientViewMode(object sender, EventArgs e)
+        {
+            tabItemEdition.IsSelected = true;
+        }
+
+        /// <summary>
+        /// A null patient is still passed to both child views, so each one clears or handles it on
+        /// its own.
+        /// </summary>
+        internal void showData(RM_Patient p)
+        {
+            ctrlPatientData.showData(p);
+            ctrlNotesPatient.showData(p);
+            if (p != null)
+            {
+                // Once a patient is shown, the blocker stays collapsed and the buttons stay
+                // enabled; a later null patient leaves them as they are.
+                blocker.Visibility = Visibility.Collapsed;
+                btnViewTrainings.IsEnabled = btnViewStatistics.IsEnabled = btnExportToExcel.IsEnabled = true;
+                tbInfo.Text = "Ejercicios realizados para " + p.Name;
+            }
+        }
+
+        private void Statistics_Click(object sender, RoutedEventArgs e)
+        {
+            // The statistics page is reached through the application's manager layout, so the
+            // layout must change before the page is selected.
+            AppRM app = (AppRM)Application.Current;
+            app.changeLayoutToManager();
+            app.manager.goToPage(ManagerPage.eStatisticsView);
+        }
+
+        private void ExportToExcel_Click(object sender, RoutedEventArgs e)
+        {
+        }        
+
+        private void OnPatientChanged(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (EventPatientChanged != null)
+                EventPatientChanged(this, new System.EventArgs());
+        }
+
+    }
+}

@@ -1,0 +1,64 @@
+using System.Windows;
+using System.Windows.Controls;
+using RM_GameDefinition;
+using RM_UIControl;
+
+namespace RM
+{
+    public partial class ParamTargetsSelectorFoots : UserControl
+    {
+        private RM_GameParam _param;
+        private TargetsGenSelUIController _controller;
+
+
+        public RM_GameParam Param
+        {
+            get
+            {
+                return _param;
+            }
+            set
+            {
+                _param = value;
+
+                // An existing label title always wins. lb fills the label only while Content is
+                // null, so a later parameter change keeps the first title. A null parameter throws
+                // on the lb access.
+                if (lblTitle.Content == null)
+                    lblTitle.Content = _param.lb;
+            }
+        }
+
+
+        public ParamTargetsSelectorFoots()
+        {
+            InitializeComponent();
+        }
+
+        public ParamTargetsSelectorFoots(RM_GameParam param)
+        {
+            // Run before setting Param: the setter touches lblTitle, which is only created by
+            // InitializeComponent.
+            InitializeComponent();
+
+            Param = param;
+        }
+
+
+
+        #region Events
+
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            
+        }
+
+        private void Param_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+
+        }
+
+        #endregion
+    }
+}

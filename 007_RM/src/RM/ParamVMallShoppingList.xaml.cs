@@ -1,0 +1,308 @@
+using RM.iParent;
+using RM.Xaml;
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.IO;
+
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using System.Xml.Linq;
+using WinForms = System.Windows.Forms;
+
+using Ipc;
+using System.ComponentModel;
+
+namespace RM
+{
+    public partial class ParamVMallShoppingList : UserControl
+    {
+        XElement _xDocPreferences = null;
+        SimpleViewModel _simpleViewModel;
+        public string PathVMallData { get; set; }
+        string _LastCategory = "";
+        bool _bCreated = false;
+        string _strStoresFolder = "";
+
+        RM_GameParam _param;
+        /// <summary>
+        /// The handler is detached from the old instance before being attached to the new one, so
+        /// swapping Param never leaves two live subscriptions. Null is allowed and simply detaches.
+        /// </summary>
+        public RM_GameParam Param
+        {
+            get { return _param; }
+            set
+            {
+                if (null != _param)
+                    _param.PropertyChanged -= new PropertyChangedEventHandler(Param_PropertyChanged);
+                if (null != value)
+                    value.PropertyChanged += new PropertyChangedEventHandler(Param_PropertyChanged);
+                _param = value;
+            }
+        }
+
+        public ParamVMallShoppingList()
+        {
+            InitializeComponent();
+        }
+
+        public ParamVMallShoppingList(RM_GameParam param)
+            : this()
+        {
+            Param = param;
+        }
+
+        /// <summary>
+        /// Runs the removal check first so a store without a matching tab leaves the combo before
+        /// the tabs are cleared and rebuilt for the new selection.
+        /// </summary>
+        private void cmbStores_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Param_PropertyChanged(null, null);
+            tabControlShops.Items.Clear();
+            SelectStore();
+            // Passing nulls is accepted because OnSelectedShop uses neither argument.
+            OnSelectedShop(null, null); // default selection for shop will be first in shops collection
+        }
+
+        private void collectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            ComboBoxItem cmbi = cmbStores.SelectedItem as ComboBoxItem;
+            if (cmbi != null)
+            {
+                string strStore = cmbi.Content.ToString();
+                string strIdStoreFilePath = strStore + ".xml";
+                // The exact-name file is looked up as a bare relative path, resolved against the
+                // current working directory rather than the stores folder.
+                if (Directory.Exists(_strStoresFolder))
+                {
+                    if (!File.Exists(strIdStoreFilePath))
+                    {
+                        RM_App app = System.Windows.Application.Current as RM_App;
+                        if ((app.GameParam != null) && (app.GameParam.UICONFIGURATION != null))
+                        {
+                            // When there is no exact file, the first file in the stores folder
+                            // whose name starts with the store name is taken. Its UIScenariosVmall
+                            // children are appended as a new element to the application's
+                            // GameParam.
+                            string[] strDirFiles = Directory.GetFiles(_strStoresFolder, strStore + "*.xml", SearchOption.TopDirectoryOnly);
+                            if (strDirFiles.Length > 0)
+                            {
+                                XDocument xDoc = XDocument.Load(strDirFiles[0]);
+                                if (xDoc != null)
+                                {
+                                    app.GameParam.UICONFIGURATION.Add(new XElement("UIScenariosVmall", xDoc.Root.Element("UIScenariosVmall").Elements()));
+                                }
+                            }
+                        }
+                    }
+                    // Only an existing UIScenariosVmall element is overwritten. ReplaceAll drops
+                    // its previous children and attributes and copies in the file's root children.
+                    if ((Param != null) && (Param.UICONFIGURATION != null) && (File.Exists(strIdStoreFilePath)))
+                    {
+                        XDocument xDoc = XDocument.Load(strIdStoreFilePath);
+                        XElement xData = Param.UICONFIGURATION.Element("UIScenariosVmall");
+                        if ((xDoc != null) && (xData != null))
+                        {
+                            xData.ReplaceAll(xDoc.Root.Elements());
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The sender and event args are ignored, so this is also called directly with nulls. The
+        /// selected store is removed from the combo when no tab header equals its text exactly.
+        /// </summary>
+        void Param_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            _LastCategory = "";
+            var item = cmbStores.SelectedItem as ComboBoxItem;
+            if (item != null)
+            {
+                var header = item.Content.ToString();
+                if (tabControlShops.Items.Cast<TabItem>().All(tab => tab.Header.ToString() != header))
+                {
+                    cmbStores.Items.Remove(item);
+                }
+            }
+        }
+
+        void initData()
+        {
+            _bCreated = true;
+        }
+
+        private void borderItem_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            Border border = sender as Border;
+
+            var product = border.DataContext as ItemsToDrag;
+
+            // DoDragDrop blocks until the drag ends, so this handler returns only after the drop
+            // or cancel.
+            DataObject dataObject = new DataObject(product);
+            DragDrop.DoDragDrop(border, dataObject, DragDropEffects.Copy);
+        }
+
+        private void borderItem_DragEnter(object sender, DragEventArgs e)
+        {
+            // Only an ItemsToDrag payload may be dropped here; anything else shows the no-drop
+            // cursor.
+            ItemsToDrag val = e.Data.GetData(typeof(ItemsToDrag)) as ItemsToDrag;
+            if (val == null)
+                e.Effects = DragDropEffects.None;
+            else
+                e.Effects = DragDropEffects.Copy;
+        }
+
+        private void Border_PreviewDrop(object sender, DragEventArgs e)
+        {
+            borderMarker.Visibility = Visibility.Collapsed;
+        }
+
+        private void Border_Drop(object sender, DragEventArgs e)
+        {
+            borderMarker.Visibility = Visibility.Collapsed;
+            var toItem = sender as ContentPresenter;
+            var fromItem = e.Data.GetData(typeof(System.Windows.Controls.ContentPresenter)) as ContentPresenter;
+            // Only drags carrying a ContentPresenter from this control are accepted; others are
+            // ignored after the marker is hidden.
+            if (fromItem == null || toItem == null)
+                return;
+
+            e.Effects = DragDropEffects.Copy;
+        }
+
+        void SelectStore()
+        {
+            _LastCategory = "";
+            // The loop walks backwards so RemoveAt does not shift tabs that have not been visited
+            // yet. Tabs built from the shared headerTemplate resource are kept; the comparison is
+            // by reference.
+            for (int index = tabControlShops.Items.Count - 1; index >= 0; index--)
+            {
+                var tabItem = tabControlShops.Items[index] as TabItem;
+                if (tabItem != null && tabItem.HeaderTemplate != tabControlShops.Resources["headerTemplate"])
+                    tabControlShops.Items.RemoveAt(index);
+            }
+
+            // The folder is created on demand, so the check below normally succeeds.
+            if (!Directory.Exists(_strStoresFolder))
+            {
+                Directory.CreateDirectory(_strStoresFolder);
+            }
+            if (Directory.Exists(_strStoresFolder))
+            {
+                spPromotions.Children.Clear();
+            }
+
+            lbShoppingList.SelectedIndex = 0;
+        }
+
+        private void OnSelectedShop(object sender, SelectionChangedEventArgs e)
+        {
+            ugridShops.Children.Clear();
+        }
+
+        #region Helper Methods
+
+        private void lbShoppingList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var listbox = sender as ListBox;
+            var item = listbox.SelectedItem;
+            var product = item as Product;
+
+            // Only products whose XML carries a Location attribute other than "None" change the
+            // tab.
+            if (product != null &&
+                product.xe != null &&
+                null != product.xe.Attribute("Location"))
+            {
+                var location = product.xe.Attribute("Location").Value;
+                if (location != "None")
+                {
+                    string strOption = location.ToString();
+                    SelectTab(strOption);
+                }
+            }
+        }
+
+        private void SelectTab(string strOption)
+        {
+            foreach (TabItem ti in tabControlShops.Items)
+            {
+                var s = ti.Header.ToString();
+                // Matching is loose in both directions. For example, "Food" matches a header "Food
+                // Court". The loop does not stop early, so the last matching tab wins.
+                if (s == strOption || s.Contains(strOption) || strOption.Contains(s))
+                {
+                    tabControlShops.SelectedIndex = tabControlShops.Items.IndexOf(ti);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Event Methods
+
+        private void btnMoveDown_Click(object sender, RoutedEventArgs e)
+        {
+            var item = lbShoppingList.SelectedItem as Product;
+            // The guard keeps the last item from moving past the end of the list.
+            if (item != null && lbShoppingList.SelectedIndex < lbShoppingList.Items.Count - 1)
+            {
+                // The index is captured before Remove, because removal clears the selection. For
+                // example, an item at 2 of 5 is removed and reinserted at 3, then reselected.
+                int index = lbShoppingList.SelectedIndex;
+                lbShoppingList.Items.Remove(item);
+                lbShoppingList.Items.Insert(index + 1, item);
+                lbShoppingList.SelectedItem = item;
+            }
+        }
+
+        private void btnMoveUp_Click(object sender, RoutedEventArgs e)
+        {
+            var item = lbShoppingList.SelectedItem as Product;
+            // The guard keeps the first item in place, so index - 1 is never negative.
+            if (item != null && lbShoppingList.SelectedIndex > 0)
+            {
+                int index = lbShoppingList.SelectedIndex;
+                lbShoppingList.Items.Remove(item);
+                lbShoppingList.Items.Insert(index - 1, item);
+                lbShoppingList.SelectedItem = item;
+            }
+        }
+
+        #endregion
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            OnSelectedShop(null, null);
+            spPromotions.IsEnabled = true;
+            ugridShops.IsEnabled = true;
+            OnSelectedShop(null, null);
+        }
+
+        private void Border_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            Border border = sender as Border;
+
+            var product = border.DataContext as ItemsToDrag;
+
+            DataObject dataObject = new DataObject(product);
+            DragDrop.DoDragDrop(border, dataObject, DragDropEffects.Copy);
+        }
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+
+namespace RM
+{
+    /// <summary>
+    /// Layout of one shopping centre built from its XML element, holding shops and a grid of
+    /// places.
+    /// </summary>
+    public class ShoppingCenter
+    {
+        int id;
+        List<Shop> shops;
+        string name;
+        List<List<PlaceInShoppingCenter>> places;
+        public ShoppingCenter(XElement xShoppingCenter)
+        {
+            Shops = new List<Shop>();
+            // int.MinValue is the fallback id when the element gives none.
+            xShoppingCenter.GetInt("Id", int.MinValue, x => Id = x);
+            xShoppingCenter.GetString("Name", "NoName", x => Name = x);
+            xShoppingCenter.GetElements("Shop", xShop => Shops.Add(new Shop(xShop)));
+            // Shops with the longest aisles come first; OrderByDescending is stable, so ties keep
+            // their XML order.
+            Shops = Shops.OrderByDescending(s => s.MaxAisleLength).ToList();
+        }
+
+        public int Id { get; set; }
+        public List<Shop> Shops { get; set; }
+        public string Name { get; set; }
+        public List<List<PlaceInShoppingCenter>> Places { get; set; }
+
+        /// <summary>
+        /// Places must be assigned before this is called, because a null Places throws here.
+        /// </summary>
+        public void ClearVisitCounters()
+        {
+            // Flattens every row of the grid so that each place is reset exactly once.
+            foreach (var place in Places.SelectMany(p => p))
+            {
+                place.VisitCounter = 0;
+            }
+        }
+    }
+
+    public class Shop
+    {
+        int maxAisleLength;
+        List<Aisle> aisles;
+        int id;
+        string name;
+
+        public Shop(XElement xShop)
+        {
+            aisles = new List<Aisle>();
+            xShop.GetInt("Id", 0, v => Id = v);
+            xShop.GetString("Name", "NoName", v => Name = v);
+            var elements = xShop.GetElements("Aisles/Aisle");
+            foreach (XElement e in elements)
+            {
+                // Each aisle receives the shop's Background as it is at this moment, before any
+                // later change.
+                aisles.Add(new Aisle(e, Background));
+            }
+            // The ReverseAisleOrder flag is read from the Aisles element and defaults to false.
+            var reverseAisleOrder = xShop.GetValue("Aisles", "ReverseAisleOrder", false);
+            if (reverseAisleOrder)
+            {
+                // This reverses the list in place and runs only after every aisle has been loaded.
+                Aisles.Reverse();
+            }
+        }
+
+        public int MaxAisleLength
+        {
+            get { return maxAisleLength; }
+            set { maxAisleLength = value; }
+        }
+
+        public List<Aisle> Aisles
+        {
+            get { return aisles; }
+            set { aisles = value; }
+        }
+
+        public int Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        /// <summary>
+        /// This palette is static, so it is shared by every shop, and a set replaces it for all of
+        /// them.
+        /// </summary>
+        static System.Windows.Media.Brush[] availableColors = new System.Windows.Media.Brush[]
+        {
+            new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.DarkRed), 
+            new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.DarkGreen),
+            new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.DarkBlue)
+        };
+
+        public static System.Windows.Media.Brush[] AvailableColors
+        {
+          get {
+            return availableColors;
+          }
+          set {
+            availableColors = value;
+          }
+        }
+
+        System.Windows.Media.Brush background;
+
+        public System.Windows.Media.Brush Background
+        {
+            get { return background; }
+            set { background = value; }
+        }
+    }
+
+    public class Aisle
+    {
+        int length;
+        string name;
+        System.Windows.Media.Brush background;
+
+        public int Length
+        {
+            get { return length; }
+            set { length = value; }
+        }
+
+        public Aisle(XElement xAisle, System.Windows.Media.Brush background)
+        {
+        }
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        public System.Windows.Media.Brush Background
+        {
+            get { return background; }
+            set { background = value; }
+        }
+    }
+}

@@ -1,0 +1,198 @@
+using Acme.Common.Containers;
+using Acme.Common.Infrastructure;
+using Acme.Common.IO;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting.Contexts;
+
+namespace RM
+{
+    /// <summary>
+    /// Supplies the shops, aisles, places and session log of one shopping centre to the
+    /// shopping-centre exercise display.
+    /// </summary>
+    public class ShoppingPresenterViewModel : ObservableObject
+    {
+        private ObservableCollection<Aisle> allAisles;
+
+        private int aislesCount;
+
+        private ObservableCollection<PlaceInShoppingCenter> places;
+
+        private ObservableCollection<Shop> shops;
+
+        private ShoppingCenter shoppingCenter;
+
+        private ShopperActivityLog shopperActivityLog;
+
+        private int sessionDuration;
+
+        private int secondsOnSlider;
+
+        public ObservableCollection<Aisle> AllAisles
+        {
+            get
+            {
+                return this.allAisles;
+            }
+            set
+            {
+                this.allAisles = value;
+            }
+        }
+        
+        public int AislesCount
+        {
+            get
+            {
+                return this.aislesCount;
+            }
+            set
+            {
+                this.aislesCount = value;
+            }
+        }
+        
+        public ObservableCollection<PlaceInShoppingCenter> Places
+        {
+            get
+            {
+                return this.places;
+            }
+            set
+            {
+                this.places = value;
+            }
+        }
+        
+        public ObservableCollection<Shop> Shops
+        {
+            get
+            {
+                return this.shops;
+            }
+            set
+            {
+                this.shops = value;
+            }
+        }
+        
+        public ShoppingCenter ShoppingCenter
+        {
+            get
+            {
+                return this.shoppingCenter;
+            }
+            set
+            {
+                this.shoppingCenter = value;
+            }
+        }
+        
+        public ShopperActivityLog ShopperActivityLog
+        {
+            get
+            {
+                return this.shopperActivityLog;
+            }
+            set
+            {
+                this.shopperActivityLog = value;
+            }
+        }
+        
+        public int SessionDuration
+        {
+            get
+            {
+                return this.sessionDuration;
+            }
+            set
+            {
+                this.sessionDuration = value;
+            }
+        }
+        
+        public int SecondsOnSlider
+        {
+            get
+            {
+                return this.secondsOnSlider;
+            }
+            set
+            {
+                this.secondsOnSlider = value;
+            }
+        }
+
+        /// <summary>
+        /// Builds the view from a saved report: the centre comes from the log's ShoppingCenterID,
+        /// not from the current game parameters.
+        /// </summary>
+        public ShoppingPresenterViewModel(RM_Report report)
+        {
+            this.shopperActivityLog = report.ShopperActivityLog;
+            this.shoppingCenter = RM_Report.FillShoppingCenter(report.ShopperActivityLog.ShoppingCenterID);
+            this.FillData();
+            // Math.Round uses banker's rounding by default, so 12.5 becomes 12 and 13.5 becomes
+            // 14.
+            this.sessionDuration = (int)Math.Round(this.shopperActivityLog.SessionDuration);
+        }
+
+        public ShoppingPresenterViewModel(int idShoppingCenter)
+        {
+            this.shoppingCenter = RM_Report.FillShoppingCenter(idShoppingCenter);
+            this.FillData();
+        }
+
+        public ShoppingPresenterViewModel()
+        {
+            // Takes the centre from the patient's game parameters that have ClinicianActivity ==
+            // 1; if there are several, the first one wins.
+            IEnumerable<RM_GameParam> source = from p in RM_GameParameter.GetParametersByGame(ClientBroker.Instance.GetPaientGameId())
+                                               where p.ClinicianActivity == 1
+                                               select p;
+            // With no such parameter, centre 3 is used.
+            int idShoppingCenter = (!source.Any<RM_GameParam>()) ? 3 : source.First<RM_GameParam>().IdValue;
+            this.shoppingCenter = RM_Report.FillShoppingCenter(idShoppingCenter);
+            this.FillData();
+        }
+
+        private void FillData()
+        {
+            // ToList loads the shops once. The renaming below changes those same Shop objects, so
+            // later sorts see the new names.
+            IEnumerable<Shop> source = from s in RM_Report.FillShops(this.shoppingCenter.CenterID).ToList<Shop>()
+                                       orderby s.Category
+                                       select s;
+            TextInfo textInfo = CultureInfo.CurrentCulture.TextInfo;
+            source.ForEach(delegate (Shop s)
+            {
+                // Lowercasing first is needed because ToTitleCase leaves all-capital words as they
+                // are. For example, "SUPER MART" becomes "Super Mart".
+                s.Name = textInfo.ToTitleCase(s.Name.ToLower());
+            });
+            // Sorts again after renaming, so that shops within a category are ordered by their
+            // display name.
+            source = from s in source
+                     orderby s.Category, s.Name
+                     select s;
+            this.shops = new ObservableCollection<Shop>(source);
+            // Aisles are listed in shop-name order, ignoring category, with each shop's aisles
+            // kept in their stored order.
+            this.allAisles = new ObservableCollection<Aisle>((from s in this.Shops.OrderBy((Shop s) => s.Name)
+                                                              from a in s.Aisle
+                                                              select a).ToList<Aisle>());
+            // This always equals AllAisles.Count, since both are taken from the same shops.
+            this.aislesCount = (from s in this.Shops
+                                select s.Aisle.Count).Sum();
+            this.places = new ObservableCollection<PlaceInShoppingCenter>(RM_Report.FillPlaces(RM_Report.FillAreas(this.shoppingCenter.CenterID)));
+        }
+    }
+}

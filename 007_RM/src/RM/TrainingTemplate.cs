@@ -1,0 +1,65 @@
+using System.Xml.Linq;
+using SMTools.XmlModel;
+
+namespace  RM
+{
+    /// <summary>
+    /// A new instance starts with Id -1, and IsEvaluation and IsDefault both true.
+    /// </summary>
+    public class TrainingTemplate
+    {
+        private int myId = -1; // template id, invalid by default
+        public int Id
+        {
+            get { return myId; }
+            set { myId = value; }
+        }
+
+        // evaluation template? eval template enables only input, output and defined bones & targets
+        private bool eval = true;
+        public bool IsEvaluation
+        {
+            get { return eval; }
+            set { eval = value; }
+        }
+                
+        // is this template default for this GarvoRio PC location?
+        private bool isDefault = true;
+        public bool IsDefault
+        {
+            get { return isDefault; }
+            set { isDefault = value; }
+        }
+
+        // if logo is custom, path to it
+        public string LogoPath
+        {
+            // This property has no setter and always returns null, so callers must handle a
+            // template without a custom logo path.
+            get 
+            {                
+                return null;
+            }
+        }
+
+        // template loaded from file. XML as XElement
+        private XElement data = null;
+        /// <summary>
+        /// Stays null until assigned after loading.
+        /// </summary>
+        public XElement XData
+        {
+            get { return data; }
+            set { data = value; }
+        }
+
+        public string Name
+        {
+            // Name always returns null and cannot be set.
+            get 
+            {
+                return null;                    
+            }
+        }        
+    }
+}

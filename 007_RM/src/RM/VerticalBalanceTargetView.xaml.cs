@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using Acme.Common.Utility;
+
+namespace RM
+{
+    /// <summary>
+    /// Interaction logic for VerticalBalanceTargetView.xaml
+    /// </summary>
+    public partial class VerticalBalanceTargetView 
+        : UserControl
+    {
+        /// <summary>
+        /// InitializeComponent builds the two sliders named in the XAML, so it must run before
+        /// either is used.
+        /// </summary>
+        public VerticalBalanceTargetView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,288 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+
+/// <summary>
+/// Statistic definition for one exercise level. Only the three ids and LongTherm are set by
+/// GetStatistic; every text and maximum property rereads and decrypts the content file on each
+/// access, so reading several properties repeats the full parse each time.
+/// </summary>
+public class RM_Statistic {
+    public bool LongTherm {
+        get;
+        set;
+    }
+    public int IdGameGlobal {
+        get;
+        set;
+    }
+    public int IdStatistic {
+        get;
+        set;
+    }
+    public RM_Statistic() { 
+    }
+
+    /// <summary>
+    /// Level filtering applies only here; the text properties below match on idStatistic across all
+    /// levels, so if the same id appears under several levels they return the first one in document
+    /// order.
+    /// </summary>
+    public static RM_Statistic GetStatistic(int idStatistic, int idGameGlobal, int level, bool longTherm) {
+        string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+        var document = XDocument.Parse(content);
+            var statistics = document
+                .Descendants("level")
+                .Where(l => {
+                     // Every level node needs an integer value attribute, even ones that end up
+                     // unmatched.
+                     return (Convert.ToInt32(l.Attribute("value").Value) == level);
+                })
+                .SelectMany(l => l.Descendants("Statistic")
+                .Where(s => {
+                    return (Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == idStatistic);
+                })
+                .Select(s => new Quintuple<int, int, int, int, int>(
+                    Convert.ToInt32(s.Element("Header").Element("IdReport").Value),
+                    Convert.ToInt32(s.Element("Header").Element("IdCalculation").Value),
+                    Convert.ToInt32(s.Element("Config").Element("IdStatisticInner").Value),
+                    Convert.ToInt32(s.Element("Config").Element("Group").Value),
+                    Convert.ToInt32(s.Element("Config").Element("Visible").Value)
+                    )).Where(s => {
+                        // Keeps only the entries whose execute result equals the requested
+                        // longTherm flag, so the same statistic can resolve differently for short
+                        // and long-term reports.
+                        return (s.execute<bool>() == longTherm);
+                    })
+                );
+
+        // The query is deferred, so the Select below enumerates and evaluates it a second time;
+        // the first ToList only serves as the emptiness check.
+        var sub = statistics.ToList();
+        if (sub.Count > 0) {
+            // All matches produce identical objects built from the arguments, so taking the first
+            // is equivalent to taking any.
+            var result = statistics.Select(n => (new RM_Statistic() {
+                LongTherm = longTherm,
+                IdGameGlobal = idGameGlobal,
+                IdStatistic = idStatistic
+            })).ToList();
+
+            return result[0];
+        }
+
+        return null;
+    }
+
+    public string Description
+    {
+        get
+        {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var descriptions = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("Description").Attribute("value").Value);
+                var sub = descriptions.ToList();
+                if (sub.Count > 0) {
+                    return descriptions.ToList()[0];
+                }
+
+                return "";
+            }
+            
+            return "";
+        }
+    }
+    /// <summary>
+    /// Same lookup as Description, reading the Name element; empty string when nothing matches.
+    /// </summary>
+    public string Name {
+        get {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var names = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("Name").Attribute("value").Value);
+                var sub = names.ToList();
+                if (sub.Count > 0) {
+                    return names.ToList()[0];
+                }
+
+                return "";
+            }
+
+            return "";
+        }
+    }
+    public string XAxisDesc
+    {
+        get
+        {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var descriptions = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("XAxisDesc").Attribute("value").Value);
+                var sub = descriptions.ToList();
+                if (sub.Count > 0) {
+                    return descriptions.ToList()[0];
+                }
+
+                return "";
+            }
+
+            return "";
+        }
+    }
+    public string YAxisDesc
+    {
+        get
+        {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var descriptions = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("YAxisDesc").Attribute("value").Value);
+                var sub = descriptions.ToList();
+                if (sub.Count > 0) {
+                    return descriptions.ToList()[0];
+                }
+
+                return "";
+            }
+
+            return "";
+        }
+    }
+    public bool IncludeInReport {
+        get;
+        set;
+    }
+    public int Group {
+        get;
+        set;
+    }
+    public int IdCalculation {
+        get;
+        set;
+    }
+    /// <summary>
+    /// Falls back to 0 when nothing matches, which cannot be told apart from a stored maximum of 0.
+    /// A non-integer value throws.
+    /// </summary>
+    public int ConstMax
+    {
+        get {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var maxima = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => Convert.ToInt32(s.Element("ConstMax").Attribute("value").Value));
+                var sub = maxima.ToList();
+                if (sub.Count > 0) {
+                    return maxima.ToList()[0];
+                }
+
+                return 0;
+            }
+
+            return 0;
+        }
+    }
+    /// <summary>
+    /// Always empty; nothing in the content file is read.
+    /// </summary>
+    public string MathFunctionName {
+        get {
+            return "";
+        }
+    }
+    /// <summary>
+    /// Unit label for the statistic, read from the element spelled Unite; empty string when no
+    /// match.
+    /// </summary>
+    public string Unite {
+        get {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var units = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("Unite").Attribute("value").Value);
+                var sub = units.ToList();
+                if (sub.Count > 0) {
+                    return units.ToList()[0];
+                }
+
+                return "";
+            }
+
+            return "";
+        }
+    }
+    /// <summary>
+    /// Same lookup as XAxisDesc, reading the separate XAxisDescEx element.
+    /// </summary>
+    public string XAxisDescEx {
+        get {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var descriptions = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("XAxisDescEx").Attribute("value").Value);
+                var sub = descriptions.ToList();
+                if (sub.Count > 0) {
+                    return descriptions.ToList()[0];
+                }
+
+                return "";
+            }
+
+            return "";
+        }
+    }
+    public string YAxisDescEx {
+        get {
+            string content = ContentCipher.Decrypt(
+            ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+
+            var document = XDocument.Parse(content);
+            if (document != null) {
+                var descriptions = document.Descendants("Statistic")
+                    .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
+                    .Select(s => s.Element("YAxisDescEx").Attribute("value").Value);
+                var sub = descriptions.ToList();
+                if (sub.Count > 0) {
+                    return descriptions.ToList()[0];
+                }
+
+                return "";
+            }
+
+            return "";
+        }
+    }
+}

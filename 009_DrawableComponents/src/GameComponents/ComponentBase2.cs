@@ -1,0 +1,10 @@
+using Microsoft.Xna.Framework;
+
+namespace GameComponents {
+	/// <summary>
+	/// Plain game component used as the shared base for viewport and matrix components.
+	/// </summary>
+	class ComponentBase2 : GameComponent {
+		public ComponentBase2(Game game) : base(game) { }
+	}
+}

@@ -1,0 +1,18 @@
+using Microsoft.Kinect;
+using Microsoft.Xna.Framework.Input;
+using VertexLayouts;
+using Effects3;
+using Effects4;
+
+namespace Loading
+{
+    /// <summary>
+    /// Loading screen; MenuScene derives from it.
+    /// </summary>
+    internal class LoadingScene : EffectComponent
+    {
+        protected override void LoadContent()
+        {
+        }
+    }
+}
