@@ -7,6 +7,7 @@ using System.Windows.Media;
 using ELVANIX.Charts.Axis.Scale;
 using ELVANIX.Charts.Axis.Data;
 using ELVANIX.Charts.Axis.Ticks;
+using ELVANIX.Data.Series;
 using ELVANIX.Data.Series.ValueVsValue;
 using ELVANIX.Data.Series.Interface;
 using ELVANIX.Data.Type;

@@ -149,8 +149,8 @@ namespace ELVANIX.Charts.LineChart
                         for (int i = cachedPoints[k].Count + cachedStartIndex[k];
                             i < Chart.Series[k].Samples.Count && i <= this.cachedEndIndex[k]; i++)
                         {
-                            TXType x = Chart.Series[k].Samples[i].X;
-                            TYType y = Chart.Series[k].Samples[i].Y;
+                            IDataType<TXType, TXSpanType> x = Chart.Series[k].Samples[i].X;
+                            IDataType<TYType, TYSpanType> y = Chart.Series[k].Samples[i].Y;
 
                             double xx = ActualWidth * x.GetRatio(xStart, xEnd);
                             // Screen Y grows downward, so the ratio is flipped so larger values
