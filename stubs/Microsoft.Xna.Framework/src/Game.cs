@@ -3,6 +3,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
@@ -39,9 +40,11 @@ namespace Microsoft.Xna.Framework
         public ContentManager Content { get; set; }
         public GraphicsDevice GraphicsDevice { get; private set; }
 
-        // Runs until Exit() is called (from any thread) or the window is closed.
+        // Runs until Exit() is called (from any thread) or the window is closed; an exception
+        // thrown by Update or Draw ends the loop and leaves Run, as in XNA.
         public void Run()
         {
+            ExceptionDispatchInfo failure = null;
             using (window = new Form { ClientSize = new System.Drawing.Size(800, 480) })
             using (var timer = new Timer { Interval = 16 })
             {
@@ -54,8 +57,16 @@ namespace Microsoft.Xna.Framework
                     var now = clock.Elapsed;
                     var time = new GameTime(now, now - last);
                     last = now;
-                    if (!exiting) Update(time);
-                    if (!exiting) Draw(time);
+                    try
+                    {
+                        if (!exiting) Update(time);
+                        if (!exiting) Draw(time);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ExceptionDispatchInfo.Capture(ex);
+                        exiting = true;
+                    }
                     if (exiting) window.Close();
                 };
                 window.Shown += (s, e) => timer.Start();
@@ -65,6 +76,7 @@ namespace Microsoft.Xna.Framework
                 foreach (var c in Components.OfType<DrawableGameComponent>().ToList()) c.UnloadContent();
             }
             window = null;
+            failure?.Throw();
         }
 
         public void Exit()
