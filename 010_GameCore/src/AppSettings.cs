@@ -64,6 +64,8 @@ namespace Game.Core
 
 		public static ProfileType Profile;
 
+		public static Vector3 Offset;
+
 		/// <summary>
 		/// Always returns true in this body, so callers that branch on it always take the ready
 		/// path.
@@ -597,13 +599,12 @@ namespace Game.Core
 		}
 
 		/// <summary>
-		/// Returns TimeSpan.Zero for any input, so Timeout reads as zero length even though 3.0 is
-		/// passed in.
+		/// Turns a count of seconds into a TimeSpan.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static TimeSpan ToTimeSpan(double value)
 		{
-			return default;
+			return TimeSpan.FromSeconds(value);
 		}
 	}
 }

@@ -1,10 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
 using System.Threading;
 using Ipc;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Program.Tests
 {
@@ -15,7 +17,20 @@ namespace Program.Tests
     public static class ManagerLink
     {
         static ManagerData data;
-        public static ManagerData Data { get { return data ?? (data = new ManagerData()); } }
+        public static ManagerData Data
+        {
+            get
+            {
+                if (data == null)
+                {
+                    // A game run inside the test process leaves its channel registered when no manager answered.
+                    foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                        ChannelServices.UnregisterChannel(channel);
+                    data = new ManagerData();
+                }
+                return data;
+            }
+        }
 
         public static string Output(string name)
         {

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Kinect;
 using System.Drawing.Printing;
 using SD = System.Drawing;
 using System.Linq;
@@ -66,6 +65,8 @@ namespace Gameplay
 
         public static object Cache;
 
+        public static Vector3 DefaultDirection;
+
         /// <summary>
         /// This always returns true, so callers never see a not-ready state from this method.
         /// </summary>
@@ -82,6 +83,7 @@ namespace Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Initialize(object e)
         {
+            PendingPayload = e;
         }
 
         /// <summary>
@@ -110,6 +112,7 @@ namespace Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void HandleException(object e)
         {
+            Console.Error.WriteLine(e);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -582,12 +585,12 @@ namespace Gameplay
         }
 
         /// <summary>
-        /// The result is TimeSpan.Zero for any input, including the 3.0 used at initialization.
+        /// Turns a count of seconds into a TimeSpan.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static TimeSpan ToTimeSpan(double e)
         {
-            return TimeSpan.Zero;
+            return TimeSpan.FromSeconds(e);
         }
     }
 }

@@ -84,13 +84,15 @@ namespace Physics
         }
 
         /// <summary>
-        /// Passes a null Game to the base component; gravity starts at the default and the timestep
-        /// stays at 0 until SetTimeStep is called.
+        /// Joins the given game and makes the PhysX scene; gravity starts at the default and the
+        /// timestep stays at 0 until SetTimeStep is called.
         /// </summary>
-        public PhysicsGame()
-            : base((null))
+        public PhysicsGame(Microsoft.Xna.Framework.Game game)
+            : base((game))
         {
             (((this)).gravity) = (defaultGravity);
+            physics = new eyecm.PhysX.Physics();
+            scene = physics.CreateScene();
         }
 
         public void OnTrigger(eyecm.PhysX.Shape triggerShape, eyecm.PhysX.Shape otherShape, eyecm.PhysX.TriggerFlags status)

@@ -42,11 +42,11 @@ namespace Screens
         }
 
         /// <summary>
-        /// Always 0, whatever SetProgress stored.
+        /// The value stored by SetProgress.
         /// </summary>
         public int Progress()
         {
-            return 0;
+            return mIndex;
         }
 
         public event System.EventHandler Finished;
@@ -91,6 +91,7 @@ namespace Screens
 
         protected void NotifyFinished()
         {
+            OnFinished();
         }
         #endregion
 

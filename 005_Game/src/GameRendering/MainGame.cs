@@ -8,6 +8,6 @@ internal class MainGame : GameBase
 [MethodImpl(MethodImplOptions.NoInlining)]
 public MainGame() {}
 [MethodImpl(MethodImplOptions.NoInlining)]
-protected override void Draw(GameTime e) {}
+protected override void Draw(GameTime e) { base.Draw(e); }
 }
 }

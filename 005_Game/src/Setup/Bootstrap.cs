@@ -28,7 +28,7 @@ namespace Setup
             // The result is discarded; only the call itself matters at this point.
             IsLoaded();
             // The defaults below are assigned only when HasPendingWork returns false at both
-            // checks, so they can stay at their zero or null values.
+            // checks.
             if (!HasPendingWork())
             {
                 if (HasPendingWork())
@@ -79,7 +79,7 @@ namespace Setup
 
         internal static bool HasPendingWork()
         {
-            return true;
+            return false;
         }
 
         internal static void AdvanceTime(float elapsed)

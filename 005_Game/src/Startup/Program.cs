@@ -18,7 +18,7 @@ namespace Startup
             Bootstrapper.cXUNL8uwDx();
         }
 
-        private static void dYbxWjmTnl(string[] args)
+        private static void Main(string[] args)
         {
             // Called again on entry, so EnsureInitialized must tolerate repeated calls.
             ResourceAssemblyLoader.EnsureInitialized();

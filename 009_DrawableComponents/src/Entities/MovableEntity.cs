@@ -230,15 +230,14 @@ namespace Entities
                * Matrix.CreateTranslation(this.translation);
             // Camera sits 540 units out on +Z looking at the origin; near plane 1 and far plane
             // 1000 keep the quad at Z = 0 well inside the depth range.
-            this.viewProjection = Matrix.CreatePerspectiveFieldOfView(3.14159f / 4, this.CreationContext.Game.GraphicsDevice.Viewport.AspectRatio, 1, 1000)
-               * Matrix.CreateLookAt(
+            this.viewProjection = Matrix.CreateLookAt(
                   new Vector3(0, 0, 540),
                   new Vector3(0, 0, 0),
                   new Vector3(0, 1, 0)
-               );
+               ) * Matrix.CreatePerspectiveFieldOfView(3.14159f / 4, this.CreationContext.Game.GraphicsDevice.Viewport.AspectRatio, 1, 1000);
             // Multiplication order matters for XNA row vectors; swapping the operands changes the
             // combined transform.
-            this.worldViewProjection = this.viewProjection * this.worldMatrix;
+            this.worldViewProjection = this.worldMatrix * this.viewProjection;
         }
 
         private void ProjectAxes()

@@ -39,12 +39,12 @@ namespace Items
             this.GetProgress(out elapsed, out duration);
             // Weight eases from the current weight toward the duration in seconds. With elapsed 1
             // and duration 4, t = 0.25. The clamp holds t in [0, 1] even when elapsed runs past
-            // duration.
+            // duration; with no duration the weight reaches its target at once.
             this.SetWeight(
                MathHelper.Lerp(
                   base.GetCurrentWeight(),
                   (float)this.GetDuration().TotalSeconds,
-                  MathHelper.Clamp(elapsed / duration, 0, 1)
+                  duration > 0 ? MathHelper.Clamp(elapsed / duration, 0, 1) : 1
                )
             );
         }

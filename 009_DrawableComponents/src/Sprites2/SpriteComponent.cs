@@ -5,6 +5,8 @@ namespace Sprites2
 {
     class SpriteComponent : DrawableGameComponent, Texturing.ITextureSource
     {
+        public SpriteComponent(Game game) : base(game) { }
+
         protected override void LoadContent()
         {
             base.LoadContent();

@@ -32,6 +32,7 @@ namespace RainEffects
 		public static TimeSpan Timeout;
 		public static object Resource;
 		public static InputLayer.InputBinding InputMap;
+		public static Vector3 rV1Z6xqiPL;
 		public static ScreenKit.ScreenKind ScreenMode;
 
 		/// <summary>
@@ -76,7 +77,6 @@ namespace RainEffects
 			Timeout = FromSeconds(3d);
 			Resource = Bootstrap.Bootstrap.KiaCZJfDv5(5112);
 			InputMap = (InputLayer.InputBinding)1;
-			// This field is set here but declared in another part of the partial class.
 			rV1Z6xqiPL = new Vector3(0f, 0.73f, 0.36f);
 			ScreenMode = (ScreenKit.ScreenKind)1;
 		}

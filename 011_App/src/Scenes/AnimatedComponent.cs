@@ -3,9 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using EA1bgFJiC37nJbPuQ4q;
 using FbMsCcwyfuSxTtqqAhd;
-using FIDOMJwC2jEcO1GkUYW;
 using ExtendedVertexLayouts;
-using LJ68Gq0CqdVwnjDCWoR;
 using Screens;
 using Scenes;
 using Microsoft.Xna.Framework;
@@ -96,8 +94,8 @@ namespace Scenes
                 this.Advance();
             }
             // Alpha falls linearly from 1 to 0. For example, CurrentFrame 30 and frameCount 15
-            // give 0.5. With CurrentFrame 0 the float division yields infinity or NaN.
-            this.HESefvsx07S.Alpha = ((float) (this.CurrentFrame - this.frameCount)) / ((float) this.CurrentFrame);
+            // give 0.5. It stays at 0 past the end, and at once when CurrentFrame is 0.
+            this.HESefvsx07S.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / ((float) this.CurrentFrame));
             base.Update(gameTime);
         }
 

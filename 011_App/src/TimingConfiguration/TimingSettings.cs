@@ -12,6 +12,8 @@ namespace TimingConfiguration
 
 		public static float SpeedFactor;
 
+		public static Levels.LevelKind.NDotO3DXVWSCD6YhwbD YwHv0X5VeU;
+
 		public static void Apply(object settings)
 		{
 		}
@@ -26,7 +28,6 @@ namespace TimingConfiguration
 			MaxInterval = 4f;
 			SpawnRate = 1f;
 			MinInterval = 0.1f;
-			// Set here but declared in another part of the partial class.
 			YwHv0X5VeU = (Levels.LevelKind.NDotO3DXVWSCD6YhwbD)0;
 			SpeedFactor = 1.2f;
 		}

@@ -54,6 +54,12 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         internal Texture2D() { }
 
+        public Texture2D(GraphicsDevice graphicsDevice, int width, int height)
+        {
+            Width = width;
+            Height = height;
+        }
+
         public int Width { get; }
         public int Height { get; }
     }

@@ -40,6 +40,8 @@ namespace Game.Config
 		public static object UserSettings;
 		public static SoundChannel SoundMode;
 		public static ControlLayout ControlScheme;
+		public static Vector3 LightDirection;
+		public static object CommandLine;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -51,6 +53,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ProcessCommandLine(object args)
 		{
+			CommandLine = args;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,6 +75,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void LogException(object exception)
 		{
+			Console.Error.WriteLine(exception);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

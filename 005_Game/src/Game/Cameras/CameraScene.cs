@@ -1,6 +1,6 @@
 using System;
 
-using P5HlcVyGylOLJeRYAe;
+using Effects4;
 
 using Microsoft.Xna.Framework;
 

@@ -482,7 +482,7 @@ namespace App.KinectInput
 
         internal static int GetTimestamp()
         {
-            return 0;
+            return 1;
         }
         internal static bool TryOpenReader()
         {
@@ -490,7 +490,7 @@ namespace App.KinectInput
         }
         internal static bool IsReaderOpen()
         {
-            return true;
+            return reader != null;
         }
         internal static bool IsFrameValid(object e)
         {

@@ -1,0 +1,9 @@
+namespace ScreenManagement
+{
+    /// <summary>
+    /// The screens' base under the name this program gives it.
+    /// </summary>
+    internal class GameScreen : LGQuVC3IM0VbQiOZeU.ScreenComponent
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A droplet of the fluid effects: MistDroplet and OarDroplet.
+/// </summary>
+public interface IDroplet
+{
+}

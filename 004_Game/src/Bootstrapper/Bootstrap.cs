@@ -1,0 +1,18 @@
+namespace Bootstrapper
+{
+	/// <summary>
+	/// The obfuscator's runtime: its module set-up does nothing here, and its string getter hides the
+	/// game's strings, which are not decoded.
+	/// </summary>
+	internal static class Bootstrap
+	{
+		internal static void XOOImSm4q0()
+		{
+		}
+
+		internal static string dFVIGuiS86(int id)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The obfuscator's placeholder constants, holding the values their callers mean.
+/// </summary>
+internal static class Constants
+{
+	internal static TimeSpan fieldimpl10 = TimeSpan.FromSeconds(3d);
+	internal static DateTime fieldimpl21;
+	internal static DialogResult fieldimpl25;
+}

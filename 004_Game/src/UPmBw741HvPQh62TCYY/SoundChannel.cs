@@ -1,0 +1,7 @@
+namespace UPmBw741HvPQh62TCYY
+{
+	internal enum SoundChannel
+	{
+		Stereo = 1
+	}
+}

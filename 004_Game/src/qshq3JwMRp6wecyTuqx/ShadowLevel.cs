@@ -1,0 +1,7 @@
+namespace qshq3JwMRp6wecyTuqx
+{
+	internal enum ShadowLevel
+	{
+		Low = 1
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the obfuscator's placeholder constants.
+using System;
+
+namespace Bootstrap
+{
+    internal static class ConstantValues
+    {
+        public static RuntimeTypeHandle fieldimpl17;
+    }
+}

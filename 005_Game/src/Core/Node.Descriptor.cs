@@ -1,0 +1,9 @@
+namespace Core
+{
+    internal partial class Node
+    {
+        internal class Descriptor
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Framework2
+{
+    /// <summary>
+    /// An actor of the game, started and stopped with it.
+    /// </summary>
+    internal class ActorBase
+    {
+        public virtual void OnStart()
+        {
+        }
+
+        public virtual void OnStop()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.Xna.Framework.Content;
+
+namespace QweqgZ64WLTTfGfRIeY
+{
+    /// <summary>
+    /// The running game's content, set by the game when it is created.
+    /// </summary>
+    internal static class GameMain
+    {
+        public static ContentManager ContentManager;
+    }
+}

@@ -1,0 +1,17 @@
+using Microsoft.Xna.Framework.Graphics;
+
+namespace Y7C7GQzKnYimAyCdH3
+{
+    /// <summary>
+    /// Screen that shows a model.
+    /// </summary>
+    internal class ModelScene : Effects3.EffectComponent
+    {
+        protected Model model;
+
+        protected virtual void SetModel(Model e)
+        {
+            model = e;
+        }
+    }
+}

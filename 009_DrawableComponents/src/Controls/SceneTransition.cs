@@ -1,0 +1,9 @@
+namespace Controls
+{
+    internal enum SceneTransition
+    {
+        Idle,
+        Begin,
+        End
+    }
+}

@@ -1,0 +1,6 @@
+namespace AudioSystem
+{
+	internal enum SoundEffectKind
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace ColorScheme
+{
+	internal enum Palette
+	{
+	}
+}

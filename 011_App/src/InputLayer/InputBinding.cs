@@ -1,0 +1,6 @@
+namespace InputLayer
+{
+	internal enum InputBinding
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Levels.LevelKind
+{
+	internal enum NDotO3DXVWSCD6YhwbD
+	{
+	}
+}

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Launcher")]
+[assembly: InternalsVisibleTo("Program.Tests")]

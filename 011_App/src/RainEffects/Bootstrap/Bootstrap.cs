@@ -1,0 +1,13 @@
+namespace RainEffects.Bootstrap
+{
+	/// <summary>
+	/// The obfuscator's runtime: its string getter hides the game's strings, which are not decoded here.
+	/// </summary>
+	internal static class Bootstrap
+	{
+		internal static string KiaCZJfDv5(int id)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace RenderPipeline
+{
+	internal enum RenderKind
+	{
+	}
+}

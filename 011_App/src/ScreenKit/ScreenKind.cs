@@ -1,0 +1,6 @@
+namespace ScreenKit
+{
+	internal enum ScreenKind
+	{
+	}
+}
