@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
+using GarvoRio_Manager;
 
 /// <summary>
 /// Holds one training's identifier, name, patient, evaluation flag, hardware and game list. All are

@@ -5,7 +5,6 @@ using System.Media;
 using System.Windows.Forms;
 using System.Management;
 using RM;
-using Microsoft.Practices.Prism.Commands;
 using System.Threading;
 
 /// <summary>

@@ -2,6 +2,7 @@ using Microsoft.Cui.Controls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using GarvoRioManager.Model;
 
 namespace GARMEREL
 {

@@ -2,6 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using GarvoRioManager.Model;
+using RM;
 
 namespace GARMEREL
 {

@@ -6,6 +6,7 @@ using System.Media;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using GarvoRioManager.Model;
 
 namespace GARMEREL
 {

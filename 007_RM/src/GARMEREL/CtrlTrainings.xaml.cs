@@ -5,9 +5,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using GARMEREL.Properties;
-using WPF.JoshSmith.ServiceProviders.UI;
-using NhsCui.Toolkit;
-using Microsoft.Cui.WPFControls;
+using Sylelor.RuleMaster.DataAccess;
+using RM;
 
 namespace GARMEREL
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Acme.Common.Infrastructure;
 using Ipc;
 using RM;
-using SkeletonDataEventArgs = Acme.GarvoRio.GarvoRioManager.UI.Src.Main.Communication.SkeletonDataEventArgs;
 using CheckBox = System.Windows.Controls.CheckBox;
 
 namespace RM

@@ -8,6 +8,7 @@ namespace RM
     using System.Windows.Controls;
     using System.Windows.Media;
     using System.Windows.Shapes;
+    using GarvoRio_Manager;
 
     #region doc
     /// <summary>

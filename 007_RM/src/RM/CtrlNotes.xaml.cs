@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using System.Windows;
 using GalaSoft.MvvmLight.Command;
 
-using NhsCui.Toolkit;
-using WPFExtensions;
 
 namespace RM
 {

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Linq;
 using GalaSoft.MvvmLight.Command;
 using System.Collections.Generic;
+using GarvoRio_Manager;
 
 namespace RM
 {

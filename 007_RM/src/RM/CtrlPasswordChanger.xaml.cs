@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Printing;
 using System.Linq;
 using RM;
+using GarvoRioManager.Model;
 
 namespace RM
 {

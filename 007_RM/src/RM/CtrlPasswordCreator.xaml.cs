@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using RM;
+using GarvoRioManager.Model;
 
 namespace RM
 {

@@ -44,7 +44,7 @@ namespace RM
         {
             // The statistics page is reached through the application's manager layout, so the
             // layout must change before the page is selected.
-            AppRM app = (AppRM)Application.Current;
+            App app = (App)Application.Current;
             app.changeLayoutToManager();
             app.manager.goToPage(ManagerPage.eStatisticsView);
         }

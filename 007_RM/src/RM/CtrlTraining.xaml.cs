@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using RM.Controls;
 using Cmn;
+using Sylelor.RuleMaster.DataAccess;
 
 namespace RM
 {

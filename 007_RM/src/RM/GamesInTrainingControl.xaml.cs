@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
+using Sylelor.RuleMaster.DataAccess;
 
 
 namespace RM

@@ -8,7 +8,6 @@ using System.Windows.Ink;
 using Ipc;
 using CRY;
 using System.Windows.Threading;
-using NhsCui.Toolkit.Converters;
 using RM.Properties;
 
 namespace RM

@@ -1,8 +1,6 @@
 namespace RM {
 	using System.Windows;
 	using System.Windows.Controls;
-	using Microsoft.Practices.Prism.Commands;
-	using Microsoft.Practices.Prism.Regions;
 
 	/// <summary>
 	/// Interaction logic for ParamComboBox.xaml

@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Prism.Regions;
 
 namespace RM
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using RM_GameDefinition;
-using RM_UIControl;
 
 namespace RM
 {

@@ -88,7 +88,7 @@ namespace RM
                 {
                     if (!File.Exists(strIdStoreFilePath))
                     {
-                        RM_App app = System.Windows.Application.Current as RM_App;
+                        App app = System.Windows.Application.Current as App;
                         if ((app.GameParam != null) && (app.GameParam.UICONFIGURATION != null))
                         {
                             // When there is no exact file, the first file in the stores folder

@@ -7,6 +7,7 @@ using System.Timers;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
 using RM.RehaManager.RehaManager;
+using Sylelor.RuleMaster.DataAccess;
 
 namespace RM
 {

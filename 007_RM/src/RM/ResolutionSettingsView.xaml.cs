@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using RM.ViewModel;
-using Acme.Common.Containers;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Contexts;
 using System.Windows.Controls.Primitives;

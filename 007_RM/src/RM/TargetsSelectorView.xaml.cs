@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using SkeletonDataEventArgs = Acme.GarvoRio.GarvoRioManager.UI.Src.Main.Communication.SkeletonDataEventArgs;
 using Ipc;
 using RM;
 using CheckBox = System.Windows.Controls.CheckBox;

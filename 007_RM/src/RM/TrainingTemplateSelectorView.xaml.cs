@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Acme.GarvoRio.GarvoRioManager.UI.Src.Main.Services;
 
 namespace RM
 {

@@ -1,13 +1,4 @@
 using System.Windows;
-using Microsoft.Practices.Prism.Regions;
-using LibraryModel.Model;
-using Microsoft.Practices.ServiceLocation;
-using RM.Model.Books.BatteryBook;
-using RM.Properties;
-using RM.Resource;
-using RM.PARSER;
-using LibraryModel.Diagnostic;
-using RM.View.ViewForI;
 
 namespace RM
 {

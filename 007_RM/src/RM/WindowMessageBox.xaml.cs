@@ -5,9 +5,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Microsoft.Practices.ServiceLocation;
-using RM.Kinect.AbstractTypes;
-using RM.GarvoRioLibrary;
 
 namespace RM
 {

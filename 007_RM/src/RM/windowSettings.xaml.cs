@@ -6,7 +6,6 @@ using System.Windows.Input;
 using RM.PresentationModel;
 using System.Windows.Media.Imaging;
 using System.Linq;
-using NhsCui.Toolkit;
 using ConnectionManager;
 using ELVANIX;
 using System.Windows.Controls;

@@ -7,6 +7,7 @@ using System.Xml.XPath;
 using RehabManager.RMClasses;
 using RehabManager.RMProperties.Properties;
 using GarvoRioManager.Helper_classes;
+using RM;
 
 namespace GarvoRioManager.Model
 {

@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using Acme.Common.Infrastructure;
 using Acme.Common.Logging.Interface;
 using Acme.GarvoRio.GarvoRioManager.UI.Src.Main.Enumerations;
-using Microsoft.Practices.ServiceLocation;
 using RM;
 using RM.Editor;
 using CommonGestures = Acme.Common.Metadata.Gestures.CommonGestures;

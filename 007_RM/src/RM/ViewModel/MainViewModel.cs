@@ -1,11 +1,4 @@
 using GalaSoft.MvvmLight;
-using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
-using RM.Infrastructure;
-using WPFExtensions.Validation;
-using WPFExtensions.ViewModel;
 
 namespace RM.ViewModel
 {

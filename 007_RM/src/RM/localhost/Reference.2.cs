@@ -741,6 +741,11 @@ namespace RM.localhost {
         
         private object[] results;
         
+        internal AddOrderProductIdsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public Order Result {
             get {
