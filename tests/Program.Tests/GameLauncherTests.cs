@@ -4,9 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using App.KinectInput;
 using ExtendedVertexLayouts;
+using Ipc;
 using Microsoft.Xna.Framework;
 using Scenes;
 using U4Ux9JwkuUKETubcyhh;
@@ -61,6 +63,7 @@ namespace Program.Tests
                 host.Run();
                 Assert.Equal(5, host.Components.OfType<AnimatedComponent>().Single().FrameCount);
                 Assert.True(frames.Draws >= 4);
+                Assert.Null(host.link);
             }
         }
 
@@ -110,6 +113,48 @@ namespace Program.Tests
                 string error = launcher.StandardError.ReadToEnd();
                 Assert.True(launcher.WaitForExit(60000));
                 Assert.Contains("Exception", error);
+            }
+        }
+    }
+
+    /// <summary>Program B driven by the manager through the link.</summary>
+    [Collection("Link")]
+    public class GameLauncherLinkTests
+    {
+        [Fact]
+        public void ManagerSendsLevelPausesAndStopsTheLauncher()
+        {
+            ManagerData manager = ManagerLink.Data;
+            var ready = new AutoResetEvent(false);
+            var result = new AutoResetEvent(false);
+            EventHandler onReady = (s, e) => ready.Set();
+            EventHandler onResult = (s, e) => result.Set();
+            manager.GameIsReady += onReady;
+            manager.ResultArrived += onResult;
+            try
+            {
+                using (Process game = ManagerLink.Start(ManagerLink.Output("Launcher.exe")))
+                {
+                    ManagerLink.Wait(ready, "GameIsReady");
+                    manager.FirstName = "Anna";
+                    manager.LastName = "Nowak";
+                    manager.Level = 4;
+                    manager.IsDemo = true;
+                    manager.Fullscreen = false;
+                    manager.Parameters = "<Params />";
+                    manager.RaisePause();
+                    manager.RaiseForcedStop();
+                    ManagerLink.Wait(result, "ResultArrived");
+                    Assert.Equal("<Result><Score>0</Score><Level>4</Level></Result>", manager.Result);
+                    Assert.True(game.WaitForExit(60000), "ExitDemand ends the game");
+                    Assert.Equal(0, game.ExitCode);
+                }
+            }
+            finally
+            {
+                manager.GameIsReady -= onReady;
+                manager.ResultArrived -= onResult;
+                manager.Release();
             }
         }
     }

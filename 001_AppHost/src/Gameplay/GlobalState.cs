@@ -67,6 +67,10 @@ namespace Gameplay
 
         public static Vector3 DefaultDirection;
 
+        public static bool IsPaused;
+
+        public static bool IsDemo;
+
         /// <summary>
         /// This always returns true, so callers never see a not-ready state from this method.
         /// </summary>

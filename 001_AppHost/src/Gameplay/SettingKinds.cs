@@ -20,7 +20,8 @@ namespace aQMnxMljARFDcEWMqdk
 {
     internal enum WindowMode
     {
-        Windowed = 1
+        Windowed = 1,
+        FullScreen = 2
     }
 }
 
@@ -36,7 +37,9 @@ namespace EbBrV5lFpIwHFT1KXdZ
 {
     internal enum QualityPreset
     {
-        Medium = 1
+        Low = 0,
+        Medium = 1,
+        High = 2
     }
 }
 

@@ -7,6 +7,7 @@ internal static partial class GameConfig
 {
 public static string[] Arguments;
 public static Vector3 a1kAMgXI82;
+public static bool IsDemo;
 
 /// <summary>
 /// Keeps the command-line arguments for the game.

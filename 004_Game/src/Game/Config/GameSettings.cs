@@ -42,6 +42,8 @@ namespace Game.Config
 		public static ControlLayout ControlScheme;
 		public static Vector3 LightDirection;
 		public static object CommandLine;
+		public static bool IsPaused;
+		public static bool IsDemo;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
