@@ -1,21 +1,17 @@
 using System.Collections.Generic;
 using System.Windows;
-using GarvoRio_Manager;
 
 /// <summary>
 /// Holds one training's identifier, name, patient, evaluation flag, hardware and game list. All are
 /// settable properties, so nothing is fixed once built.
 /// </summary>
-public class RM_BiofeedbackTraining
+public partial class RM_BiofeedbackTraining
 {
-    private List<RM_BiofeedbackGameGlobal> _biofeedbackGamesGlobal;
     private RM.Hardware _hardwareUsed;
     private int _idTraining;
     private string _trainingName;
     private bool _isEvaluation;
     private int _idPatient;
-
-    public List<RM_BiofeedbackGameGlobal> BiofeedbackGamesGlobal { get; set; }
 
     public RM.Hardware HardwareUsed { get; set; }
 
@@ -39,14 +35,6 @@ public class RM_BiofeedbackTraining
     public bool IsEvaluation { get; set; }
 
     public int IdPatient { get; set; }
-
-    /// <summary>
-    /// Each call yields a new instance.
-    /// </summary>
-    public RM_BiofeedbackGameGlobal CreateBiofeedbackGameGlobal(int idGameGlobal)
-    {
-        return new RM_BiofeedbackGameGlobal();
-    }
 
     public void Remove()
     {

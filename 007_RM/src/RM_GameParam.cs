@@ -4,7 +4,6 @@ using System.Xml.Linq;
 
 
 using System.Linq;
-using GarvoRioManager.XMLManagement;
 
 /// <summary>
 /// ゲームのパラメーターを表します。

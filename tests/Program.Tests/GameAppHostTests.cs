@@ -99,49 +99,4 @@ namespace Program.Tests
             Assert.Equal(-1, fade.Duration());
         }
     }
-
-    [Collection("Link")]
-    public class GameAppHostLinkTests
-    {
-        [Fact]
-        public void ManagerDrivesTheGameUntilItsResultArrives()
-        {
-            ManagerData manager = ManagerLink.Data;
-            var ready = new AutoResetEvent(false);
-            var result = new AutoResetEvent(false);
-            // As the manager does, the parameters go out while the game is still making the link.
-            EventHandler onReady = (s, e) =>
-            {
-                manager.FirstName = "Anna";
-                manager.LastName = "Nowak";
-                manager.Level = 4;
-                manager.IsDemo = true;
-                manager.Fullscreen = false;
-                manager.Parameters = "<Params />";
-                ready.Set();
-            };
-            EventHandler onResult = (s, e) => result.Set();
-            manager.GameIsReady += onReady;
-            manager.ResultArrived += onResult;
-            try
-            {
-                using (Process game = ManagerLink.Start(ManagerLink.Output("AppHost.exe")))
-                {
-                    ManagerLink.Wait(ready, "GameIsReady");
-                    manager.RaisePause();
-                    manager.RaiseForcedStop();
-                    ManagerLink.Wait(result, "ResultArrived");
-                    Assert.Equal("<Result><Score>0</Score><Level>4</Level></Result>", manager.Result);
-                    Assert.True(game.WaitForExit(60000), "ExitDemand ends the game");
-                    Assert.Equal(0, game.ExitCode);
-                }
-            }
-            finally
-            {
-                manager.GameIsReady -= onReady;
-                manager.ResultArrived -= onResult;
-                manager.Release();
-            }
-        }
-    }
 }

@@ -116,46 +116,4 @@ namespace Program.Tests
             }
         }
     }
-
-    /// <summary>Program B driven by the manager through the link.</summary>
-    [Collection("Link")]
-    public class GameLauncherLinkTests
-    {
-        [Fact]
-        public void ManagerSendsLevelPausesAndStopsTheLauncher()
-        {
-            ManagerData manager = ManagerLink.Data;
-            var ready = new AutoResetEvent(false);
-            var result = new AutoResetEvent(false);
-            EventHandler onReady = (s, e) => ready.Set();
-            EventHandler onResult = (s, e) => result.Set();
-            manager.GameIsReady += onReady;
-            manager.ResultArrived += onResult;
-            try
-            {
-                using (Process game = ManagerLink.Start(ManagerLink.Output("Launcher.exe")))
-                {
-                    ManagerLink.Wait(ready, "GameIsReady");
-                    manager.FirstName = "Anna";
-                    manager.LastName = "Nowak";
-                    manager.Level = 4;
-                    manager.IsDemo = true;
-                    manager.Fullscreen = false;
-                    manager.Parameters = "<Params />";
-                    manager.RaisePause();
-                    manager.RaiseForcedStop();
-                    ManagerLink.Wait(result, "ResultArrived");
-                    Assert.Equal("<Result><Score>0</Score><Level>4</Level></Result>", manager.Result);
-                    Assert.True(game.WaitForExit(60000), "ExitDemand ends the game");
-                    Assert.Equal(0, game.ExitCode);
-                }
-            }
-            finally
-            {
-                manager.GameIsReady -= onReady;
-                manager.ResultArrived -= onResult;
-                manager.Release();
-            }
-        }
-    }
 }

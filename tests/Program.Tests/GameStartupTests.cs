@@ -119,46 +119,4 @@ namespace Program.Tests
             Assert.Equal(fields.Select(f => (int)Marshal.OffsetOf(typeof(T), f)), declaration.GetVertexElements().Select(e => e.Offset));
         }
     }
-
-    [Collection("Link")]
-    public class GameStartupLinkTests
-    {
-        [Fact]
-        public void ManagerDrivesStartupThroughItsSettings()
-        {
-            ManagerData manager = ManagerLink.Data;
-            var ready = new AutoResetEvent(false);
-            var result = new AutoResetEvent(false);
-            EventHandler onReady = (s, e) => ready.Set();
-            EventHandler onResult = (s, e) => result.Set();
-            manager.GameIsReady += onReady;
-            manager.ResultArrived += onResult;
-            try
-            {
-                using (Process game = ManagerLink.Start(ManagerLink.Output("Startup.exe")))
-                {
-                    ManagerLink.Wait(ready, "GameIsReady");
-                    manager.FirstName = "Anna";
-                    manager.LastName = "Nowak";
-                    manager.Level = 3;
-                    manager.IsDemo = true;
-                    manager.Fullscreen = false;
-                    manager.Parameters = "<Params Speed=\"2\" />";
-                    manager.RaisePause();
-                    manager.RaiseForcedStop();
-                    ManagerLink.Wait(result, "ResultArrived");
-                    // The level went into the game's settings and came back from them.
-                    Assert.Equal("<Result><Score>0</Score><Level>3</Level></Result>", manager.Result);
-                    Assert.True(game.WaitForExit(60000), "ExitDemand ends the game");
-                    Assert.Equal(0, game.ExitCode);
-                }
-            }
-            finally
-            {
-                manager.GameIsReady -= onReady;
-                manager.ResultArrived -= onResult;
-                manager.Release();
-            }
-        }
-    }
 }

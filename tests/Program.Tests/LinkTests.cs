@@ -13,7 +13,7 @@ namespace Program.Tests
     [CollectionDefinition("Link", DisableParallelization = true)]
     public class LinkCollection { }
 
-    /// <summary>The test process plays the manager; one ManagerData serves all link tests.</summary>
+    /// <summary>The test process plays the manager; the one ManagerData of its games serves all link tests.</summary>
     public static class ManagerLink
     {
         static ManagerData data;
@@ -26,7 +26,7 @@ namespace Program.Tests
                     // A game run inside the test process leaves its channel registered when no manager answered.
                     foreach (IChannel channel in ChannelServices.RegisteredChannels)
                         ChannelServices.UnregisterChannel(channel);
-                    data = new ManagerData();
+                    data = RM_Game.Manager;
                 }
                 return data;
             }
@@ -54,6 +54,16 @@ namespace Program.Tests
         {
             Assert.True(handle.WaitOne(TimeSpan.FromSeconds(60)), what);
         }
+
+        /// <summary>
+        /// Waits for GameIsReady, which the manager gets while the game is still making its link, then
+        /// gives the game time to attach its handlers before it is sent anything.
+        /// </summary>
+        public static void WaitReady(WaitHandle ready)
+        {
+            Wait(ready, "GameIsReady");
+            Thread.Sleep(500);
+        }
     }
 
     [Collection("Link")]
@@ -78,7 +88,7 @@ namespace Program.Tests
             {
                 using (Process game = ManagerLink.Start(ManagerLink.Output("LinkGame.exe")))
                 {
-                    ManagerLink.Wait(ready, "GameIsReady");
+                    ManagerLink.WaitReady(ready);
                     manager.FirstName = "Anna";
                     manager.LastName = "Nowak";
                     manager.Level = 3;
@@ -102,6 +112,50 @@ namespace Program.Tests
                 manager.ResultArrived -= onResult;
                 manager.ScreenshotArrived -= onShot;
                 manager.TextRequest -= onText;
+                manager.Release();
+            }
+        }
+
+        [Theory]
+        [InlineData("AppHost.exe")]
+        [InlineData("Launcher.exe")]
+        [InlineData("Startup.exe")]
+        public void ManagerDrivesRealGameUntilItsResultArrives(string program)
+        {
+            ManagerData manager = ManagerLink.Data;
+            var ready = new AutoResetEvent(false);
+            var result = new AutoResetEvent(false);
+            // As the manager does, the parameters go out while the game is still making the link.
+            EventHandler onReady = (s, e) =>
+            {
+                manager.FirstName = "Anna";
+                manager.LastName = "Nowak";
+                manager.Level = 4;
+                manager.IsDemo = true;
+                manager.Fullscreen = false;
+                manager.Parameters = "<Params />";
+                ready.Set();
+            };
+            EventHandler onResult = (s, e) => result.Set();
+            manager.GameIsReady += onReady;
+            manager.ResultArrived += onResult;
+            try
+            {
+                using (Process game = ManagerLink.Start(ManagerLink.Output(program)))
+                {
+                    ManagerLink.WaitReady(ready);
+                    manager.RaisePause();
+                    manager.RaiseForcedStop();
+                    ManagerLink.Wait(result, "ResultArrived");
+                    Assert.Equal("<Result><Score>0</Score><Level>4</Level></Result>", manager.Result);
+                    Assert.True(game.WaitForExit(60000), "ExitDemand ends the game");
+                    Assert.Equal(0, game.ExitCode);
+                }
+            }
+            finally
+            {
+                manager.GameIsReady -= onReady;
+                manager.ResultArrived -= onResult;
                 manager.Release();
             }
         }

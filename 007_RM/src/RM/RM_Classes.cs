@@ -25,6 +25,9 @@ namespace RM
         string zip;
         string email;
 
+        // Full name, as the patient store keeps it
+        protected string m_name;
+
         // Work Phone
         public string PhoneWork { get; set; }
 

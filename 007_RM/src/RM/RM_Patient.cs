@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
 using System.Timers;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
-using RM.RehaManager.RehaManager;
 using Sylelor.RuleMaster.DataAccess;
 
 namespace RM
@@ -86,6 +86,19 @@ namespace RM
 			Trainings.Add(rm_training);
 
 			return rm_training;
+		}
+
+		/// <summary>
+		/// Stores the results of a training that ended: one operation a game, in the order played.
+		/// </summary>
+		public void AddTest(RM_Training training)
+		{
+			string dateTime = DateTime.Now.ToString(RM_PackageOperator.DateTimeFormat, CultureInfo.InvariantCulture);
+			RM_PackageOperator.AddPatient_operation(m_idPatient, training.Games.Select(game => new XElement("operation",
+				new XElement("GlobalId", game.IdGame),
+				new XElement("DateTime", dateTime),
+				new XElement("EvaluationId", training.IsEvaluation ? training.IdTraining : 0),
+				new XElement("GameDetails", game.Result == null ? null : XElement.Parse(game.Result)))).ToList());
 		}
 
 		public RM_NotePatient AddNote(string body)
@@ -305,6 +318,7 @@ namespace RM
 			// Closing writes the zip directory; the file is only a readable package after this
 			// call.
 			resultPackage.Close();
+			patientPackage.Close();
 
 			#endregion
 		}

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Linq;
 using RM.Common.DotNetCommon;
 using Ipc;
-using Ipc.TransmissionData;
 using Sylelor.RuleMaster.RulesCommon;
 using RM;
 
@@ -62,7 +61,7 @@ namespace Sylelor.RuleMaster.DataAccess
         /// The list containing the games that are planned to be played in this training.
         /// This are template games.
         /// </summary>
-        private List<RM_Game> _games = new List<RM_Game>();
+        private List<RM_Game> _games = null;
 
         /// <summary>
         /// Reference to the parent patient of this game.
@@ -176,6 +175,27 @@ namespace Sylelor.RuleMaster.DataAccess
             _parent = patient;
             _id = idTraining;
         }
+
+        /// <summary>
+        /// A training of the patient with this id, started at startTime.
+        /// </summary>
+        public RM_Training(int idTraining, int idPatient, DateTime startTime)
+            : this(idTraining, RM_Patient.GetPatient(idPatient))
+        {
+            StartTime = startTime;
+        }
+
+        /// <summary>
+        /// A new training of the patient; with commit it is written to the DB at once and gets its id.
+        /// The template is chosen on the training's screen.
+        /// </summary>
+        public static RM_Training AddTraining(int idPatient, bool commit, bool manuallyChooseTemplate)
+        {
+            RM_Training training = new RM_Training(0, RM_Patient.GetPatient(idPatient));
+            if (commit)
+                training.Commit();
+            return training;
+        }
         #endregion
         #region Public Methods.
 
@@ -190,12 +210,12 @@ namespace Sylelor.RuleMaster.DataAccess
         {
             // Adding the same game instance twice is ignored, and the method always returns true.
             // The back reference is set only for a game that was actually added.
-            if (!_games.Contains(gameToAdd))
+            if (!Games.Contains(gameToAdd))
             {
-                _games.Add(gameToAdd);
+                Games.Add(gameToAdd);
 
                 // the new game added to the training must have a reference to this training.
-                _games[_games.Count - 1].RunningTraining = this;
+                Games[Games.Count - 1].RunningTraining = this;
             }
             
             return true;
@@ -261,7 +281,7 @@ namespace Sylelor.RuleMaster.DataAccess
                         {
                             int id = Convert.ToInt32(g.Element("IdSoftwareGame").Value);
 
-                            tempList.Add(new RM_Game(id));
+                            tempList.Add(new RM_Game(id) { RunningTraining = this });
                         }
                     }
                 }
@@ -337,15 +357,15 @@ namespace Sylelor.RuleMaster.DataAccess
             if (eventTrainingStarted != null)
                 eventTrainingStarted.Invoke(null, EventArgs.Empty);
 
-            // Only the first game is subscribed here. Later games are run from OnEventGameEnded by
-            // their position in _games.
-            if (_games != null && _games.Count > 0)
-                _games[0].EventGameEnded += OnEventGameEnded;
+            // The first game is subscribed here; each later game is subscribed by OnEventGameEnded
+            // when it is run by its position in Games.
+            if (Games != null && Games.Count > 0)
+                Games[0].EventGameEnded += OnEventGameEnded;
             else
                 throw new NullReferenceException("The list of game in training is null.");
 
-            if (_games[0] != null)
-                _games[0].Run();
+            if (Games[0] != null)
+                Games[0].Run();
         }
 
         /// <summary>
@@ -409,8 +429,9 @@ namespace Sylelor.RuleMaster.DataAccess
             }
 
 
-            // The next game is taken by position, Order + 1, not by its stored Order value. The
-            // out-of-time check above only logs a message and never stops this call.
+            // The next game is taken by position, Order + 1. The out-of-time check above only logs a
+            // message and never stops this call.
+            _games[((RM_Game)a).Order + 1].EventGameEnded += OnEventGameEnded;
             _games[((RM_Game)a).Order + 1].Run();
         }
 
@@ -525,9 +546,9 @@ namespace Sylelor.RuleMaster.DataAccess
 
             // Games are committed after the header so that a newly inserted training passes its
             // fresh id to each game.
-            if (_games.Count > 0)
+            if (Games.Count > 0)
             {
-                foreach (RM_Game game in _games)
+                foreach (RM_Game game in Games)
                 {
                     game.Commit(_id);
                 }
@@ -544,8 +565,7 @@ namespace Sylelor.RuleMaster.DataAccess
         {
             get
             {
-                // The DB is read only when _games is null. Because the field starts as an empty
-                // list, this happens only after Games has been set to null.
+                // The DB is read the first time, or again after Games has been set to null.
                 if (_games == null)
                 {
                     _games = ReadAllGamesInTraining();
@@ -580,6 +600,11 @@ namespace Sylelor.RuleMaster.DataAccess
         /// The stored value is written by SaveInDB and exported by GetInXml.
         /// </summary>
         public bool ColorLearningAuto { get => _colorLearningAuto; set => _colorLearningAuto = value; }
+
+        /// <summary>
+        /// When the training was started.
+        /// </summary>
+        public DateTime StartTime { get; set; }
 
         public string Name
         {
@@ -617,8 +642,8 @@ namespace Sylelor.RuleMaster.DataAccess
 
             foreach (int idTraining in idList)
             {
-                // Only the id, the evaluation flag and the color learning flag are loaded here.
-                // Positioning time stays 0, and games are not read at this point.
+                // The id, the positioning time and the two flags are loaded here. Games are read when
+                // Games is first used.
                 RM_Training rt = new RM_Training(idTraining, parent);
 
                 XElement operationSuccessfull = qryResult.Elements("TabTrainings").
@@ -628,6 +653,9 @@ namespace Sylelor.RuleMaster.DataAccess
                 // ColorLearningAuto element throws.
                 if (operationSuccessfull != null && !operationSuccessfull.IsEmpty)
                     rt._isEvaluation = Convert.ToBoolean(operationSuccessfull.Element("IsEvaluation").Value);
+
+                if (operationSuccessfull != null && !operationSuccessfull.IsEmpty)
+                    rt._positioningTime = Convert.ToInt32(operationSuccessfull.Element("TimeToGetInPosition").Value);
 
                 operationSuccessfull = qryResult.Elements("TabTrainings").
                             Where(t => Convert.ToInt32(t.Element("TrainingID").Value) == idTraining).FirstOrDefault();

@@ -1,0 +1,13 @@
+namespace RM
+{
+    public static class Constants
+    {
+        /// <summary>
+        /// Games the manager treats apart. No game of the catalogue (TabSoftwareGames) has this id.
+        /// </summary>
+        public enum RM_GameType
+        {
+            GameTypeColorLearning = 0,
+        }
+    }
+}
