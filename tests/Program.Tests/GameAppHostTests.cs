@@ -1,9 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
@@ -62,28 +58,15 @@ namespace Program.Tests
             Assert.Equal(1, (int)Gameplay.GlobalState.DisplayMode);
             Assert.Equal(TimeSpan.FromSeconds(3), Game.Core.AppSettings.Timeout);
             Assert.Equal(1600, Game.Core.AppSettings.ScreenWidth);
-            var error = new StringWriter();
-            var standardError = Console.Error;
-            Console.SetError(error);
-            try { Gameplay.GlobalState.HandleException(new InvalidOperationException("no device")); }
-            finally { Console.SetError(standardError); }
-            Assert.Contains("no device", error.ToString());
+            Assert.Contains("no device", Checks.StandardError(() => Gameplay.GlobalState.HandleException(new InvalidOperationException("no device"))));
         }
 
         [Fact]
         public void VertexDeclarationsMatchTheirStructs()
         {
-            AssertLayout<VertexFormats.PositionVertex>();
-            AssertLayout<ColoredVertices.PositionNormalColorVertex>();
+            Checks.AssertLayout<VertexFormats.PositionVertex>();
+            Checks.AssertLayout<ColoredVertices.PositionNormalColorVertex>();
             Assert.Equal(36, VertexLayouts.VertexLayoutHolder.Declaration.VertexStride);
-        }
-
-        static void AssertLayout<T>() where T : struct, IVertexType
-        {
-            var declaration = new T().VertexDeclaration;
-            var fields = typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance);
-            Assert.Equal(fields.Select(f => (int)Marshal.OffsetOf(typeof(T), f.Name)), declaration.GetVertexElements().Select(e => e.Offset));
-            Assert.Equal(Marshal.SizeOf(typeof(T)), declaration.VertexStride);
         }
 
         [Fact]

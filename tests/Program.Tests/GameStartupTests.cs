@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Ipc;
@@ -97,26 +95,14 @@ namespace Program.Tests
             Assert.Same(args, GameSetup.GameConfig.Arguments);
             Assert.Equal(TimeSpan.FromSeconds(3), GameRuntime.GameState.RetryDelay);
             Assert.NotNull(Setup.Bootstrap.Entities);
-            var error = new StringWriter();
-            var standardError = Console.Error;
-            Console.SetError(error);
-            try { GameSetup.GameConfig.abcHkoJK3i(new InvalidOperationException("no device")); }
-            finally { Console.SetError(standardError); }
-            Assert.Contains("no device", error.ToString());
+            Assert.Contains("no device", Checks.StandardError(() => GameSetup.GameConfig.abcHkoJK3i(new InvalidOperationException("no device"))));
         }
 
         [Fact]
         public void VertexDeclarationsMatchTheirStructs()
         {
-            AssertLayout<VertexTypes.PositionVertex>("Position");
-            AssertLayout<VertexLayouts.PositionNormalColorVertex>("Position", "Normal", "Color");
-        }
-
-        static void AssertLayout<T>(params string[] fields) where T : struct, IVertexType
-        {
-            var declaration = new T().VertexDeclaration;
-            Assert.Equal(Marshal.SizeOf(typeof(T)), declaration.VertexStride);
-            Assert.Equal(fields.Select(f => (int)Marshal.OffsetOf(typeof(T), f)), declaration.GetVertexElements().Select(e => e.Offset));
+            Checks.AssertLayout<VertexTypes.PositionVertex>();
+            Checks.AssertLayout<VertexLayouts.PositionNormalColorVertex>();
         }
     }
 }
