@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Ports;
 using System.Diagnostics;
@@ -18,26 +19,47 @@ public class localFunctions
     // Manual open graphic
     public static void ShowSplashGraphic()
     {
+        myGraphic = new RM.WindowSplashGraphic();
+        myGraphic.Show();
     }
 
     // Close the splashgraphic
     public static void CloseSplashGraphic()
     {
+        if (myGraphic != null)
+        {
+            myGraphic.Close();
+            myGraphic = null;
+        }
     }
 
     // Manage exception
     public static void ManageException(string ex, string message, bool exitNow)
     {
+        ShowMessage(ex, message);
+        if (exitNow)
+        {
+            Environment.Exit(1);
+        }
     }
 
     // Manage exception method 2
     public static void ManageException(string ex, string message)
     {
+        ManageException(ex, message, true);
     }
 
     // Show a message
     public static void ShowMessage(string topic, string body)
     {
+        new WindowMessageBox
+        {
+            MyTopic = topic,
+            MyBody = body,
+            MyBtnOKVisibility = System.Windows.Visibility.Visible,
+            MyYesNoVisibility = System.Windows.Visibility.Collapsed,
+            MyProgressBarVisibility = System.Windows.Visibility.Collapsed
+        }.ShowDialog();
     }
 
     // Security level 5 function
@@ -57,8 +79,7 @@ public class localFunctions
         // the same name runs on this machine.
         if ((ProcessArray.Length > 1))
         {
-            // Uses the two-argument overload, so whether the program exits depends on that
-            // overload.
+            // The two-argument overload ends the program.
             ManageException("", "Another copy of GarvoRio is running in another machine. Please login with another machine or wait until GarvoRio has been closed");
         }
     }

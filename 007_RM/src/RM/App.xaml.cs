@@ -1,4 +1,5 @@
 using System.Windows;
+using Microsoft.Kinect;
 
 namespace RM
 {
@@ -7,5 +8,46 @@ namespace RM
     /// </summary>
     public partial class App : Application
     {
+        // The patient chosen on the patients page, shown by the pages that take a patient
+        public static RM_Patient SelectedPatient;
+
+        // The game chosen in the game library
+        public static RM_Game SelectedGame;
+
+        // The main window, host of the manager's pages
+        public Window1 manager
+        {
+            get { return (Window1)MainWindow; }
+        }
+
+        public void changeLayoutToManager()
+        {
+            manager.Activate();
+        }
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            localFunctions.ExitIfCopyExists();
+            localFunctions.ShowSplashGraphic();
+            MainWindow = new Window1();
+            ShutdownMode = ShutdownMode.OnMainWindowClose;
+            localFunctions.CloseSplashGraphic();
+            MainWindow.Show();
+            // Without a sensor the manager says so and goes on in webcam mode.
+            if (!KinectSensor.GetDefault().IsAvailable)
+            {
+                RM.Main.WindowKinectUnavailable = new WindowKinectUnavailable { Owner = MainWindow };
+                RM.Main.WindowKinectUnavailable.Show();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Holds the windows the manager shows at most once.
+    /// </summary>
+    public static class Main
+    {
+        public static WindowKinectUnavailable WindowKinectUnavailable;
     }
 }

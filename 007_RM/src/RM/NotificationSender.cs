@@ -57,4 +57,14 @@ namespace RM
             return null;
         }
     }
+
+    /// <summary>
+    /// The kinds of push notification the sender sends.
+    /// </summary>
+    public enum NotificationType
+    {
+        Raw,
+        Toast,
+        Tile
+    }
 }

@@ -78,6 +78,7 @@ namespace RM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnRunInWebcamMode_Click(object sender, RoutedEventArgs e)
         {
+            Close();
         }
     }
 }

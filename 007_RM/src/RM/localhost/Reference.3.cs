@@ -5,6 +5,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrderProductLicensesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrderProductLicensesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public ProductLicense[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -20,6 +25,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrderLicensesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrderLicensesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public ProductLicense[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -35,6 +45,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetRegistrationsHistoryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetRegistrationsHistoryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public LicenseUse[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -50,6 +65,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetLicensesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetLicensesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public ProductLicense[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -65,6 +85,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class EditLicenseCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal EditLicenseCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public ProductLicense Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -80,6 +105,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetRegistrationProductNamesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetRegistrationProductNamesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public RegistrationProductName[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -95,6 +125,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GenerateIdsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GenerateIdsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public string[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -110,6 +145,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetAllegroRefreshTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetAllegroRefreshTimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public System.DateTime Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -125,6 +165,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetSerialNumberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetSerialNumberCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public RegisterInfo Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -140,6 +185,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class AddInstallationInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal AddInstallationInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public bool Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -155,6 +205,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetNewestVersionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetNewestVersionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public VersionInfo Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -170,6 +225,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrderHeaderByAllegroIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrderHeaderByAllegroIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public Order Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -185,6 +245,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class AddPartnerCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal AddPartnerCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public int Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -200,6 +265,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetPartnerCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetPartnerCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public Partner Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -215,6 +285,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetPartnerByEmailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetPartnerByEmailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public Partner Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -230,6 +305,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetPartnerChildrenCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetPartnerChildrenCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public Partner[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -245,6 +325,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetPartnersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetPartnersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         /// <remarks/>
         public Partner[] Result {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -5,6 +5,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetProvisionsTableCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetProvisionsTableCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Provision[] Result {
             get {
                 return null;
@@ -18,6 +23,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class AddProductToDirectoryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal AddProductToDirectoryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public int Result {
             get {
                 return 0;
@@ -31,6 +41,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetProductCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetProductCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Product Result {
             get {
                 return null;
@@ -44,6 +59,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetProductDetailedCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetProductDetailedCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public ProductDetailed Result {
             get {
                 return null;
@@ -57,6 +77,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetProductDetailedsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetProductDetailedsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public ProductDetailed[] Result {
             get {
                 return null;
@@ -70,6 +95,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetProductDetailedsExCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetProductDetailedsExCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public ProductDetailed[] Result {
             get {
                 return null;
@@ -83,6 +113,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetProductsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetProductsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Product[] Result {
             get {
                 return null;
@@ -96,6 +131,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class AddProductDetailedToDictionaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal AddProductDetailedToDictionaryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public ProductDetailed Result {
             get {
                 return null;
@@ -109,6 +149,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class EditProductDetailedInDictionaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal EditProductDetailedInDictionaryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public ProductDetailed Result {
             get {
                 return null;
@@ -122,6 +167,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class AddOrderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal AddOrderCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order Result {
             get {
                 return null;
@@ -135,6 +185,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class EditOrderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal EditOrderCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order Result {
             get {
                 return null;
@@ -148,6 +203,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrderCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order Result {
             get {
                 return null;
@@ -161,6 +221,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrdersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrdersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order[] Result {
             get {
                 return null;
@@ -174,6 +239,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrdersByStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrdersByStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order[] Result {
             get {
                 return null;
@@ -187,6 +257,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetOrdersHeadersByStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetOrdersHeadersByStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order[] Result {
             get {
                 return null;
@@ -200,6 +275,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetClientOrdersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetClientOrdersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order[] Result {
             get {
                 return null;
@@ -213,6 +293,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetPartnerOrdersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetPartnerOrdersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         public Order[] Result {
             get {
                 return null;

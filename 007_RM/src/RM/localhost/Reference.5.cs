@@ -11,6 +11,11 @@ namespace RM.localhost {
     public class GetPartnerUnpaidOrdersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal GetPartnerUnpaidOrdersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public Order[] Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -24,6 +29,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetBonusesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetBonusesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public Bonus[] Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -39,6 +49,11 @@ namespace RM.localhost {
     public class GetPermanentClientsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal GetPermanentClientsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public Client[] Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -52,6 +67,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetEmailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetEmailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public Email Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -67,6 +87,11 @@ namespace RM.localhost {
     public class GetEmailByTypeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal GetEmailByTypeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public Email Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -80,6 +105,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetEmailsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetEmailsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public EmailTemplate[] Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -95,6 +125,11 @@ namespace RM.localhost {
     public class AddEmailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal AddEmailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public EmailTemplate Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -108,6 +143,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class EditMailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal EditMailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public EmailTemplate Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -123,6 +163,11 @@ namespace RM.localhost {
     public class SendOrderMailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal SendOrderMailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public bool Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -136,6 +181,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetTotalProvisionAmountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetTotalProvisionAmountCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public double Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -151,6 +201,11 @@ namespace RM.localhost {
     public class RequestProvisionPayOffCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal RequestProvisionPayOffCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public double Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -164,6 +219,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GenerateInvoiceIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GenerateInvoiceIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public string Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -179,6 +239,11 @@ namespace RM.localhost {
     public class GetWebsiteDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal GetWebsiteDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public string Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -192,6 +257,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetGlobalDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetGlobalDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public string Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -207,6 +277,11 @@ namespace RM.localhost {
     public class SetGlobalDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal SetGlobalDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public bool Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -221,6 +296,11 @@ namespace RM.localhost {
     public class IncrementGlobalDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
 
+        internal IncrementGlobalDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public bool Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
@@ -234,6 +314,11 @@ namespace RM.localhost {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetApplicationNewsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+
+        internal GetApplicationNewsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
 
         public ApplicationNews[] Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -488,4 +488,40 @@ namespace RM.localhost
         {
         }
     }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(Namespace = "http://tempuri.org/")]
+    public class RegisterInfo
+    {
+    }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(Namespace = "http://tempuri.org/")]
+    public class VersionInfo
+    {
+    }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(Namespace = "http://tempuri.org/")]
+    public class RegistrationProductName
+    {
+    }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(Namespace = "http://tempuri.org/")]
+    public class Email
+    {
+    }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(Namespace = "http://tempuri.org/")]
+    public class EmailTemplate
+    {
+    }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(Namespace = "http://tempuri.org/")]
+    public class ApplicationNews
+    {
+    }
 }
