@@ -1,4 +1,4 @@
-// Stand-in for the DirectShow capture wrapper: no capture device is found and no frame ever arrives.
+// Stand-in for the DirectShow capture wrapper: one capture device, which delivers a blank frame each time it starts.
 using System.Collections.ObjectModel;
 using System.Drawing;
 
@@ -32,15 +32,17 @@ namespace DirectShow
 
     public class Filters
     {
-        public Filter[] VideoInputDevices { get; } = new Filter[0];
+        public Filter[] VideoInputDevices { get; } = { new Filter("Camera 0") };
 
-        public Filter[] AudioInputDevices { get; } = new Filter[0];
+        public Filter[] AudioInputDevices { get; } = { new Filter("Microphone 0") };
 
-        public CamCollection betaVideoInputDevices { get; } = new CamCollection();
+        public CamCollection betaVideoInputDevices { get; } = new CamCollection { new Filter("Camera 0") };
     }
 
     public class Capture
     {
+        private static FrameHandler callBack;
+
         public Capture(Filter videoDevice, Filter audioDevice)
         {
         }
@@ -56,6 +58,7 @@ namespace DirectShow
 
         public static void InitCallBack(FrameHandler handler)
         {
+            callBack = handler;
         }
 
         public void FrameStepDeinterlace()
@@ -64,13 +67,15 @@ namespace DirectShow
 
         public void Start()
         {
+            FrameEvent2?.Invoke(snapshot());
+            callBack?.Invoke(snapshot());
         }
 
         public void Stop()
         {
         }
 
-        /// <summary>The last frame; blank, since the stand-in device delivers none.</summary>
+        /// <summary>The last frame, blank as every frame of the stand-in device.</summary>
         public Bitmap snapshot()
         {
             return new Bitmap(FrameSize.Width, FrameSize.Height);
