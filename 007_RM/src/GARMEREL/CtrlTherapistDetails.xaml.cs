@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using GarvoRioManager.Model;
 using RM;
+using GarvoRio.Manager;
 
 namespace GARMEREL
 {
@@ -42,11 +43,11 @@ namespace GARMEREL
                 this.txtPhone.Text = this.workTherapist.Phone.Trim();
                 this.txtEmail.Text = this.workTherapist.EmailWork.Trim();
                 // A loaded therapist opens read-only; editing starts from the save button.
-                this.IsEnabled = false;
+                this.gridData.IsEnabled = false;
             }
             else
             {
-                this.IsEnabled = true;
+                this.gridData.IsEnabled = true;
             }
         }
 
@@ -63,7 +64,7 @@ namespace GARMEREL
             this.txtPhone.Text = string.Empty;
             this.txtEmail.Text = string.Empty;
             this.txtGivenName.Focus();
-            this.IsEnabled = true;
+            this.gridData.IsEnabled = true;
         }
 
         /// <summary>
@@ -75,14 +76,15 @@ namespace GARMEREL
             //  This event only toggles between actions
             if (btnSave.Content.ToString() == GarvoRio.Manager.Extensions.GetStrRes("lbl_Save"))
             {
-                //  Check if therapists with the same Name and Surname already exists
-                if (RM_Manager.GetInstance().GetDocByNameAndSurename(this.txtGivenName.Text.Trim(), this.txtSurname.Text.Trim()) == null)
+                //  Check if another therapist with the same Name and Surname already exists
+                RM_Doctor sameName = RM_Manager.GetInstance().GetDocByNameAndSurename(this.txtGivenName.Text.Trim(), this.txtSurname.Text.Trim());
+                if (sameName == null || (this.workTherapist != null && sameName.Id == this.workTherapist.Id))
                 {
                     //  Data seems fine, so enable edition
                     this.gridData.Background = new SolidColorBrush(Extensions.Hexacode2Color("#eaf3fa"));
-                    // Editing is unlocked only when no therapist with the trimmed given name and
-                    // surname exists.
-                    this.IsEnabled = true;
+                    // Editing is unlocked only when no other therapist with the trimmed given name
+                    // and surname exists.
+                    this.gridData.IsEnabled = true;
 
                     //  change button and commit
                     btnSave.Content = GarvoRio.Manager.Extensions.GetStrRes("lbl_Done");
@@ -109,16 +111,21 @@ namespace GARMEREL
 
                 //  Disable edition
                 this.gridData.Background = new SolidColorBrush(Colors.White);
-                this.IsEnabled = false;
+                this.gridData.IsEnabled = false;
             }
         }
 
         /// <summary>
-        /// Copies the form into the held therapist and saves it; the therapist must be set before
-        /// this runs.
+        /// Copies the form into the held therapist, or a new one, and saves it.
         /// </summary>
         public void Commit()
         {
+            //  A new entry becomes a new therapist
+            if (this.workTherapist == null)
+            {
+                this.workTherapist = RM_Doctor.AddTherapist();
+            }
+
             //  Fill class data
             this.workTherapist.Givenname = this.txtGivenName.Text.Trim();
             this.workTherapist.Surname = this.txtSurname.Text.Trim();

@@ -45,6 +45,7 @@ namespace GARMEREL
                 // Each row holds a CtrlTherapist, which the search reads back through its
                 // Therapist property.
                 itemTherapist.Content = new CtrlTherapist(actDoctor);
+                ((CtrlTherapist)itemTherapist.Content).EventTherapistRemoved += this.therapist_Removed;
                 itemTherapist.MouseDoubleClick += this.itemTherapist_MouseDoubleClick;
                 this.lbTherapists.Items.Add(itemTherapist);
             }
@@ -105,10 +106,9 @@ namespace GARMEREL
                             {
                                 // A search word matches when it appears anywhere inside a name
                                 // word, so "AN" matches "JUAN".
-                                if ((substrD[wordsCoincidence].IndexOf(substrEntire[word]) >= 0))
+                                bool hit = substrD[wordsCoincidence].IndexOf(substrEntire[word]) >= 0;
+                                if (hit)
                                 {
-                                    // Every matching name word counts, so one search word that
-                                    // hits two name words can reach the total alone.
                                     coincidences += 1;
                                 }
 
@@ -124,6 +124,10 @@ namespace GARMEREL
                                     ExitFor = true;
                                     break;
                                 }
+
+                                //  a search word counts once, on its first matching name word
+                                if (hit)
+                                { break; }
                             }
                             //  exit for, not all words have been found onto this entry
                             if (ExitFor)
@@ -178,6 +182,7 @@ namespace GARMEREL
 
             itemTherapist.Padding = new Thickness(0);
             itemTherapist.Content = new CtrlTherapist();
+            ((CtrlTherapist)itemTherapist.Content).EventTherapistRemoved += this.therapist_Removed;
             itemTherapist.MouseDoubleClick += this.itemTherapist_MouseDoubleClick;
             this.lbTherapists.Items.Insert(0, itemTherapist);
 
@@ -197,6 +202,18 @@ namespace GARMEREL
 
         private void itemTherapist_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         { }
+
+        /// <summary>
+        /// A removed therapist leaves the store and the list; a new entry only the list.
+        /// </summary>
+        private void therapist_Removed(object sender, EventArgs e)
+        {
+            if (((CtrlTherapist)sender).Therapist != null)
+            {
+                ((CtrlTherapist)sender).Therapist.Remove();
+            }
+            this.LoadTherapistsList();
+        }
 
         private void btnAddTherapistAlt_Click(object sender, RoutedEventArgs e)
         {

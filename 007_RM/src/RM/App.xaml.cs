@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Windows;
+using GarvoRioManager.Model;
 using Microsoft.Kinect;
 
 namespace RM
@@ -14,6 +16,14 @@ namespace RM
         // The game chosen in the game library
         public static RM_Game SelectedGame;
 
+        // The therapist using the manager
+        public static RM_Doctor LoggedDoctor
+        {
+            get { return Singleton<RM.Settings>.Instance.User; }
+        }
+
+        public static readonly TrackUserActivity LogUser = new TrackUserActivity();
+
         // The main window, host of the manager's pages
         public Window1 manager
         {
@@ -28,7 +38,10 @@ namespace RM
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
-            localFunctions.ExitIfCopyExists();
+            // The administrator's copy is started by the running manager.
+            if (!e.Args.Contains(RM.Properties.Resources.procWindowAdministrator))
+                localFunctions.ExitIfCopyExists();
+            Resources["lbl_Save"] = GarvoRio.Manager.Extensions.GetStrRes("lbl_Save");
             localFunctions.ShowSplashGraphic();
             MainWindow = new Window1();
             ShutdownMode = ShutdownMode.OnMainWindowClose;

@@ -17,5 +17,17 @@ namespace RM
         {
             InitializeComponent();
         }
+
+        // Shows the message over the owner until it is clicked.
+        public void ShowMe(string message, UIElement owner)
+        {
+            this.label.Content = message;
+            this.Visibility = Visibility.Visible;
+        }
+
+        private void UserControl_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            this.Visibility = Visibility.Collapsed;
+        }
     }
 }

@@ -37,11 +37,11 @@ namespace RM
      /// <param name="e"></param>
      private void btnSave_Click(object sender, RoutedEventArgs e)
      {
-        // The old password is checked against Login, and the new one needs only to match its
-        // confirmation. On a mismatch nothing happens and no message is shown.
-        if (mGivenTherapist.Login == passOldPassword.Password && passNewPassword.Password == passNewConfirm.Password)
+        // The old password is checked against the stored one, and the new one needs only to match
+        // its confirmation. On a mismatch nothing happens and no message is shown.
+        if (mGivenTherapist.CheckPassword(passOldPassword.Password) && passNewPassword.Password == passNewConfirm.Password)
         {
-           mGivenTherapist.Login = passNewPassword.Password;
+           mGivenTherapist.Password = passNewPassword.Password;
            // Navigation away happens only after the new password is stored.
            ExecProperties.RaiseExecCommand(this, new ExecArgs(ExecCommand.ExecReturnToHomeControl));
         }

@@ -46,9 +46,8 @@ namespace RM
        /// </summary>
        private void ResetPasswordBoxes()
        {
-          passPasswordConfirm.Background = passPassword.Background;
-          // This assigns the box's background to itself, so only the confirmation box changes.
-          passPassword.Background = passPassword.Background;
+          passPasswordConfirm.ClearValue(Control.BackgroundProperty);
+          passPassword.ClearValue(Control.BackgroundProperty);
        }
   
        /// <summary>
@@ -76,7 +75,8 @@ namespace RM
 
           // The login is stored and marked provisioned only after both checks pass; a failed check
           // leaves the therapist unchanged.
-          mGivenTherapist.Login = passPasswordConfirm.Password;
+          mGivenTherapist.Login = txtLogin.Text;
+          mGivenTherapist.Password = passPasswordConfirm.Password;
           mGivenTherapist.Provisioned = true;
           mGivenTherapist.Key = ExecProperties.Client.Key;
 

@@ -27,7 +27,7 @@ namespace RM
         {
             if (this.chbChangePassword.IsChecked == true)
             {
-                var oldPass = string.Concat(this.tabCtrlPasswordMode.Name[0], this.passBoxPasswordOld.Password);
+                var oldPass = string.Concat(this.tabCtrlPasswordMode.Name[1], this.passBoxPasswordOld.Password);
                 if (oldPass != Singleton<Settings>.Instance.User.Pass)
                 {
                     this.passBoxPasswordOld.Focus();
@@ -95,7 +95,6 @@ namespace RM
                         Singleton<Settings>.Instance.User.Pass = string.Concat(this.tabCtrlPasswordMode.Name[1], this.passBoxPassword.Password);
                         this.passBoxPassword.Password = string.Empty;
                         this.passBoxConfirmation.Password = string.Empty;
-                        this.chbProtectWithPassword.IsChecked = false;
                     	this.tabCtrlPasswordMode.Name = chbProtectWithPassword.IsChecked == false ? "ModeNormal" : "ModePassword";
                     }
                 }

@@ -1,5 +1,8 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
+using GARMEREL;
+using GarvoRioManager.Model;
 
 namespace RM
 {
@@ -74,6 +77,10 @@ namespace RM
                     break;
 
                 case ManagerPage.eTherapistsView:
+                    RM_Doctor.ShowMessage = text => MessageBox.Show(this, text);
+                    ExecProperties.EventExecCommand -= therapistPassword_ExecCommand;
+                    ExecProperties.EventExecCommand += therapistPassword_ExecCommand;
+                    ctrlTherapists.LoadTherapistsList();
                     break;
             }
         }
@@ -84,6 +91,11 @@ namespace RM
 
         private void menuTherapistData_Click(object sender, RoutedEventArgs e)
         {
+            var window = new WindowEditTherapistData { Owner = this };
+            window.ctrlTherapistData.DataContext = Singleton<Settings>.Instance.User;
+            window.ctrlTherapistData.chbProtectWithPassword.IsChecked = Singleton<Settings>.Instance.User.IsProtected;
+            if (window.ShowDialog() == true)
+                window.ctrlTherapistData.Commit();
         }
 
         private void menuHospitalData_Click(object sender, RoutedEventArgs e)
@@ -92,6 +104,41 @@ namespace RM
 
         private void menuAdministrator_Click(object sender, RoutedEventArgs e)
         {
+            new WindowAdministratorLogin { Owner = this }.ShowDialog();
+        }
+
+        // The therapist selected on the therapists page
+        private RM_Doctor therapistOnPage;
+
+        // Shows the selected therapist's details, and the login to create or the password to change of a stored one.
+        private void ctrlTherapists_EventTherapistSelectionChanged(object sender, EventArgs e)
+        {
+            therapistOnPage = ((CtrlTherapist)((ListBoxItem)ctrlTherapists.lbTherapists.SelectedItem).Content).Therapist;
+            ctrlTherapistDetails.LoadDetails(therapistOnPage);
+            ctrlPasswordCreator.Visibility = therapistOnPage != null && !therapistOnPage.Provisioned ? Visibility.Visible : Visibility.Collapsed;
+            ctrlPasswordChanger.Visibility = therapistOnPage != null && therapistOnPage.Provisioned ? Visibility.Visible : Visibility.Collapsed;
+            if (therapistOnPage != null)
+            {
+                ctrlPasswordCreator.LoadDetails(therapistOnPage);
+                ctrlPasswordChanger.LoadDetails(therapistOnPage);
+            }
+        }
+
+        private void ctrlTherapistDetails_EventDataSaved(object sender, EventArgs e)
+        {
+            ctrlTherapists.LoadTherapistsList();
+            ctrlTherapistDetails.LoadDetails(null);
+        }
+
+        // A login created or a password changed is stored; after a changed password the manager returns home.
+        private void therapistPassword_ExecCommand(object sender, ExecArgs e)
+        {
+            if (!therapistOnPage.Commit())
+                return;
+            if (e.Command == ExecCommand.ExecReturnToHomeControl)
+                CtrlManager.ShowCurrent(CtrlId.CtrlMain);
+            else
+                ctrlTherapists_EventTherapistSelectionChanged(this, EventArgs.Empty);
         }
     }
 }

@@ -1,19 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using RehabManager.RMClasses;
 using RehabManager.RMProperties.Properties;
 using GarvoRioManager.Helper_classes;
 using RM;
+using Settings = RehabManager.RMProperties.Properties.Settings;
 
 namespace GarvoRioManager.Model
 {
     public class RM_Doctor : RM_User
     {
         public static RM_Doctor actualDoctor;
+
+        // Shows the store's messages to the therapist; the main window sets it.
+        public static Action<string> ShowMessage = delegate { };
 
         public RM_Doctor.StructSettings settings;
         private string login;
@@ -44,17 +47,66 @@ namespace GarvoRioManager.Model
             set { this.login = value; }
         }
 
-        internal string Name
+        public string Givenname
         {
-            get { return this.name; }
-            set { this.name = value; }
+            get { return this.NameFirst; }
+            set { this.NameFirst = value; }
         }
 
-        internal string Surname
+        public string Surname
         {
-            get { return this.surname; }
-            set { this.surname = value; }
+            get { return this.NameLast; }
+            set { this.NameLast = value; }
         }
+
+        public string Username
+        {
+            get { return this.Login; }
+        }
+
+        public string EmailWork
+        {
+            get { return this.Email; }
+            set { this.Email = value; }
+        }
+
+        public string Zipcode
+        {
+            get { return this.Zip; }
+            set { this.Zip = value; }
+        }
+
+        public string Hometown
+        {
+            get { return this.City; }
+            set { this.City = value; }
+        }
+
+        public string Phone
+        {
+            get { return this.PhoneWork; }
+            set { this.PhoneWork = value; }
+        }
+
+        public string Country { get; set; }
+
+        // Whether the login has been created, and with which key.
+        public bool Provisioned { get; set; }
+
+        public string Key { get; set; }
+
+        // The password protecting the therapist's own data, after the one-letter prefix of TherapistData.
+        public string Pass { get; set; }
+
+        public bool IsProtected
+        {
+            get { return (this.Pass ?? string.Empty).Length > 1; }
+        }
+
+        // The store a therapist is written to.
+        public object Connection { get; set; }
+
+        public bool PasswordProtected { get; set; }
 
         public bool LicenseAccepted
         {
@@ -67,6 +119,17 @@ namespace GarvoRioManager.Model
             get { return this.idDoctor; }
         }
 
+        // The id as text, empty for a therapist not added to the store.
+        public string Id
+        {
+            get { return this.idDoctor > 0 ? this.idDoctor.ToString() : string.Empty; }
+        }
+
+        public string IdTherapist
+        {
+            get { return this.Id; }
+        }
+
         public RM_Doctor()
         {
         }
@@ -76,62 +139,104 @@ namespace GarvoRioManager.Model
             return RM_Doctor.LoadTherapist(idDoctor);
         }
 
+        // A new therapist, with the next id of the store and no password yet.
         public static RM_Doctor AddTherapist()
         {
-            return new RM_Doctor();
+            XElement doctors = (XElement) DataDictionary.Data["doctors"];
+            return new RM_Doctor()
+            {
+                idDoctor = doctors.Elements("doctor").Select(d => d.Get("id", 0)).DefaultIfEmpty(0).Max() + 1,
+                password = RehabManager.RMProperties.Properties.Resources.PasswordNotFilled
+            };
         }
 
         public bool Remove()
         {
+            XElement doctor = RM_Doctor.Find(this.IdDoctor);
+            if (doctor == null)
+            {
+                return false;
+            }
+            doctor.Remove();
+            DataDictionary.Save("doctors");
             return true;
+        }
+
+        // Whether the password is the one stored for this therapist.
+        public bool CheckPassword(string password)
+        {
+            XElement doctor = RM_Doctor.Find(this.IdDoctor);
+            return doctor != null && doctor.Get("password", string.Empty) == password;
+        }
+
+        static XElement Find(int idDoctor)
+        {
+            return ((XElement) DataDictionary.Data["doctors"]).Elements("doctor").FirstOrDefault(d => d.Get("id", 0) == idDoctor);
         }
 
         public bool Commit()
         {
             if (this.Password == RehabManager.RMProperties.Properties.Resources.PasswordNotFilled)
             {
-                MessageBox.Show(RehabManager.RMProperties.Properties.Resources.PasswordNotFilled);
+                RM_Doctor.ShowMessage(RehabManager.RMProperties.Properties.Resources.PasswordNotFilled);
                 return false;
             }
             if ((this.Login ?? string.Empty).Trim().Length != 0)
             {
-                XElement doctors = (XElement) DataDictionary.Data["doctors"];
-                XElement doctor = doctors.XPathSelectElements("//doctor").FirstOrDefault(d => d.Get("id", 0) == this.IdDoctor);
-                if (doctor == null)
-                {
-                    doctor = new XElement("doctor", new XElement("id", this.IdDoctor), new XElement("settings"));
-                    doctors.Add(doctor);
-                }
-                doctor.SetElementValue("login", this.Login);
-                doctor.SetElementValue("email", this.Email ?? "none");
-                if (this.Password != "ObfuscatedString.PasswordCannotBeSeen")
-                {
-                    doctor.SetElementValue("password", this.Password);
-                }
-                XElement settingsElement = doctor.Element("settings");
-                settingsElement.SetAttributeValue("feedbackVisibilityTime", this.settings.feedbackVisibilityTime);
-                settingsElement.SetAttributeValue("externalDisplayIndex", this.settings.externalDisplayIndex);
-                settingsElement.SetAttributeValue("externalDisplayWidth", this.settings.externalDisplayWidth);
-                settingsElement.SetAttributeValue("externalDisplayHeight", this.settings.externalDisplayHeight);
-                settingsElement.SetAttributeValue("webcamPrimaryIndex", this.settings.webcamPrimaryIndex);
-                settingsElement.SetAttributeValue("webcamPrimaryWidth", this.settings.webcamPrimaryWidth);
-                settingsElement.SetAttributeValue("webcamPrimaryHeight", this.settings.webcamPrimaryHeight);
-                settingsElement.SetAttributeValue("webcamSecondaryIndex", this.settings.webcamSecondaryIndex);
-                settingsElement.SetAttributeValue("webcamSecondaryWidth", this.settings.webcamSecondaryWidth);
-                settingsElement.SetAttributeValue("webcamSecondaryHeight", this.settings.webcamSecondaryHeight);
-                settingsElement.SetAttributeValue("runInWindow", this.settings.runInWindow);
-                settingsElement.SetAttributeValue("fontSize", this.settings.fontSize);
-                settingsElement.SetAttributeValue("graphicDetailsLevel", this.settings.graphicDetailsLevel);
-                settingsElement.SetAttributeValue("activeAreaMarkerType", this.settings.activeAreaMarkerType);
-                settingsElement.SetAttributeValue("musicOn", this.settings.musicOn);
-                settingsElement.SetAttributeValue("preventFromBW", this.settings.preventFromBW);
+                this.InsertOrUpdate();
                 Settings.Default["preventFromBW"] = this.settings.preventFromBW;
                 Settings.Default.Save();
-                MessageBox.Show(RehabManager.RMProperties.Properties.Resources.TherapistSaved);
+                RM_Doctor.ShowMessage(RehabManager.RMProperties.Properties.Resources.TherapistSaved);
                 return true;
             }
-            MessageBox.Show(RehabManager.RMProperties.Properties.Resources.LoginNotFilled);
+            RM_Doctor.ShowMessage(RehabManager.RMProperties.Properties.Resources.LoginNotFilled);
             return false;
+        }
+
+        // Writes the therapist into the doctors document and saves it, without the checks of Commit.
+        public void InsertOrUpdate()
+        {
+            XElement doctors = (XElement) DataDictionary.Data["doctors"];
+            XElement doctor = doctors.XPathSelectElements("//doctor").FirstOrDefault(d => d.Get("id", 0) == this.IdDoctor);
+            if (doctor == null)
+            {
+                doctor = new XElement("doctor", new XElement("id", this.IdDoctor), new XElement("settings"));
+                doctors.Add(doctor);
+            }
+            doctor.SetElementValue("login", this.Login);
+            doctor.SetElementValue("email", this.Email ?? "none");
+            if (this.Password != "ObfuscatedString.PasswordCannotBeSeen")
+            {
+                doctor.SetElementValue("password", this.Password);
+            }
+            XElement settingsElement = doctor.Element("settings");
+            settingsElement.SetAttributeValue("feedbackVisibilityTime", this.settings.feedbackVisibilityTime);
+            settingsElement.SetAttributeValue("externalDisplayIndex", this.settings.externalDisplayIndex);
+            settingsElement.SetAttributeValue("externalDisplayWidth", this.settings.externalDisplayWidth);
+            settingsElement.SetAttributeValue("externalDisplayHeight", this.settings.externalDisplayHeight);
+            settingsElement.SetAttributeValue("webcamPrimaryIndex", this.settings.webcamPrimaryIndex);
+            settingsElement.SetAttributeValue("webcamPrimaryWidth", this.settings.webcamPrimaryWidth);
+            settingsElement.SetAttributeValue("webcamPrimaryHeight", this.settings.webcamPrimaryHeight);
+            settingsElement.SetAttributeValue("webcamSecondaryIndex", this.settings.webcamSecondaryIndex);
+            settingsElement.SetAttributeValue("webcamSecondaryWidth", this.settings.webcamSecondaryWidth);
+            settingsElement.SetAttributeValue("webcamSecondaryHeight", this.settings.webcamSecondaryHeight);
+            settingsElement.SetAttributeValue("runInWindow", this.settings.runInWindow);
+            settingsElement.SetAttributeValue("fontSize", this.settings.fontSize);
+            settingsElement.SetAttributeValue("graphicDetailsLevel", this.settings.graphicDetailsLevel);
+            settingsElement.SetAttributeValue("activeAreaMarkerType", this.settings.activeAreaMarkerType);
+            settingsElement.SetAttributeValue("musicOn", this.settings.musicOn);
+            settingsElement.SetAttributeValue("preventFromBW", this.settings.preventFromBW);
+            doctor.SetElementValue("name", this.Givenname);
+            doctor.SetElementValue("surname", this.Surname);
+            doctor.SetElementValue("address", this.Address);
+            doctor.SetElementValue("zip", this.Zip);
+            doctor.SetElementValue("city", this.City);
+            doctor.SetElementValue("phone", this.Phone);
+            doctor.SetElementValue("country", this.Country);
+            doctor.SetElementValue("provisioned", this.Provisioned);
+            doctor.SetElementValue("key", this.Key);
+            doctor.SetElementValue("pass", this.Pass);
+            DataDictionary.Save("doctors");
         }
 
         internal static RM_Doctor LoadTherapist(int idDoctor)
@@ -163,6 +268,16 @@ namespace GarvoRioManager.Model
                 };
                 rmDoctor.Email = xelement.Get("email", "none");
                 rmDoctor.Login = xelement.Get("login", "none");
+                rmDoctor.Givenname = xelement.Get("name", string.Empty);
+                rmDoctor.Surname = xelement.Get("surname", string.Empty);
+                rmDoctor.Address = xelement.Get("address", string.Empty);
+                rmDoctor.Zip = xelement.Get("zip", string.Empty);
+                rmDoctor.City = xelement.Get("city", string.Empty);
+                rmDoctor.Phone = xelement.Get("phone", string.Empty);
+                rmDoctor.Country = xelement.Get("country", string.Empty);
+                rmDoctor.Provisioned = xelement.Get("provisioned", false);
+                rmDoctor.Key = xelement.Get("key", string.Empty);
+                rmDoctor.Pass = xelement.Get("pass", string.Empty);
                 rmDoctor.password = xelement.Get("password", "none") == RehabManager.RMProperties.Properties.Resources.PasswordNotFilled ? RehabManager.RMProperties.Properties.Resources.PasswordNotFilled : "ObfuscatedString.PasswordCannotBeSeen";
             }
             return rmDoctor;
@@ -172,7 +287,6 @@ namespace GarvoRioManager.Model
         {
             List<RM_Doctor> rmDoctorList = new List<RM_Doctor>();
             rmDoctorList.AddRange(((XElement) DataDictionary.Data["doctors"]).XPathSelectElements("//doctor").OrderBy(d => d.Get("id", 0)).Select(d => RM_Doctor.LoadTherapist(d.Get("id", 0))));
-            RM_Doctor.actualDoctor = new RM_Doctor();
             return rmDoctorList;
         }
 

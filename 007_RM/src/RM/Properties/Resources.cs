@@ -17,5 +17,17 @@ namespace RM.Properties
         {
             return ResourceManager.GetString(key, Culture);
         }
+
+        public static string procWindowAdministrator { get { return GetString("procWindowAdministrator"); } }
+    }
+}
+
+namespace RehabManager.RMProperties.Properties
+{
+    public static class Resources
+    {
+        public static string LoginNotFilled { get { return RM.Properties.Resources.GetString("LoginNotFilled"); } }
+        public static string PasswordNotFilled { get { return RM.Properties.Resources.GetString("PasswordNotFilled"); } }
+        public static string TherapistSaved { get { return RM.Properties.Resources.GetString("TherapistSaved"); } }
     }
 }
