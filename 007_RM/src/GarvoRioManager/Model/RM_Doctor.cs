@@ -29,7 +29,7 @@ namespace GarvoRioManager.Model
         private string surname;
         private string passwordRepeat;
 
-        internal string Password
+        public string Password
         {
             get { return this.password; }
             set { this.password = value; }
