@@ -1,8 +1,5 @@
-using System;
 using System.Windows;
 using System.Windows.Controls;
-using GARMEREL;
-using GarvoRioManager.Model;
 
 namespace RM
 {
@@ -77,7 +74,7 @@ namespace RM
                     break;
 
                 case ManagerPage.eTherapistsView:
-                    RM_Doctor.ShowMessage = text => MessageBox.Show(this, text);
+                    GarvoRioManager.Model.RM_Doctor.ShowMessage = text => MessageBox.Show(this, text);
                     ExecProperties.EventExecCommand -= therapistPassword_ExecCommand;
                     ExecProperties.EventExecCommand += therapistPassword_ExecCommand;
                     ctrlTherapists.LoadTherapistsList();
@@ -108,12 +105,12 @@ namespace RM
         }
 
         // The therapist selected on the therapists page
-        private RM_Doctor therapistOnPage;
+        private GarvoRioManager.Model.RM_Doctor therapistOnPage;
 
         // Shows the selected therapist's details, and the login to create or the password to change of a stored one.
-        private void ctrlTherapists_EventTherapistSelectionChanged(object sender, EventArgs e)
+        private void ctrlTherapists_EventTherapistSelectionChanged(object sender, System.EventArgs e)
         {
-            therapistOnPage = ((CtrlTherapist)((ListBoxItem)ctrlTherapists.lbTherapists.SelectedItem).Content).Therapist;
+            therapistOnPage = ((GARMEREL.CtrlTherapist)((ListBoxItem)ctrlTherapists.lbTherapists.SelectedItem).Content).Therapist;
             ctrlTherapistDetails.LoadDetails(therapistOnPage);
             ctrlPasswordCreator.Visibility = therapistOnPage != null && !therapistOnPage.Provisioned ? Visibility.Visible : Visibility.Collapsed;
             ctrlPasswordChanger.Visibility = therapistOnPage != null && therapistOnPage.Provisioned ? Visibility.Visible : Visibility.Collapsed;
@@ -124,7 +121,7 @@ namespace RM
             }
         }
 
-        private void ctrlTherapistDetails_EventDataSaved(object sender, EventArgs e)
+        private void ctrlTherapistDetails_EventDataSaved(object sender, System.EventArgs e)
         {
             ctrlTherapists.LoadTherapistsList();
             ctrlTherapistDetails.LoadDetails(null);
@@ -136,9 +133,9 @@ namespace RM
             if (!therapistOnPage.Commit())
                 return;
             if (e.Command == ExecCommand.ExecReturnToHomeControl)
-                CtrlManager.ShowCurrent(CtrlId.CtrlMain);
+                goToPage(ManagerPage.ePatientsView);
             else
-                ctrlTherapists_EventTherapistSelectionChanged(this, EventArgs.Empty);
+                ctrlTherapists_EventTherapistSelectionChanged(this, System.EventArgs.Empty);
         }
     }
 }
