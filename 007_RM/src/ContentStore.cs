@@ -40,3 +40,27 @@ public class Quintuple<T1, T2, T3, T4, T5>
         return default(T);
     }
 }
+
+/// <summary>The element and attribute names of the categories in the content file, hidden like the file; none is known.</summary>
+public static class CategoryXml
+{
+    public static string NodeElement()
+    {
+        return null;
+    }
+
+    public static string IdElement()
+    {
+        return null;
+    }
+
+    public static string NameElement()
+    {
+        return null;
+    }
+
+    public static string ValueAttribute()
+    {
+        return null;
+    }
+}

@@ -24,6 +24,9 @@ public class RM_PatientCategory {
     public static List<RM_PatientCategory> GetAllCategories() {
         string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
+        // The content file is not decoded here (ContentStore gives no text), so there is no category.
+        if (content == null)
+            return new List<RM_PatientCategory>();
 
         var document = XDocument.Parse(content);
         // XDocument.Parse throws on bad input instead of returning null, so the null return below

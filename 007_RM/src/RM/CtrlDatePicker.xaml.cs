@@ -28,6 +28,11 @@ namespace RM
             InitializeComponent();
         }
 
+        public void SetDate(DateTime date)
+        {
+            this.SelectedDate = date;
+        }
+
         #endregion Methods
 
         #region Event Handlers

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Threading;
-using RM.UI;
 using Microsoft.Win32;
 
 namespace RM {

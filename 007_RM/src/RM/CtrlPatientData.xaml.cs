@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Threading;
-using RM.UI;
 using Microsoft.Win32;
 using System.Printing;
 
@@ -56,8 +55,15 @@ namespace RM {
                 var cb = this.spCategories.Children[i] as CheckBox;
                 cb.IsChecked = patient.ContainsCategory(cb.Content as string);
             }
-            this.txtDiagnosis.Text = patient.DiagnosisSummary;
+            this.txtDiagnosis.Text = patient.Diagnosis;
         } // end of method
+
+
+        /// <summary>Shows the patient; with no patient the data shown stays.</summary>
+        internal void showData(RM_Patient patient) {
+            if (patient != null)
+                this.Load(patient);
+        }
 
 
         private void btnSave_Click(object sender, RoutedEventArgs e) {
@@ -81,14 +87,14 @@ namespace RM {
                 var cb = this.spCategories.Children[i] as CheckBox;
                 if (cb.IsChecked == true) {
                     if (!p.ContainsCategory(cb.Content as string))
-                        p.DataCategories.Add(cb.Content as string);
+                        p.Categories.Add(cb.Content as string);
                 }
                 else {
                     if (p.ContainsCategory(cb.Content as string))
-                        p.DataCategories.Remove(cb.Content as string);
+                        p.Categories.Remove(cb.Content as string);
                 }
             }
-            p.DiagnosisSummary = this.txtDiagnosis.Text;
+            p.Diagnosis = this.txtDiagnosis.Text;
             
             // The patient object was changed in place, so handlers already see the new values
             // through their own reference.

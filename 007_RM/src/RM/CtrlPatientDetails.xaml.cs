@@ -2,8 +2,7 @@ using System;
 using System.Windows.Controls;
 using System.Windows;
 using SM = System.Windows.Media;
-using SrvASS;
-using SrvDAT;
+using Microsoft.Win32;
 
 namespace RM
 {
@@ -51,7 +50,10 @@ namespace RM
 
         private void ExportToExcel_Click(object sender, RoutedEventArgs e)
         {
-        }        
+            SaveFileDialog dialog = new SaveFileDialog { FileName = App.SelectedPatient.Name, DefaultExt = ".xls", Filter = "Excel (tab-separated)|*.xls" };
+            if (dialog.ShowDialog() == true)
+                App.SelectedPatient.ExportToExcel(dialog.FileName);
+        }
 
         private void OnPatientChanged(object sender, System.Windows.RoutedEventArgs e)
         {

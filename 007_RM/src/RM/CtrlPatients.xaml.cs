@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using System.Windows;
 using SM = System.Windows.Media;
 using System.Windows.Input;
-using SrvDAT;
-using SrvASS;
 
 namespace RM
 {
@@ -62,10 +60,10 @@ namespace RM
                 // The search text doubles as the new patient's name, which is why empty text adds
                 // nothing.
                 RM_Patient p = MngrFacade.CreateNewPatient(txtPatientSearcher.Text);
-                reload(p.ID);
+                reload(p.IdPatient);
                 if (EventPatientAdded != null)
                     EventPatientAdded(this, null);
-                ((UserControl)(((Window)((Grid)((Border)this.Parent).Parent).Parent).Parent)).Focus();
+                ((UIElement)this.Parent).Focus();
 
             }
         }
@@ -90,6 +88,42 @@ namespace RM
                     EventSelectedPatientChanged(this, null);
             }
 
+        }
+
+        /// <summary>
+        /// Lists the stored patients that match the search text and the chosen category, and selects
+        /// the one of that id.
+        /// </summary>
+        internal void reload(int idPatient = -1)
+        {
+            CtrlCategory category = cmbPatientCategories.SelectedItem as CtrlCategory;
+            listBoxPatients.Items.Clear();
+            foreach (RM_Patient patient in MngrFacade.GetPatients(txtPatientSearcher.Text, category == null ? null : category.PatientCategory))
+            {
+                CtrlPatient row = new CtrlPatient(patient);
+                row.LoadDetails();
+                row.EventPatientRemoved += patientRemoved;
+                listBoxPatients.Items.Add(row);
+                if (patient.IdPatient == idPatient)
+                    listBoxPatients.SelectedItem = row;
+            }
+        }
+
+        private void txtPatientSearcher_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            reload();
+        }
+
+        // The row's remove button: asks, then removes the patient and tells the host that the selection changed.
+        private void patientRemoved(object sender, EventArgs e)
+        {
+            RM_Patient patient = ((CtrlPatient)sender).Patient;
+            if (((App)Application.Current).manager.ShowMessage("Remove the patient " + patient.Name + " and all the patient's data?", "Remove patient", PopupButtons.YesNo) != MessageBoxResult.Yes)
+                return;
+            patient.Remove();
+            reload();
+            if (EventSelectedPatientChanged != null)
+                EventSelectedPatientChanged(this, null);
         }
 
         #region Add patient

@@ -29,56 +29,28 @@ namespace RM
         public void Load(RM_Patient patient)
         {
             // Name
-            RM_HumanName patientHumanName = patient.Name[0];
-            // Only the first recorded name is shown; an empty Name list throws before anything is
-            // displayed.
-            patientBanner.Name = patientHumanName.ToString();
+            patientBanner.Name = patient.Name;
 
             // Date of birth
-            patientBanner.DateOfBirth = DateTime.Parse(patient.BirthDate);
+            patientBanner.DateOfBirth = patient.Birthdate;
 
             // MRN
-            patientBanner.MRN = patient.ID;
+            patientBanner.MRN = patient.PatientId;
 
             // Gender
-            string patientGender = patient.Gender;
-            // Comparison is exact and case-sensitive; any other value, such as "Male", leaves the
-            // banner's previous gender in place.
-            if (patientGender.Equals("male"))
+            string patientGender = patient.Sex;
+            // Any other value, such as none, leaves the banner's previous gender in place.
+            if (patientGender == EnumSex.Male)
             {
                 patientBanner.Gender = PatientGender.Male;
             }
-            else if (patientGender.Equals("female"))
+            else if (patientGender == EnumSex.Female)
             {
                 patientBanner.Gender = PatientGender.Female;
             }
 
-            // Avatar
-            if (patient.Photo != null)
-            {
-                // Only the first photo is used; a non-null but empty list throws here.
-                RM_Attachment photo = patient.Photo[0];
-                Attachment attachment;
-                // A failed fetch is skipped silently, so the avatar keeps whatever image it showed
-                // before.
-                var photoResult = DataManager.Instance.Get(new Attachment(photo.Url), "", "");
-                if (photoResult.IsSuccessful)
-                {
-                    attachment = photoResult.Result;
-
-                    // Convert the store data file into an image
-                    MemoryStream ms = new MemoryStream(attachment.Data);
-                    // The stream is read during EndInit, so the MemoryStream must stay open until
-                    // then.
-                    BitmapImage bitmap = new BitmapImage();
-                    bitmap.BeginInit();
-                    bitmap.StreamSource = ms;
-                    bitmap.EndInit();
-
-                    // Allocate the image to the PatientAvatarControl
-                    imgUserAvatar.Source = bitmap;
-                }
-            }
+            // Avatar: the picture stored in the patient's package, or none
+            imgUserAvatar.Source = patient.Avatar;
 
             // Display the patient information
             this.Visibility = Visibility.Visible;

@@ -76,32 +76,46 @@ namespace RM
 
         public static int GenerateNewPatientId()
         {
+            return GetPatientIds().DefaultIfEmpty(0).Max() + 1;
+        }
+
+        /// <summary>The ids of the stored patients.</summary>
+        public static List<int> GetPatientIds()
+        {
             string dir = Path.Combine(RM_Config.DataFolder, "Patients");
             if (!Directory.Exists(dir))
-                return 1;
+                return new List<int>();
             int id;
             return Directory.GetFiles(dir, "*.package")
                 .Select(f => int.TryParse(Path.GetFileNameWithoutExtension(f), out id) ? id : 0)
-                .DefaultIfEmpty(0).Max() + 1;
+                .Where(i => i > 0).OrderBy(i => i).ToList();
         }
 
-        public static bool WritePatientData(int idPatient, string name, DateTime birthdate, string sex, string diagnosis)
+        /// <summary>Writes the patient's data; the details are further elements of it, each stored under its name.</summary>
+        public static bool WritePatientData(int idPatient, string name, DateTime birthdate, string sex, string diagnosis, IEnumerable<XElement> details = null)
         {
             using (Package package = GetPackage(GetPatientPackagePath(idPatient)))
                 WritePart(package, PatientPart, new XElement("Patient",
+                    new XElement("Id", idPatient),
                     new XElement("Name", name),
                     new XElement("Birthdate", birthdate.ToString(DateTimeFormat, CultureInfo.InvariantCulture)),
                     new XElement("Sex", sex),
-                    new XElement("Diagnosis", diagnosis)));
+                    new XElement("Diagnosis", diagnosis),
+                    details));
             return true;
+        }
+
+        /// <summary>The patient's data as stored, with its details; throws when the patient is not stored.</summary>
+        public static XElement ReadPatientDetails(int idPatient)
+        {
+            using (Package package = Open(GetPatientPackagePath(idPatient), FileMode.Open, FileAccess.Read))
+                return ReadPart(package, PatientPart);
         }
 
         /// <summary>Throws when the patient is not stored.</summary>
         public static void ReadPatientData(int idPatient, out string name, out DateTime birthdate, out string sex, out string diagnosis)
         {
-            XElement patient;
-            using (Package package = Open(GetPatientPackagePath(idPatient), FileMode.Open, FileAccess.Read))
-                patient = ReadPart(package, PatientPart);
+            XElement patient = ReadPatientDetails(idPatient);
             name = (string)patient.Element("Name");
             birthdate = ConvertFromString((string)patient.Element("Birthdate"));
             sex = (string)patient.Element("Sex");
@@ -181,6 +195,18 @@ namespace RM
                     image.EndInit();
                 }
                 return image;
+            }
+        }
+
+        /// <summary>Stores the picture, a PNG image, as the patient's avatar.</summary>
+        public static void WritePatientAvatar(int idPatient, byte[] png)
+        {
+            using (Package package = GetPackage(GetPatientPackagePath(idPatient)))
+            {
+                if (package.PartExists(AvatarPart))
+                    package.DeletePart(AvatarPart);
+                using (Stream stream = package.CreatePart(AvatarPart, "image/png", CompressionOption.Normal).GetStream())
+                    stream.Write(png, 0, png.Length);
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.IO.Packaging;
@@ -30,6 +32,11 @@ namespace RM
 		private List<int> m_categoryIds = null;
 		private string m_avatarPath;
 		private List<RM_BiofeedbackTraining> m_biofeedbackTrainings = null;
+		private List<string> m_categories = new List<string>();
+
+		// The fields the edit screen writes beside name, birth date, sex and diagnosis, stored under
+		// these names in the patient's package.
+		static readonly string[] DataFields = { "NameFirst", "NameLast", "PatientId", "Address", "City", "Zip", "PhoneHome", "PhoneWork", "PhoneMobile", "Email" };
 
 		public DateTime Birthdate
 		{
@@ -55,13 +62,62 @@ namespace RM
 			// The out arguments write straight into this instance's fields. The id is set first
 			// because it is not read back.
 			RM_PackageOperator.ReadPatientData(idPatient, out rm_patient.m_name, out rm_patient.m_birthdate, out rm_patient.m_sex, out rm_patient.m_diagnosis);
+			XElement data = RM_PackageOperator.ReadPatientDetails(idPatient);
+			foreach (string field in DataFields)
+				typeof(RM_Patient).GetProperty(field).SetValue(rm_patient, (string)data.Element(field));
+			rm_patient.m_categories = data.Elements("Category").Select(c => c.Value).ToList();
 
 			return rm_patient;
 		}
 
+		/// <summary>Stores every field of the patient; the full name is made of the first and last names.</summary>
 		public bool Commit()
 		{
-			return RM_PackageOperator.WritePatientData(m_idPatient, m_name, m_birthdate, m_sex, m_diagnosis);
+			m_name = (NameFirst + " " + NameLast).Trim();
+			return RM_PackageOperator.WritePatientData(m_idPatient, m_name, m_birthdate, m_sex, m_diagnosis,
+				DataFields.Select(field => new XElement(field, typeof(RM_Patient).GetProperty(field).GetValue(this)))
+					.Concat(m_categories.Select(c => new XElement("Category", c))));
+		}
+
+		/// <summary>Commits the patient and stores the webcam picture of its photo, when there is one, as its avatar.</summary>
+		public RM_Patient Save()
+		{
+			Commit();
+			if (photo != null && photo.webcam != null)
+				using (MemoryStream png = new MemoryStream())
+				{
+					photo.webcam.Save(png, ImageFormat.Png);
+					RM_PackageOperator.WritePatientAvatar(m_idPatient, png.ToArray());
+				}
+			return this;
+		}
+
+		public RM_Photo photo { get; set; }
+
+		/// <summary>The full name, as stored by the last Commit.</summary>
+		public string Name
+		{
+			get { return m_name; }
+		}
+
+		/// <summary>The number the clinic gives the patient.</summary>
+		public string PatientId { get; set; }
+
+		/// <summary>The names of all patient categories.</summary>
+		public static List<string> DataCategories
+		{
+			get { return RM_PatientCategory.GetAllCategories().Select(c => c.Name).ToList(); }
+		}
+
+		/// <summary>The names of the categories the patient belongs to.</summary>
+		public List<string> Categories
+		{
+			get { return m_categories; }
+		}
+
+		public bool ContainsCategory(string name)
+		{
+			return m_categories.Contains(name);
 		}
 
 		public bool Remove()
@@ -285,17 +341,27 @@ namespace RM
 			return true;
 		}
 
+		/// <summary>
+		/// The file a patient is exported to and imported from.
+		/// </summary>
+		private static string ExportPath
+		{
+			get
+			{
+				// On the magic box the export goes to the configured desktop folder, otherwise it goes
+				// to the temp folder. In both cases the file name is fixed, so each export replaces
+				// the previous one.
+				if (RM_Config.HardwareType == RM.Hardware.GARVORIO_MAGIC_BOX)
+					return RM_Resources.GetString("GARVORIO_Desktop") + @"\GarvoRioPatient_Export.package";
+				else return Path.GetTempPath() + @"GarvoRioPatient_Export.package";
+			}
+		}
+
 		public void Export()
 		{
 			#region SFD
 
-			string sourcePath;
-			// On the magic box the export goes to the configured desktop folder, otherwise it goes
-			// to the temp folder. In both cases the file name is fixed, so each export replaces
-			// the previous one.
-			if (RM_Config.HardwareType == RM.Hardware.GARVORIO_MAGIC_BOX)
-				sourcePath = RM_Resources.GetString("GARVORIO_Desktop") + @"\GarvoRioPatient_Export.package";
-			else sourcePath = Path.GetTempPath() + @"GarvoRioPatient_Export.package";
+			string sourcePath = ExportPath;
 
 			// A failed delete is ignored because FileMode.Create below truncates an existing file
 			// anyway.
@@ -323,12 +389,14 @@ namespace RM
 			#endregion
 		}
 
+		/// <summary>
+		/// Takes the exported patient's data, results and trainings into this patient.
+		/// </summary>
 		public void Import()
 		{
 			#region SFD
-			string sourcePath = m_avatarPath;
+			string sourcePath = ExportPath;
 
-			Uri sourceUri = PackUriHelper.CreatePartUri(new Uri(sourcePath, UriKind.Relative));
 			Package sourcePackage = RM_PackageOperator.GetPackage(sourcePath);
 
 			string targetPath = RM_PackageOperator.GetPatientPackagePath(m_idPatient);
@@ -337,26 +405,29 @@ namespace RM
 
 			string[] trainings;
 
-			RM_PackageOperator.CopyPackageParts(sourcePackage, targetPackage, sourceUri, targetUri);
+			// Export kept the patient's own part names, so they are copied under the same names.
+			RM_PackageOperator.CopyPackageParts(sourcePackage, targetPackage, targetUri, targetUri);
+			sourcePackage.Close();
+			targetPackage.Close();
 
-			// The training package list is read from this patient's training folder after the main
-			// copy.
-			trainings = RM_PackageOperator.GetTrainingPackagePackages(RM_PackageOperator.GetPatientTrainingDirPath(m_idPatient));
+			// The training package list is read from the exported patient's training folder.
+			trainings = RM_PackageOperator.GetTrainingPackagePackages(RM_PackageOperator.GetPatientTrainingDirPath((int)RM_PackageOperator.ReadPatientDetails(m_idPatient).Element("Id")));
 			//copy Training packages
-			sourcePath = m_avatarPath;
-			sourcePackage = RM_PackageOperator.GetPackage(sourcePath);
-
 			foreach (string s in trainings)
 			{
+				sourcePackage = RM_PackageOperator.GetPackage(s);
+				Uri sourceUri = PackUriHelper.CreatePartUri(new Uri(s, UriKind.Relative));
 
-				sourceUri = PackUriHelper.CreatePartUri(new Uri(s, UriKind.Relative));
-
-
+				targetPath = RM_PackageOperator.GetPatientTrainingDirPath(m_idPatient) + "/" + Path.GetFileName(s);
+				targetUri = PackUriHelper.CreatePartUri(new Uri(targetPath, UriKind.Relative));
 				targetPackage = RM_PackageOperator.GetPackage(targetPath);
 
 				RM_PackageOperator.CopyPackageParts(sourcePackage, targetPackage, sourceUri, targetUri);
-
+				sourcePackage.Close();
+				targetPackage.Close();
 			}
+			// The copied data still names the exported patient; stored again, it names this one.
+			GetPatient(m_idPatient).Commit();
 			#endregion
 		}
 
@@ -383,7 +454,7 @@ namespace RM
 
 		private string GetAvatarFileName()
 		{
-			string fileName = actualPatient.AvatarPath;
+			string fileName = AvatarPath;
 			int begIndex = fileName.LastIndexOf("/");
 			// This is the count of characters after the last slash. For "a/b/c.png", begIndex is 3
 			// and endIndex is 9 - 1 - 3 = 5, so Substring(4, 5) gives "c.png". With no slash,
@@ -394,9 +465,11 @@ namespace RM
 			return fileName;
 		}
 
+		/// <summary>Writes the measures of the biofeedback game's operations to the file, one tab-separated row an operation.</summary>
 		public bool ExportToExcel(string path)
 		{
 			IEnumerable<XElement> operations = RM_PackageOperator.ReadPatient_operation(m_idPatient);
+			List<string> rows = new List<string>();
 
 			foreach (XElement element in operations)
 			{
@@ -407,24 +480,25 @@ namespace RM
 					// The readers are tried in this order and the first whose level element exists
 					// handles the operation. An operation with several level elements is read only
 					// once.
-					if (ReadGliderData(element, RM_BiofeedbackLevel.visualisation_glider))
+					if (ReadGliderData(element, RM_BiofeedbackLevel.visualisation_glider, rows))
 						continue;
 
-					if (ReadFishData(element, RM_BiofeedbackLevel.visualisation_fish))
+					if (ReadFishData(element, RM_BiofeedbackLevel.visualisation_fish, rows))
 						continue;
 
-					if (ReadWaveformData(element, RM_BiofeedbackLevel.visualisation_waveform))
+					if (ReadWaveformData(element, RM_BiofeedbackLevel.visualisation_waveform, rows))
 						continue;
 
-					if (ReadLandscapeData(element, RM_BiofeedbackLevel.visualisation_landscape))
+					if (ReadLandscapeData(element, RM_BiofeedbackLevel.visualisation_landscape, rows))
 						continue;
 				}
 			}
 
+			File.WriteAllLines(path, rows);
 			return true;
 		}
 
-		private bool ReadGliderData(XElement element, RM_BiofeedbackLevel lvl)
+		private bool ReadGliderData(XElement element, RM_BiofeedbackLevel lvl, List<string> rows)
 		{
 			// The child element name is "Level" followed by the enum member's name.
 			if (element.Element("GameDetails").Element("Level" + lvl) != null)
@@ -439,12 +513,13 @@ namespace RM
 				data += GetWithProperSeparator(t.successes) + "\t";
 				data += GetWithProperSeparator(t.failures) + "\t";
 				data += GetWithProperSeparator(t.overshoots);
+				rows.Add(data);
 				return true;
 			}
 			return false;
 		}
 
-		private bool ReadFishData(XElement element, RM_BiofeedbackLevel lvl)
+		private bool ReadFishData(XElement element, RM_BiofeedbackLevel lvl, List<string> rows)
 		{
 			if (element.Element("GameDetails").Element("Level" + lvl) != null)
 			{
@@ -457,12 +532,13 @@ namespace RM
 				data += GetWithProperSeparator(Convert.ToString(t.order)) + "\t";
 				data += GetWithProperSeparator(Convert.ToString(t.right)) + "\t";
 				data += GetWithProperSeparator(Convert.ToString(t.wrong));
+				rows.Add(data);
 				return true;
 			}
 			return false;
 		}
 
-		private bool ReadWaveformData(XElement element, RM_BiofeedbackLevel lvl)
+		private bool ReadWaveformData(XElement element, RM_BiofeedbackLevel lvl, List<string> rows)
 		{
 			if (element.Element("GameDetails").Element("Level" + lvl) != null)
 			{
@@ -474,13 +550,14 @@ namespace RM
 				data += GetWithProperSeparator(t.order) + "\t";
 				data += GetWithProperSeparator(t.period_coverage) + "\t";
 				data += GetWithProperSeparator(t.period_error);
+				rows.Add(data);
 				return true;
 			}
 
 			return false;
 		}
 
-		private bool ReadLandscapeData(XElement element, RM_BiofeedbackLevel lvl)
+		private bool ReadLandscapeData(XElement element, RM_BiofeedbackLevel lvl, List<string> rows)
 		{
 			if (element.Element("GameDetails").Element("Level" + lvl) != null)
 			{
@@ -493,6 +570,7 @@ namespace RM
 				data += GetWithProperSeparator(Convert.ToString(t.redo)) + "\t";
 				data += GetWithProperSeparator(Convert.ToString(t.signpost_disruption)) + "\t";
 				data += GetWithProperSeparator(Convert.ToString(t.signpost_error));
+				rows.Add(data);
 				return true;
 			}
 
@@ -506,5 +584,18 @@ namespace RM
 				return "-";
 			else return input;
 		}
+	}
+
+	/// <summary>The values of the patient's sex as stored.</summary>
+	public static class EnumSex
+	{
+		public const string Male = "male";
+		public const string Female = "female";
+	}
+
+	/// <summary>A picture of the patient: the part of a webcam frame chosen in WindowFotolab.</summary>
+	public class RM_Photo
+	{
+		public Bitmap webcam;
 	}
 }

@@ -59,6 +59,8 @@ namespace RM
             switch ((ManagerPage)tabPages.SelectedIndex)
             {
                 case ManagerPage.ePatientsView:
+                    ctrlPatients.loadPatientCategories();
+                    ctrlPatients.reload(App.SelectedPatient == null ? -1 : App.SelectedPatient.IdPatient);
                     break;
 
                 case ManagerPage.eTrainingsView:
@@ -76,6 +78,34 @@ namespace RM
                 case ManagerPage.eTherapistsView:
                     break;
             }
+        }
+
+        // The patient chosen in the list is the one the pages show; with none, the patient shown stays.
+        private void ctrlPatients_EventSelectedPatientChanged(object sender, System.EventArgs e)
+        {
+            CtrlPatient row = ctrlPatients.listBoxPatients.SelectedItem as CtrlPatient;
+            App.SelectedPatient = row == null ? null : row.Patient;
+            ctrlPatientDetails.showData(App.SelectedPatient);
+            btnPatientPhoto.IsEnabled = App.SelectedPatient != null;
+            if (App.SelectedPatient == null)
+                patientInfo.Reset();
+            else
+                patientInfo.Load(App.SelectedPatient);
+        }
+
+        // The patient's data were saved on the details page: they are stored and the list shows them.
+        private void ctrlPatientDetails_EventPatientChanged(object sender, System.EventArgs e)
+        {
+            App.SelectedPatient.Commit();
+            ctrlPatients.reload(App.SelectedPatient.IdPatient);
+        }
+
+        private void btnPatientPhoto_Click(object sender, RoutedEventArgs e)
+        {
+            WindowFotolab fotolab = new WindowFotolab(App.SelectedPatient) { Owner = this };
+            fotolab.Start();
+            fotolab.ShowDialog();
+            patientInfo.Load(App.SelectedPatient);
         }
 
         private void menuSettings_Click(object sender, RoutedEventArgs e)

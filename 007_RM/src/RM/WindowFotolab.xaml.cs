@@ -1,11 +1,11 @@
+using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows;
-using Rm.Controls;
+using System.Windows.Media.Imaging;
 using DirectShow;
 using IPseudoFilter = RM.PARSER.IPseudoFilter;
-using RM.Helper;
-using LibraryModel.Model;
-using BlindAid = RM.Helper.BlindAid;
 
 namespace RM
 {
@@ -55,8 +55,11 @@ namespace RM
             }
 		}
 
+	    // The photo is the device's last frame.
 	    private void OnClickDevices()
 	    {
+	        _finalWebcamBmp = _capture.snapshot();
+	        RebuildRGBBitmap();
 	    }
 
 	    private void ButtonMakeFotoClick(object sender, RoutedEventArgs e)
@@ -82,6 +85,33 @@ namespace RM
 	        }
 	    }
 
+	    private void ImageWebcamStreamMouseMove(object sender, System.Windows.Input.MouseEventArgs e)
+	    {
+	        if (_isSelecting)
+	        {
+	            _selectRect = Rectangle.FromLTRB(_selectRect.Left, _selectRect.Top,
+	                (int)e.GetPosition(ImageWebcamStream).X, (int)e.GetPosition(ImageWebcamStream).Y);
+	            RebuildRGBBitmap();
+	        }
+	    }
+
+	    // The part of the photo inside the selection becomes the patient's picture.
+	    private void ImageWebcamStreamMouseUp(object sender, System.Windows.Input.MouseEventArgs e)
+	    {
+	        if (!_isSelecting)
+	            return;
+	        _isSelecting = false;
+	        ImageWebcamStream.ReleaseMouseCapture();
+	        if (_finalWebcamBmp == null)
+	            return;
+	        Rectangle gap = Rectangle.Intersect(_selectRect, new Rectangle(0, 0, _finalWebcamBmp.Width, _finalWebcamBmp.Height));
+	        if (gap.Width > 0 && gap.Height > 0)
+	        {
+	            _webcamGap = _finalWebcamBmp.Clone(gap, _finalWebcamBmp.PixelFormat);
+	            imgUserAvatar.Source = ToImageSource(_webcamGap);
+	        }
+	    }
+
 	    private void ButtonSaveAndExitClick(object sender, RoutedEventArgs e)
 		{
 		    // The patient is saved once with an empty photo and then again with the webcam bitmap,
@@ -95,20 +125,48 @@ namespace RM
 		    Close();
 		}
 
+	    // Shows the photo, or the last frame, with the selection drawn on it.
 	    private void RebuildRGBBitmap()
 	    {
+	        if (_finalWebcamBmp == null)
+	            return;
+	        _bmpMirUnion = new Bitmap(_finalWebcamBmp);
+	        using (Graphics graphics = Graphics.FromImage(_bmpMirUnion))
+	            graphics.DrawRectangle(Pens.Red, _selectRect);
+	        ImageWebcamStream.Source = ToImageSource(_bmpMirUnion);
+	    }
+
+	    private static BitmapImage ToImageSource(Bitmap bitmap)
+	    {
+	        MemoryStream stream = new MemoryStream();
+	        bitmap.Save(stream, ImageFormat.Png);
+	        stream.Position = 0;
+	        BitmapImage image = new BitmapImage();
+	        image.BeginInit();
+	        image.CacheOption = BitmapCacheOption.OnLoad;
+	        image.StreamSource = stream;
+	        image.EndInit();
+	        return image;
 	    }
 
 	    public void Start()
 	    {
+	        _capture.Start();
 	    }
 
 	    public void Stop()
 	    {
+	        _capture.Stop();
 	    }
 
+	    // Each frame the device delivers is shown; the selection is cut from the last one.
 	    private void Capture_Call(Bitmap frame)
 	    {
+	        Dispatcher.Invoke(new Action(() =>
+	        {
+	            _finalWebcamBmp = frame;
+	            RebuildRGBBitmap();
+	        }));
 	    }
 
 	    private void ButtonClose_Click(object sender, RoutedEventArgs e)
