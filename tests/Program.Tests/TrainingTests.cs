@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading;
 using Ipc;
 using RM;
+using RM.Common.DotNetCommon;
+using RM.ViewModel;
 using Sylelor.RuleMaster.DataAccess;
 using Xunit;
 
@@ -84,6 +86,81 @@ namespace Program.Tests
             Assert.Equal("", training.Name);
             Assert.Throws<NullReferenceException>(() => training.Start());
             RM_Training.IsTrainingRunning = false;
+        }
+
+        [Fact]
+        public void TrainingIsAddedRenamedReorderedReadBackInStoredOrderAndDeletedWithItsGames()
+        {
+            RM_Patient patient = NewPatient();
+            var training = new RM_Training { RM_Patient = patient, Name = "Morning" };
+            foreach (int id in new[] { 1, 2, 3 })
+                training.AddGame(new RM_Game(id));
+            Assert.True(training.Commit());
+            Assert.Equal("Morning", RM_Training.GetAllTrainings(patient).Single().Name);
+
+            Assert.True(training.SetName("Evening"));
+            training.MoveGame(2, -1);
+            RM_Training stored = RM_Training.GetAllTrainings(patient).Single();
+            Assert.Equal("Evening", stored.Name);
+            Assert.Equal(new[] { 1, 3, 2 }, stored.Games.Select(g => g.IdGame));
+            Assert.Equal(new[] { 0, 1, 2 }, stored.Games.Select(g => g.Order));
+
+            Assert.True(stored.Delete());
+            Assert.Empty(RM_Training.GetAllTrainings(patient));
+            Assert.Empty(ReadHelper.GetRecordsFromTable("TabGamesInTraining", new TransactionCondition("IdTraining", stored.IdTraining.ToString())).Elements());
+        }
+
+        [Fact]
+        public void TrainingMadeFromTheChosenTemplateHasItsNameAndGames()
+        {
+            RM_Patient patient = NewPatient();
+            var model = new RM_Training { RM_Patient = patient, PositioningTime = 10 };
+            model.AddGame(new RM_Game(3));
+            model.AddGame(new RM_Game(1));
+            model.Commit();
+            model.SetName("Balance");
+            new TrainingTemplate { XData = model.GetInXml(), IsDefault = false }.Add();
+
+            TrainingTemplateSelectorViewModel selector = new ViewModelLocator().TrainingTemplateSelector;
+            selector.CreateEmptyCommand.Execute(null);
+            Assert.Equal(2, new ViewModelLocator().TrainingTemplateSelector.Templates.Count);
+
+            TrainingTemplate.Chosen = selector.Templates.First();
+            patient.Trainings = RM_Training.GetAllTrainings(patient);
+            patient.AddTraining(true);
+            RM_Training made = RM_Training.GetAllTrainings(patient).Last();
+            Assert.Equal("Balance", made.Name);
+            Assert.Equal(10, made.PositioningTime);
+            Assert.Equal(new[] { 3, 1 }, made.Games.Select(g => g.IdGame));
+        }
+
+        [Fact]
+        public void TrainingEndsWhenItsTimeRunsOut()
+        {
+            var training = new RM_Training(0, NewPatient());
+            training.AddGame(new RM_Game(2));
+            training.AddGame(new RM_Game(3));
+            ManagerData manager = ManagerLink.Data;
+            var ready = new AutoResetEvent(false);
+            var ended = new ManualResetEvent(false);
+            EventHandler onReady = (s, e) => ready.Set();
+            manager.GameIsReady += onReady;
+            training.EventTrainingEnded += (s, e) => ended.Set();
+            try
+            {
+                training.Start();
+                Assert.Equal(DateTime.Today, training.StartTime.Date);
+                ManagerLink.WaitReady(ready);
+                CountDownWatch.Watch.childWatchRunning = false;
+                manager.RaiseForcedStop();
+                ManagerLink.Wait(ended, "EventTrainingEnded after the first game");
+                Assert.False(ready.WaitOne(TimeSpan.FromSeconds(3)), "the second game started");
+            }
+            finally
+            {
+                CountDownWatch.Watch.childWatchRunning = true;
+                manager.GameIsReady -= onReady;
+            }
         }
     }
 }

@@ -19,6 +19,9 @@ namespace GARMEREL
 		public event EventHandler EventSelectedTrainingChanged= null;
 
 		RM_Training _selectedTraining =null;
+
+		// The positioning times, in seconds, of the short, medium and long choice.
+		static readonly int[] positioningTimes = { 5, 10, 20 };
 		public RM_Training SelectedTraining {get { return _selectedTraining; } set { _selectedTraining =value;} }
 
 		public CtrlTrainings()
@@ -99,6 +102,7 @@ namespace GARMEREL
 			RM_Training training = new RM_Training(); 	//Initialize to the default values
 			training.RM_Patient = patient;						//Link the training to the current patient
 			patient.Trainings.Add(training);
+			cmbTrainings.Items.Refresh();
 			// Setting SelectedItem raises EventTrainingChanged, which runs updateSelectedTraining
 			// and redraws the form for the new default training.
 			cmbTrainings.SelectedItem = training;
@@ -121,6 +125,7 @@ namespace GARMEREL
 					// deleted training.
 					patient.Trainings.Remove(selectedTraining);
 					selectedTraining.Delete();
+					cmbTrainings.Items.Refresh();
 					cmbTrainings.SelectedIndex = 0;
 				}
 			}
@@ -136,6 +141,67 @@ namespace GARMEREL
 		private void cmbNameChanged(object sender, SelectionChangedEventArgs e)
 		{
 			updateUiTraining();
+		}
+
+		/// <summary>
+		/// Shows the training on the form and its games; the combo box selects it first.
+		/// </summary>
+		void printDataUi(RM_Training training)
+		{
+			if (cmbTrainings.SelectedItem != training)
+			{
+				// EventTrainingChanged shows it.
+				cmbTrainings.SelectedItem = training;
+				return;
+			}
+			_selectedTraining = training;
+			txtName.Text = training.Name;
+			cmbTimeToTakePosition.SelectedIndex = Array.IndexOf(positioningTimes, training.PositioningTime);
+			// The high choice is the automatic colour learning.
+			cmbColorLearning.SelectedIndex = training.ColorLearningAuto ? 0 : 1;
+			chbMarkAsEvaluation.IsChecked = training.IsEvaluation;
+			csc1.DataContext = training;
+			ctrlGamesInTraining.FillControlInTraining(training);
+			if (EventSelectedTrainingChanged != null)
+				EventSelectedTrainingChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Writes the form into the training shown and stores it; SetName refuses an empty name.
+		/// </summary>
+		void updateSelectedTraining()
+		{
+			// A training deleted meanwhile is no longer the patient's and is not written again.
+			if (_selectedTraining == null || !patient.Trainings.Contains(_selectedTraining))
+				return;
+			if (cmbTimeToTakePosition.SelectedIndex >= 0)
+				_selectedTraining.PositioningTime = positioningTimes[cmbTimeToTakePosition.SelectedIndex];
+			_selectedTraining.ColorLearningAuto = cmbColorLearning.SelectedIndex == 0;
+			_selectedTraining.IsEvaluation = chbMarkAsEvaluation.IsChecked == true;
+			_selectedTraining.Commit();
+			_selectedTraining.SetName(txtName.Text);
+		}
+
+		void updateUiTraining()
+		{
+			printDataUi((RM_Training)cmbTrainings.SelectedItem);
+		}
+
+		/// <summary>
+		/// The game library's request for a game: a game not in the selected training is added to it
+		/// and stored; for one already in it the request toggles its 7x7+ membership.
+		/// </summary>
+		public void AddGame(RM_Game game)
+		{
+			if (game.isInTraining)
+				game.isFromNevergetsDeactivated = !game.isFromNevergetsDeactivated;
+			else
+			{
+				_selectedTraining.AddGame(game);
+				_selectedTraining.Commit();
+				game.isInTraining = true;
+				ctrlGamesInTraining.FillControlInTraining(_selectedTraining);
+			}
 		}
 
         private void EventEvaluationChanged(object sender, EventArgs e)

@@ -14,6 +14,9 @@ namespace RM
         // The game chosen in the game library
         public static RM_Game SelectedGame;
 
+        // What the pages share: whether a training runs
+        public static ParentViewModel ParentViewModel = new ParentViewModel();
+
         // The main window, host of the manager's pages
         public Window1 manager
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using RM.Controls;
 using Cmn;
 using Sylelor.RuleMaster.DataAccess;
 

@@ -1,6 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
+using System.Windows.Input;
+using System.Xml.Linq;
+using RM.Common.DotNetCommon;
 using Sylelor.RuleMaster.DataAccess;
 
 
@@ -10,6 +13,14 @@ namespace RM
 	{
 		private RM_Training training = null;
 		private RM_Game selectedGame = null;
+
+		/// <summary>
+		/// The sequence control this list lies in.
+		/// </summary>
+		private CtrlRMSequence ctrlParent
+		{
+			get { return this.Parent as CtrlRMSequence; }
+		}
 
 		/// <summary>
 		/// What is the selected game? Gets set by something 'above', or by the user clicking on a game in the list box.
@@ -60,6 +71,64 @@ namespace RM
         #endregion
 
         #region Event Handlers
+		private void btnSelectAllStatistics_Click_1(object sender, RoutedEventArgs e)
+		{
+			this.listBoxGamesInTraining.SelectAll();
+		}
+
+		private void btnDeselectAllStatistics_Click_1(object sender, RoutedEventArgs e)
+		{
+			this.listBoxGamesInTraining.UnselectAll();
+		}
+
+		private void btnMoveGameUp_Click_1(object sender, RoutedEventArgs e)
+		{
+			MoveSelectedGame(-1);
+		}
+
+		private void btnMoveGameDown_Click_1(object sender, RoutedEventArgs e)
+		{
+			MoveSelectedGame(1);
+		}
+
+		/// <summary>
+		/// Moves the selected game one place in the training, which stores the new order, and keeps it selected.
+		/// </summary>
+		private void MoveSelectedGame(int step)
+		{
+			int index = this.listBoxGamesInTraining.SelectedIndex;
+			if (index < 0 || index + step < 0 || index + step >= this.training.Games.Count)
+				return;
+			this.training.MoveGame(index, step);
+			FillControlInTraining(this.training);
+			this.listBoxGamesInTraining.SelectedIndex = index + step;
+			EventGameSequenceChanged(this, System.EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Adds the installed game chosen in the list to the training and stores it.
+		/// </summary>
+		private void btnAddGameToTraining_Click_1(object sender, RoutedEventArgs e)
+		{
+			RM_Game game = this.lbGamesInstalled.SelectedItem as RM_Game;
+			if (game == null)
+				return;
+			this.training.AddGame(new RM_Game(game.IdGame));
+			this.training.Commit();
+			FillControlInTraining(this.training);
+			EventGameSequenceChanged(this, System.EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Lists the installed games (the catalogue TabSoftwareGames) when the therapist first reaches for them.
+		/// </summary>
+		private void gridGamesInstalled_PreviewMouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
+		{
+			if (this.lbGamesInstalled.ItemsSource == null)
+				this.lbGamesInstalled.ItemsSource = ReadHelper.Load("TabSoftwareGames").Elements("TabSoftwareGames")
+					.Select(row => new RM_Game((int)row.Element("IdSoftwareGame"))).ToList();
+		}
+
         #region OnDataContextChanged
         private void OnDataContextChanged(object sender, System.EventArgs e)
 		{

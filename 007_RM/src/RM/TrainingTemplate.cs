@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
+using RM.Common.DotNetCommon;
+using Sylelor.RuleMaster.RulesCommon;
 
 namespace  RM
 {
@@ -7,6 +11,38 @@ namespace  RM
     /// </summary>
     public class TrainingTemplate
     {
+        /// <summary>
+        /// The template chosen in the template selector; RM_Patient.AddTraining(true) fills the new
+        /// training from it.
+        /// </summary>
+        public static TrainingTemplate Chosen { get; set; }
+
+        /// <summary>
+        /// The templates stored in TabTrainingTemplates.
+        /// </summary>
+        public static List<TrainingTemplate> GetTemplates()
+        {
+            return ReadHelper.Load("TabTrainingTemplates").Elements("TabTrainingTemplates").Select(row => new TrainingTemplate
+            {
+                Id = (int)row.Element("Id"),
+                IsEvaluation = (bool)row.Element("IsEvaluation"),
+                IsDefault = (bool)row.Element("IsDefault"),
+                XData = row.Element("XData").Elements().FirstOrDefault()
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Stores this template as a new row and takes its id.
+        /// </summary>
+        public void Add()
+        {
+            Transaction dbAccess = new Transaction(new InsertData("TabTrainingTemplates", new XElement("TabTrainingTemplates",
+                new XElement("IsEvaluation", eval), new XElement("IsDefault", isDefault), new XElement("XData", data))));
+            InsertDataUsingStorageProcedure dataInsertStored = new InsertDataUsingStorageProcedure();
+            dbAccess.AddTransactionObject(dataInsertStored);
+            myId = (int)dataInsertStored.LastInsertRowID;
+        }
+
         private int myId = -1; // template id, invalid by default
         public int Id
         {

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Acme.Common.Infrastructure;
-using Acme.Common.UI.Controls.Xaml;
 using Acme.GarvoRio.GarvoRioManager.UI.Src.Main.Services;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -54,16 +53,19 @@ namespace RM
 
         // loads list of training templates
         private void LoadTemplates()
-        {            
+        {
+            Templates = new ObservableCollection<TrainingTemplate>(TrainingTemplate.GetTemplates());
         }
         
+        // stores an empty template and selects it
         private void CreateTemplate()
-        {            
+        {
+            TrainingTemplate template = new TrainingTemplate();
+            template.Add();
+            Templates.Add(template);
+            SelectedTemplate = template;
         }
 
-        /// <summary>
-        /// Stays null until assigned, so bindings must tolerate a missing list.
-        /// </summary>
         private ObservableCollection<TrainingTemplate> templates = null;           
         public ObservableCollection<TrainingTemplate> Templates
         {

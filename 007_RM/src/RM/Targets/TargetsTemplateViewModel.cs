@@ -1,11 +1,7 @@
 using System.Windows;
 using System.Xml.Linq;
 using Acme.Common.Infrastructure;
-using Acme.Common.Logging.Interface;
-using Acme.GarvoRio.GarvoRioManager.UI.Src.Main.Enumerations;
 using RM;
-using RM.Editor;
-using CommonGestures = Acme.Common.Metadata.Gestures.CommonGestures;
 
 namespace RM.Targets
 {

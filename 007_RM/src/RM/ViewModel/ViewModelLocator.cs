@@ -16,12 +16,10 @@ namespace RM.ViewModel
         /// </summary>
         public TrainingTemplateSelectorViewModel TrainingTemplateSelector
         {
-            // A new instance is never created here; nothing is cached.
+            // A new instance each time, with the templates stored now.
             get
             {
-                // Always returns null, so any binding to this property gets no data context and
-                // shows nothing.
-                return null;
+                return new TrainingTemplateSelectorViewModel();
             }
         }
 

@@ -83,6 +83,11 @@ namespace Sylelor.RuleMaster.DataAccess
         /// Bool flag to know if the learning should be done in AUTO Mode instead of semi-auto.
         /// </summary>
         private bool _colorLearningAuto = false;
+
+        /// <summary>
+        /// The name given in memory; null until one is set or stored.
+        /// </summary>
+        private string _name = null;
         #endregion
 
         #region Public properties
@@ -177,6 +182,13 @@ namespace Sylelor.RuleMaster.DataAccess
         }
 
         /// <summary>
+        /// A new training with the default values; its patient is set through RM_Patient.
+        /// </summary>
+        public RM_Training()
+        {
+        }
+
+        /// <summary>
         /// A training of the patient with this id, started at startTime.
         /// </summary>
         public RM_Training(int idTraining, int idPatient, DateTime startTime)
@@ -186,12 +198,15 @@ namespace Sylelor.RuleMaster.DataAccess
         }
 
         /// <summary>
-        /// A new training of the patient; with commit it is written to the DB at once and gets its id.
-        /// The template is chosen on the training's screen.
+        /// A new training of the patient, filled from the template chosen on the training's screen, or
+        /// else from the default template; with commit it is written to the DB at once and gets its id.
         /// </summary>
         public static RM_Training AddTraining(int idPatient, bool commit, bool manuallyChooseTemplate)
         {
             RM_Training training = new RM_Training(0, RM_Patient.GetPatient(idPatient));
+            TrainingTemplate template = manuallyChooseTemplate ? TrainingTemplate.Chosen : TrainingTemplate.GetTemplates().FirstOrDefault(t => t.IsDefault);
+            if (template != null && template.XData != null)
+                training.Fill(template.XData);
             if (commit)
                 training.Commit();
             return training;
@@ -221,7 +236,32 @@ namespace Sylelor.RuleMaster.DataAccess
             return true;
         }
 
+        /// <summary>
+        /// Moves the game at index one place up (step -1) or down (step 1) and stores the new order.
+        /// </summary>
+        public void MoveGame(int index, int step)
+        {
+            RM_Game game = Games[index];
+            Games.RemoveAt(index);
+            Games.Insert(index + step, game);
+            Commit();
+        }
+
         #region Private methods.
+
+        /// <summary>
+        /// Takes the name, the settings and the games of a training header as GetInXml writes it; each
+        /// game is the one of the catalogue with its GameType.
+        /// </summary>
+        private void Fill(XElement header)
+        {
+            _name = (string)header.Element("TrainingName");
+            _positioningTime = (int?)header.Element("PositioningTime") ?? 0;
+            _isEvaluation = (bool?)header.Element("IsEvaluation") ?? false;
+            _colorLearningAuto = (bool?)header.Element("ColorLearningAuto") ?? false;
+            foreach (XElement game in header.Element("Games").Elements("Game").Where(g => g.HasElements).OrderBy(g => (int)g.Element("Order")))
+                AddGame(new RM_Game((int)ReadHelper.GetRecordsFromTable("TabSoftwareGames", new TransactionCondition("GameType", (string)game.Element("GameType")), 1).Element("TabSoftwareGames").Element("IdSoftwareGame")));
+        }
 
         /// <summary>
         /// Reads all the games included in the training from the DB.
@@ -248,9 +288,9 @@ namespace Sylelor.RuleMaster.DataAccess
             #endregion
             if (temp != null && temp.Count > 0)
             {
-                // Convert.ToInt32 throws on a non-numeric IdGame. An empty link table returns an
-                // empty list.
-                List<int> idGameList = temp.Select(p => Convert.ToInt32(p.IdGame)).ToList();
+                // The games come in the stored Order. Convert.ToInt32 throws on a non-numeric IdGame.
+                // An empty link table returns an empty list.
+                List<int> idGameList = temp.OrderBy(p => Convert.ToInt32(p.Order)).Select(p => Convert.ToInt32(p.IdGame)).ToList();
 
                 List<XElement> gamesListFrDB = new List<XElement>();
 
@@ -263,27 +303,11 @@ namespace Sylelor.RuleMaster.DataAccess
                         gamesListFrDB.Add(singleGame.Element("TabSoftwareGames"));
                 }
 
-                // Games are returned grouped by ascending GameType, not by the Order column of
-                // TabGamesInTraining. For example, types [2, 0, 2] give the type 0 game first,
-                // then both type 2 games in their query order. A negative GameType is never
-                // returned.
-                List<int> order = gamesListFrDB.Select(g => Convert.ToInt32(g.Element("GameType").Value)).ToList();
-
-                if (order.Count > 0)
+                foreach (XElement g in gamesListFrDB)
                 {
-                    int maximumGameType = order.Max();
+                    int id = Convert.ToInt32(g.Element("IdSoftwareGame").Value);
 
-                    for (int counter = 0; counter <= maximumGameType; counter++)
-                    {
-                        List<XElement> gamewithsamegameype = gamesListFrDB.Where(t => Convert.ToInt32(t.Element("GameType").Value) == counter).ToList();
-
-                        foreach (XElement g in gamewithsamegameype)
-                        {
-                            int id = Convert.ToInt32(g.Element("IdSoftwareGame").Value);
-
-                            tempList.Add(new RM_Game(id) { RunningTraining = this });
-                        }
-                    }
+                    tempList.Add(new RM_Game(id) { RunningTraining = this });
                 }
             }
 
@@ -300,9 +324,10 @@ namespace Sylelor.RuleMaster.DataAccess
         public bool SetName(string name)
         {
             // Null or empty names are rejected. A valid name is written straight to the DB without
-            // Commit and changes no field of this object.
+            // Commit.
             if (name == null || name.Equals(string.Empty))
                 return false;
+            _name = name;
 
             #region Save name to the DB.
             UpdatedFields fieldToUpdate = new UpdatedFields();
@@ -316,7 +341,7 @@ namespace Sylelor.RuleMaster.DataAccess
         }
 
         /// <summary>
-        /// Removes the training from the DB.
+        /// Removes the training and its games from the DB.
         /// </summary>
         /// <returns></returns>
         public bool Remove()
@@ -329,8 +354,14 @@ namespace Sylelor.RuleMaster.DataAccess
             TransactionCondition tc = new TransactionCondition("TrainingID", _id.ToString());
 
             Transaction dbAccess = new Transaction(new DeleteData("TabTrainings", tc), true);
+            new Transaction(new DeleteData("TabGamesInTraining", new TransactionCondition("IdTraining", _id.ToString())), true);
             #endregion
             return true;
+        }
+
+        public bool Delete()
+        {
+            return Remove();
         }
 
         /// <summary>
@@ -351,6 +382,7 @@ namespace Sylelor.RuleMaster.DataAccess
             // The flag is static and shared by every training, so it is set before the start event
             // is raised. An empty game list throws after the flag is already set.
             IsTrainingRunning = true;
+            StartTime = DateTime.Now;
 
             // All training events are raised with a null sender, so handlers cannot tell which
             // training raised them.
@@ -380,10 +412,13 @@ namespace Sylelor.RuleMaster.DataAccess
             if (nextGameExecuted != null)
                 nextGameExecuted(null, EventArgs.Empty);
 
-            #region When all the games have been played, we finish the training.
+            #region When all the games have been played or the time has run out, we finish the training.
             // when all the games are finished.
-            if (((RM_Game)a).Order >= _games.Count - 1)
+            if (((RM_Game)a).Order >= _games.Count - 1 || !CountDownWatch.Watch.childWatchRunning)
             {
+                if (!CountDownWatch.Watch.childWatchRunning)
+                    Console.WriteLine("Ending training for out of time.");
+
                 task = "Finishing training...";
 
                 if (trainingEnded != null)
@@ -422,15 +457,7 @@ namespace Sylelor.RuleMaster.DataAccess
                 }
             }
 
-            // before starting the next game, lets check if we have not run out of the time for the training, just in case
-            if (!CountDownWatch.Watch.childWatchRunning)
-            {
-                Console.WriteLine("Ending training for out of time.");
-            }
-
-
-            // The next game is taken by position, Order + 1. The out-of-time check above only logs a
-            // message and never stops this call.
+            // The next game is taken by position, Order + 1.
             _games[((RM_Game)a).Order + 1].EventGameEnded += OnEventGameEnded;
             _games[((RM_Game)a).Order + 1].Run();
         }
@@ -502,8 +529,6 @@ namespace Sylelor.RuleMaster.DataAccess
                 UpdatedFields fieldToUpdate = new UpdatedFields();
 
                 fieldToUpdate.AddField("TabTrainings", "IdPatient", Parent.IdPatient.ToString());
-                // Name is read from the DB, so this writes back the name already stored. A new
-                // training with no row yet gets an empty name.
                 fieldToUpdate.AddField("TabTrainings", "Name", Name);
                 fieldToUpdate.AddField("TabTrainings", "TimeToGetInPosition", _positioningTime.ToString());
                 // Booleans are written through ToString as "True" or "False", which
@@ -588,12 +613,26 @@ namespace Sylelor.RuleMaster.DataAccess
         }
 
         /// <summary>
+        /// The parent patient, under the name the trainings page uses.
+        /// </summary>
+        public RM_Patient RM_Patient
+        {
+            get { return Parent; }
+            set { Parent = value; }
+        }
+
+        /// <summary>
         /// True when this is an Evaluation training. False when it is a Rehabilitation training.
         /// </summary>
         public bool IsEvaluation
         {
             get { return _isEvaluation; }
             set { _isEvaluation = value; }
+        }
+
+        public TrainingType type
+        {
+            get { return _isEvaluation ? TrainingType.Evaluation : TrainingType.Rehabilitation; }
         }
 
         /// <summary>
@@ -608,10 +647,14 @@ namespace Sylelor.RuleMaster.DataAccess
 
         public string Name
         {
+            // A name set in memory is written by the next Commit, a new training's with its insert.
+            set { _name = value; }
             get
             {
-                // Every read of Name queries TabTrainings for one row. It returns an empty string
-                // when the training has no row, for example before the first Commit.
+                if (_name != null)
+                    return _name;
+                // Else it queries TabTrainings for one row. It returns an empty string when the
+                // training has no row, for example before the first Commit.
                 XElement qryResult = ReadHelper.GetRecordsFromTable("TabTrainings", new TransactionCondition("TrainingID", _id.ToString()), 1);
 
                 if (qryResult != null && qryResult.Element("TabTrainings") != null)
@@ -669,5 +712,11 @@ namespace Sylelor.RuleMaster.DataAccess
             return trainings;
         }
         #endregion
+    }
+
+    public enum TrainingType
+    {
+        Rehabilitation,
+        Evaluation
     }
 }
