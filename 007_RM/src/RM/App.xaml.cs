@@ -24,6 +24,9 @@ namespace RM
 
         public static readonly TrackUserActivity LogUser = new TrackUserActivity();
 
+        // What the pages share: whether a training runs
+        public static ParentViewModel ParentViewModel = new ParentViewModel();
+
         // The main window, host of the manager's pages
         public Window1 manager
         {
