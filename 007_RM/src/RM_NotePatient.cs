@@ -1,25 +1,56 @@
 using System;
-using System.Xml.Linq;
-using Sylelor.RuleMaster.RulesCommon;
+using System.Data.Linq.Mapping;
+using RM;
 
 /// <summary>
 /// A therapist's note on a patient, kept as a row of the table RM_NotesPatient.
 /// </summary>
-public class RM_NotePatient
+public class RM_NotePatient : RM_Note
 {
+    private string title;
+    private string body;
+
+    [Column(IsPrimaryKey = true, IsDbGenerated = true)]
+    public int Id { get; set; }
+
+    [Column]
     public int IdPatient { get; set; }
 
-    public string Body { get; set; }
+    [Column]
+    public int IdDoctor { get; set; }
 
-    public DateTime LastModified { get; set; }
+    [Column(Storage = "title")]
+    public string Title
+    {
+        get { return title; }
+        set { HasChanges |= title != value; title = value; }
+    }
+
+    [Column(Storage = "body")]
+    public string Body
+    {
+        get { return body; }
+        set { HasChanges |= body != value; body = value; }
+    }
+
+    [Column]
+    public DateTime DateStamp { get; set; }
+
+    public DateTime LastModified
+    {
+        get { return DateStamp; }
+        set { DateStamp = value; }
+    }
+
+    // True once the title or the body was edited after the note was read or made
+    public bool HasChanges { get; private set; }
 
     public static RM_NotePatient AddNotePatient(int idPatient, string body)
     {
         RM_NotePatient note = new RM_NotePatient { IdPatient = idPatient, Body = body, LastModified = DateTime.Now };
-        new Transaction(new InsertData("RM_NotesPatient", new XElement("RM_NotesPatient",
-            new XElement("IdPatient", idPatient),
-            new XElement("Body", body),
-            new XElement("DateStamp", note.LastModified))), true);
+        RM_DataContext context = new RM_DataContext();
+        context.RM_NotesPatient.InsertOnSubmit(note);
+        context.SubmitChanges();
         return note;
     }
 }

@@ -11,14 +11,14 @@ namespace GarvoRio_Manager
     /// </summary>
     public class RM_NoteGame:RM_Note
     {
-        private RM_Game parent;
-        public RM_Game Parent
+        private RM_BiofeedbackLevel parent;
+        public RM_BiofeedbackLevel Parent
         {
             get { return parent; }
             set { parent = value; }
         }
 
-        public RM_NoteGame(RM_Game parent)
+        public RM_NoteGame(RM_BiofeedbackLevel parent)
             : base()
         {
             this.parent = parent;
@@ -45,7 +45,7 @@ namespace GarvoRio_Manager
             return true;
         }
         /// <summary>
-        /// Appends this note under its level's NoteDetails and saves; each Single throws if the
+        /// Appends this note to its level's NoteDetails and saves; each Single throws if the
         /// training, global entry or level is missing or duplicated.
         /// </summary>
         public bool Commit()
@@ -55,7 +55,7 @@ namespace GarvoRio_Manager
             var query = this.Parent.Parent.Parent.Xml.Descendants("Trainings").Elements().Descendants("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.Parent.Name).Single()
                 .Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Single()
                .Elements("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Elements("GameId").Single().Value == Parent.Parent.Name)
-            .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Name).Single().Elements("NoteDetails").Elements("Note");
+            .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Name).Single().Elements("NoteDetails");
 
             XElement nouveauItemParent = new XElement("Note");
             nouveauItemParent.Add(new XElement("Id", Name));
@@ -64,23 +64,33 @@ namespace GarvoRio_Manager
             nouveauItemParent.Add(new XElement("UserId", Convert.ToString(User)));
             nouveauItemParent.Add(new XElement("Date", NoteDate));
 
-            // With no Note yet, the new note goes into the NoteDetails element itself, so that
-            // element must already exist or Last throws.
-            if (query.Count() == 0) //si il n'y a pas encore de note
-            {
-                query = this.Parent.Parent.Parent.Xml.Descendants("Trainings").Elements().Descendants("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.Parent.Name).Single()
-                    .Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Single()
-                   .Elements("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Elements("GameId").Single().Value == Parent.Parent.Name)
-                .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Name).Single().Elements("NoteDetails").ToList();
-            }
-
-            // When notes exist, the new note is added inside the last existing Note rather than
-            // beside it.
+            // The NoteDetails element must already exist, or Last throws.
             XElement last = query.Last();
             last.Add(nouveauItemParent);
 
             Parent.Parent.Parent.Manager.Save();
             return true;
+        }
+
+        // The note as stored, read by the report: its file name is the title, its comment the body.
+        private XElement Stored
+        {
+            get { return Parent.Parent.Parent.Xml.Descendants("Note").Single(n => n.Elements("Id").Single().Value == Name); }
+        }
+
+        public IEnumerable<XElement> NoteTitles
+        {
+            get { return Stored.Elements("FileName"); }
+        }
+
+        public IEnumerable<XElement> NoteBody
+        {
+            get { return Stored.Elements("Comment"); }
+        }
+
+        public DateTime GameStartedAt
+        {
+            get { return NoteDate; }
         }
     }
 }

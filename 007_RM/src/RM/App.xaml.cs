@@ -14,6 +14,9 @@ namespace RM
         // The game chosen in the game library
         public static RM_Game SelectedGame;
 
+        // The notes' tables in the manager's table store
+        public static RM_DataContext MyContext = new RM_DataContext();
+
         // The main window, host of the manager's pages
         public Window1 manager
         {

@@ -35,12 +35,18 @@ namespace RM
             {
                 foreach (RM_NoteGame noteGame in noteGEL.RM_NoteGame){
 
-                    CtrlNoteGame ctrlNoteGame = new CtrlNoteGame(noteGEL.RM_NoteGame[0], noteGEL);
+                    CtrlNoteGame ctrlNoteGame = new CtrlNoteGame(noteGame, noteGEL);
                     ctrlNoteGame.EventNoteRemoved += new EventHandler(ctrlNotePatient_EventNoteRemoved);
                     stackPanelNotes.Children.Add(ctrlNoteGame);
                 }
             }
             
+        }
+
+        // Draws the therapist's eye to the notes: the new note's text box takes the focus.
+        public void EyeCatching()
+        {
+            txtNewNoteBody.Focus();
         }
 
         private void btnAddNote_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -63,6 +69,8 @@ namespace RM
                 {
                     App.MyContext.RM_NotesGame.InsertOnSubmit(noteGame);
                 }
+                // A new note gets its Id when it is stored, and the level links to that Id.
+                App.MyContext.SubmitChanges();
 
                 RM_NoteGameEffectiveLevel noteGEL = new RM_NoteGameEffectiveLevel();
                 noteGEL.IdNoteGame = noteGame.Id;

@@ -24,9 +24,26 @@ namespace RM
      public void Load(RM_Patient patient)
      {
         mRM_Patient = patient;
-        // Rows are appended without clearing the panel, so calling Load twice shows each earlier
-        // note again.
+        stackPanelNotes.Children.Clear();
         foreach (RM_Note note in patient.ListNotes()) { AddNote(note); }
+     }
+
+     /// <summary>
+     /// Shows the notes of the patient the host shows; with no patient, none.
+     /// </summary>
+     internal void showData(RM_Patient patient)
+     {
+        mRM_Patient = patient;
+        stackPanelNotes.Children.Clear();
+        if (patient != null) { Load(patient); }
+     }
+
+     // Raised when the therapist asks to edit the patient
+     public event EventHandler EventPatientEditionMode;
+
+     private void btnEditPatient_Click(object sender, RoutedEventArgs e)
+     {
+        if (EventPatientEditionMode != null) { EventPatientEditionMode(this, EventArgs.Empty); }
      }
 
      // Current patient
@@ -40,7 +57,7 @@ namespace RM
         // text.
         if (this.txtNewNoteBody.Text.Trim().Length != 0)
         {
-           RM_Note newNote = mRM_Patient.MakeNote(this.txtNewNoteBody.Text);
+           RM_Note newNote = mRM_Patient.AddNote(this.txtNewNoteBody.Text);
            this.txtNewNoteBody.Text = "";
 
            AddNote(newNote);

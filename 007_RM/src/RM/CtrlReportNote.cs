@@ -28,7 +28,7 @@ namespace RM
         /// <summary>
         /// Does nothing if InitializeComponent failed, because the named controls may then be null.
         /// </summary>
-        public void Load(RM_NoteGame note)
+        public void Load(GarvoRio_Manager.RM_NoteGame note)
         {
             if (!_IsInit)
             {

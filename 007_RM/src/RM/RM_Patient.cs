@@ -113,6 +113,21 @@ namespace RM
 			return rm_notePatient;
 		}
 
+		// The patient's notes from the notes' table, newest first
+		public List<RM_NotePatient> ListNotes()
+		{
+			notes = new RM_DataContext().RM_NotesPatient.Where(note => note.IdPatient == IdPatient).OrderByDescending(note => note.LastModified).ToList();
+			return notes;
+		}
+
+		public void RemoveNote(RM_Note note)
+		{
+			RM_DataContext context = new RM_DataContext();
+			context.RM_NotesPatient.DeleteOnSubmit((RM_NotePatient)note);
+			context.SubmitChanges();
+			notes.Remove((RM_NotePatient)note);
+		}
+
 		public string Diagnosis
 		{
 			get
