@@ -35,6 +35,12 @@ namespace RM
             }
         }
 
+        // In edit mode the row offers its delete button.
+        private void chbEditMode_Click(object sender, RoutedEventArgs e)
+        {
+            btnDelete.Visibility = chbEditMode.IsChecked == true ? Visibility.Visible : Visibility.Hidden;
+        }
+
         private void btnDelete_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             App.MyContext.RM_NotesPatient.DeleteOnSubmit(_note);

@@ -18,8 +18,8 @@ namespace RM
             if (!String.IsNullOrEmpty(txtNewNoteBody.Text) && App.LoggedDoctor != null && !Validation.GetHasError(txtNewNoteBody))
             {
                 RM_NotePatient note = new RM_NotePatient();
-                note.IdPatient = App.SelectedPatient.Id;
-                note.IdDoctor = App.LoggedDoctor.Id;
+                note.IdPatient = App.SelectedPatient.IdPatient;
+                note.IdDoctor = App.LoggedDoctor.IdDoctor;
                 note.Body = txtNewNoteBody.Text;
                 note.DateStamp = DateTime.Now;
                 App.MyContext.RM_NotesPatient.InsertOnSubmit(note);

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Linq;
 using GalaSoft.MvvmLight.Command;
 using System.Collections.Generic;
-using GarvoRio_Manager;
 
 namespace RM
 {
@@ -25,7 +24,7 @@ namespace RM
             lblPatientsNotesInfo.Visibility = System.Windows.Visibility.Hidden;
 
             lblNewNoteInfo.Content = "-";
-            List<RM_NoteGameEffectiveLevel> notes = App.MyContext.RM_NotesGameEffectiveLevel.ToList().Where(nge => nge.RM_NoteGame[0].IdGame == game.Id).ToList();
+            List<RM_NoteGameEffectiveLevel> notes = App.MyContext.RM_NotesGameEffectiveLevel.ToList().Where(nge => game != null && nge.RM_NoteGame[0].IdGame == game.IdGame).ToList();
             int notesCount = notes.Count();
             lblPatientsNotesInfo.Visibility = System.Windows.Visibility.Visible;
             lblPatientsNotesInfo.Content = "Game notes: it is written in "+notesCount.ToString()+" notes for seleced account";
@@ -52,17 +51,17 @@ namespace RM
         private void btnAddNote_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             if (!String.IsNullOrEmpty(txtNewNoteBody.Text) &&
-                App.LoggedDoctor != null && App.LoggedDoctor.Id != -1)
+                App.LoggedDoctor != null && App.LoggedDoctor.IdDoctor != -1)
             {                
                 RM_NoteGame noteGame = new RM_NoteGame();
-                var tmplist = App.MyContext.RM_NotesGame.Where(nn => nn.IdGame == game.Id);
+                var tmplist = App.MyContext.RM_NotesGame.Where(nn => nn.IdGame == game.IdGame);
                 if (tmplist.Count() > 0)
                 {
                     noteGame = tmplist.First();
                 }
 
-                noteGame.IdDoctor = App.LoggedDoctor.Id; //grouped by Doctor - the last doctor with comment holds
-                noteGame.IdGame = game.Id;
+                noteGame.IdDoctor = App.LoggedDoctor.IdDoctor; //grouped by Doctor - the last doctor with comment holds
+                noteGame.IdGame = game.IdGame;
                 noteGame.Body = txtNewNoteBody.Text;
                 noteGame.DateStamp = DateTime.Now;
                 if (tmplist.Count() == 0)
@@ -76,7 +75,7 @@ namespace RM
                 noteGEL.IdNoteGame = noteGame.Id;
                 noteGEL.IdEffectiveLevel = App.SelectedEffectiveLevel.Id;
 
-                noteGEL.IdDoctor = App.LoggedDoctor.Id;
+                noteGEL.IdDoctor = App.LoggedDoctor.IdDoctor;
                 if (txtNewNoteBody.Text != "")
                 {
                     App.MyContext.RM_NotesGameEffectiveLevel.InsertOnSubmit(noteGEL);
