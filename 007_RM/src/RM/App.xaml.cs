@@ -27,6 +27,9 @@ namespace RM
         // What the pages share: whether a training runs
         public static ParentViewModel ParentViewModel = new ParentViewModel();
 
+        // The notes' tables in the manager's table store
+        public static RM_DataContext MyContext = new RM_DataContext();
+
         // The main window, host of the manager's pages
         public Window1 manager
         {
