@@ -101,6 +101,12 @@ public partial class RM_Game
         manager.LastName = patient == null ? null : patient.NameLast;
         manager.Level = Level;
         manager.PositioningTime = RunningTraining == null ? 0 : RunningTraining.PositioningTime;
+        // What the settings window keeps for the games.
+        GarvoRioSettings settings = GarvoRioSettings.Default;
+        manager.GraphicsDetails = (GraphicsDetails)settings.DetailsLevel;
+        manager.MusicEnable = settings.MusicOnOff;
+        manager.EnforceColor = settings.ColorBlindnessOnOff;
+        manager.WebCam = settings.WebcamFront;
         // No serial number is registered with this manager, so every game runs as a demo.
         manager.IsDemo = true;
         // Setting the text last raises ParametersChanged in the game with all the others in place.

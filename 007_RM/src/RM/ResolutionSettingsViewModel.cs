@@ -1,13 +1,11 @@
-using Acme.Common.Containers;
 using Acme.Common.Infrastructure;
-using Acme.Common.IO;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Ipc;
+using ResolutionDetector;
 
 namespace RM
 {
@@ -84,6 +82,48 @@ namespace RM
             }
         }
         
+        // The webcam's resolution, as the settings window detects it from a frame.
+        private ResolutionItem videoResolution;
+
+        public bool DeterminingVideoResolution { get; set; }
+
+        public bool DeterminedVideoResolution { get; set; }
+
+        public bool IsWindowsVistaOr7 { get; set; }
+
+        public int VideoPixelWidth { get; set; }
+
+        public int VideoPixelHeight { get; set; }
+
+        public string DAR { get; set; }
+
+        public List<string> VideoAspectRatios { get; set; }
+
+        public VideoResolutionType VideoResolutionType { get; set; }
+
+        public ResolutionItem VideoResolution
+        {
+            get
+            {
+                return this.videoResolution;
+            }
+            set
+            {
+                this.videoResolution = value;
+                this.VideoResolutionType = value.Type;
+            }
+        }
+
+        /// <summary>
+        /// Starts a new detection and offers the first resolution when none is chosen.
+        /// </summary>
+        public void Init()
+        {
+            this.DeterminedVideoResolution = false;
+            if (this.selectedResolution == null)
+                this.selectedResolution = this.resolutions.FirstOrDefault();
+        }
+
         private List<ResolutionRow> getResolutionFromNativeEnv()
         {
             return new List<ResolutionRow>();

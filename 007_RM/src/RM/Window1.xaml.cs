@@ -80,6 +80,9 @@ namespace RM
 
         private void menuSettings_Click(object sender, RoutedEventArgs e)
         {
+            WindowSettings settings = new WindowSettings { Owner = this };
+            settings.Start(0, GarvoRioSettings.Default.WebcamFront, 640, 480);
+            settings.ShowDialog();
         }
 
         private void menuTherapistData_Click(object sender, RoutedEventArgs e)

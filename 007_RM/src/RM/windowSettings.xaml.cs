@@ -3,10 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using RM.PresentationModel;
 using System.Windows.Media.Imaging;
 using System.Linq;
-using ConnectionManager;
 using ELVANIX;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -34,15 +32,15 @@ namespace RM
         }
 
         /// <summary>
-        /// Picks the first entry as the default when a list has items; an empty list stays
-        /// unselected.
+        /// Picks the first entry as the default when a list has items and none is chosen; an empty
+        /// list stays unselected.
         /// </summary>
         private void LayoutRoot_Loaded(object sender, RoutedEventArgs e)
         {
             //default webcam format
-            if (cmbWebcamFront.Items.Count > 0)
+            if (cmbWebcamFront.Items.Count > 0 && cmbWebcamFront.SelectedIndex < 0)
                 cmbWebcamFront.SelectedIndex = 0;
-            if (cmbWebcamTop.Items.Count > 0)
+            if (cmbWebcamTop.Items.Count > 0 && cmbWebcamTop.SelectedIndex < 0)
                 cmbWebcamTop.SelectedIndex = 0;
         }
 
@@ -55,7 +53,37 @@ namespace RM
         public void Start(int tabIndex, int WebCamIndex, int WebCamWidth, int WebCamHeight)
         {
             //initialize
+            // Enables detection in FrameCaptured; it must be set before frames are handled or they
+            // return early.
+            resolutionSettings = new ResolutionSettingsViewModel();
+            ctrlResolutionSettingsView.DataContext = resolutionSettings;
+            this.resolutionSettings.Init();
+            this.resolutionSettings.DeterminingVideoResolution = true;
+
+            // The tabs show the saved settings, which Save writes back.
+            GarvoRioSettings settings = GarvoRioSettings.Default;
+            cmbLanguages.SelectedIndex = settings.Language;
+            cmbDetailsLevel.SelectedIndex = settings.DetailsLevel;
+            cmbMarkerType.SelectedIndex = settings.MarkerType;
+            chbMusicOn.IsChecked = settings.MusicOnOff;
+            chbPreventFromBW.IsChecked = settings.ColorBlindnessOnOff;
+            cmbFeedbackVisibilityTime.SelectedIndex = settings.FeedbackVisibilityTime;
+            ctrlSettingsKinect.XScale.Value = settings.KinectScaleX;
+            ctrlSettingsKinect.YScale.Value = settings.KinectScaleY;
+            ctrlSettingsKinect.OffsetBottom.Value = settings.KinectOffsetBottom;
+            ctrlSettingsKinect.OffsetTop.Value = settings.KinectOffsetTop;
+            ctrlSettingsKinect.OffsetRight.Value = settings.KinectOffsetRight;
+            ctrlSettingsKinect.OffsetLeft.Value = settings.KinectOffsetLeft;
+            ctrlSettingsKinect.FringeTop.Value = settings.KinectFringeTop;
+            ctrlSettingsKinect.FringeBottom.Value = settings.KinectFringeBottom;
+            ctrlSettingsBalanceBoard.TiltLeftThreshold.Value = settings.BalanceBoardTiltLeftThreshold;
+            ctrlSettingsBalanceBoard.TiltRightThreshold.Value = settings.BalanceBoardTiltRightThreshold;
+            ctrlSettingsBalanceBoard.ForwardSensitivity.Value = settings.BalanceBoardTiltForwardSensitivity;
+            ctrlSettingsBalanceBoard.BackSensitivity.Value = settings.BalanceBoardTiltBackSensitivity;
+
             filters = new Filters();
+            cmbWebcamTop.ItemsSource = filters.VideoInputDevices;
+            cmbWebcamTop.SelectedIndex = settings.WebcamTop;
             if (filters.VideoInputDevices.Length > 0)
             {
                 cmbWebcamFront.ItemsSource = filters.VideoInputDevices;
@@ -65,9 +93,9 @@ namespace RM
             }
 
 
-            // Device and audio lists are indexed with the same WebCamIndex. This line runs even
-            // when the device list is empty, and it needs an audio device at that index.
-            webcam = new Capture(filters.VideoInputDevices[WebCamIndex], filters.AudioInputDevices[WebCamIndex]);
+            // Only the picture is needed: no audio device. This line runs even when the device list
+            // is empty.
+            webcam = new Capture(filters.VideoInputDevices[WebCamIndex], null);
             // Requested capture size comes from the caller; cmbWebcamFrontResolutions can change
             // it later.
             webcam.FrameSize = new System.Drawing.Size(WebCamWidth, WebCamHeight);
@@ -79,19 +107,12 @@ namespace RM
             webcam.Start();
             isRunning = true;
 
-            // Shows the thumbnail file written by an earlier frame or by Stop; the file must
-            // already exist at this path.
+            // Shows the thumbnail file written by the first frame, or by an earlier one or by Stop; the
+            // file must already exist at this path.
             System.Windows.Media.Imaging.BitmapImage bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg"));
             imgFrontWeb.Source = bitmap;
 
             cmbWebcamFront.SelectedIndex = WebCamIndex;
-
-            resolutionSettings = new ResolutionSettingsViewModel();
-            ctrlResolutionSettingsView.DataContext = resolutionSettings;
-            this.resolutionSettings.Init();
-            // Enables detection in FrameCaptured; it must be set before frames are handled or they
-            // return early.
-            this.resolutionSettings.DeterminingVideoResolution = true;
 
             //go to specified init tab
             switch (tabIndex)
@@ -165,13 +186,12 @@ namespace RM
 
         /// <summary>
         /// Handler on FrameEvent2 alongside FrameCaptured2; stops the capture on the first frame,
-        /// so resolution detection runs from a single frame. isRunning is set back to true so a
-        /// later Stop still takes its snapshot branch.
+        /// so resolution detection runs from a single frame.
         /// </summary>
         private void FrameCaptured(System.Drawing.Bitmap i)
         {
             webcam.Stop();
-            isRunning = true;
+            isRunning = false;
 
             // Frame events arrive off the UI thread; the view-model and control updates are
             // marshalled through the Dispatcher.
@@ -275,11 +295,10 @@ namespace RM
         }
 
         /// <summary>
-        /// Window_Loaded resets the front webcam to index 0, replacing the index chosen in Start.
+        /// The front webcam keeps the index chosen in Start.
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            cmbWebcamFront.SelectedIndex = 0;
         }
 
         /// <summary>
