@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -7,7 +8,9 @@ using System.Xml.Linq;
 /// GetStatistic; every text and maximum property rereads and decrypts the content file on each
 /// access, so reading several properties repeats the full parse each time.
 /// </summary>
-public class RM_Statistic {
+public delegate void ResultHandler(RM_BiofeedbackLevel level);
+
+public partial class RM_Statistic {
     public bool LongTherm {
         get;
         set;
@@ -23,6 +26,49 @@ public class RM_Statistic {
     public RM_Statistic() { 
     }
 
+    private static ResultHandler gameResult;
+
+    /// <summary>
+    /// Raised with each result a game reports while it runs; every statistic's listeners hear it.
+    /// </summary>
+    public event ResultHandler GameResult {
+        add { gameResult += value; }
+        remove { gameResult -= value; }
+    }
+
+    /// <summary>
+    /// Raises GameResult with the level and score of a game's result
+    /// (&lt;Result&gt;&lt;Score/&gt;&lt;Level/&gt;&lt;/Result&gt;).
+    /// </summary>
+    public static void RaiseGameResult(string result) {
+        ResultHandler handler = gameResult;
+        if (handler == null || result == null)
+            return;
+        XElement element = XElement.Parse(result);
+        handler(new RM_BiofeedbackLevel((int?)element.Element("Level") ?? 0, 0, null) {
+            Result = (int)((double?)element.Element("Score") ?? 0)
+        });
+    }
+
+    // The content file is not there to parse when it cannot be read; the definitions are then absent.
+    private static XDocument Parse(string content) {
+        return content == null ? null : XDocument.Parse(content);
+    }
+
+    /// <summary>The patient's results of the statistic, in the order played.</summary>
+    public List<double> Results { get; set; } = new List<double>();
+
+    /// <summary>The game the statistic belongs to.</summary>
+    public RM_Game Category {
+        get { return RM_Game.GetGameByIdV3(IdGameGlobal); }
+    }
+
+    public int YMin { get; set; }
+
+    public int XStep { get; set; } = 1;
+
+    public bool ShowMaximumAndMinimumOnYAxis { get; set; }
+
     /// <summary>
     /// Level filtering applies only here; the text properties below match on idStatistic across all
     /// levels, so if the same id appears under several levels they return the first one in document
@@ -32,7 +78,9 @@ public class RM_Statistic {
         string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-        var document = XDocument.Parse(content);
+        var document = Parse(content);
+        if (document == null)
+            return null;
             var statistics = document
                 .Descendants("level")
                 .Where(l => {
@@ -83,7 +131,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -107,7 +155,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var names = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -130,7 +178,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -153,7 +201,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -191,7 +239,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var maxima = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -224,7 +272,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var units = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -248,7 +296,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -269,7 +317,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)

@@ -50,31 +50,20 @@ namespace GarvoRio_Manager
         /// </summary>
         public RM_BiofeedbackGameUse CreateBiofeedbackGameUse(int idGame)
         {
-            XDocument xmlTarget = Parent.Parent.Xml; 
+            XDocument xmlTarget = Parent.Xml; 
 
             XElement nouveauItemParent = new XElement("BiofeedbackUse",
                            new XElement("Id", idGame.ToString()),
-                           new XElement("GameId", idGame.ToString())); 
+                           new XElement("GameId", idGame.ToString()),
+                           new XElement("BiofeedbackLevelDetails")); 
 
-            var query = from c in xmlTarget.Elements("Trainings").Elements("Training").Where(e=>e.Element("Id").Value==Parent.Parent.Name).Single().Element("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(n=>n.Elements("Id").Single().Value==IdGameGlobal.ToString()).Single().Element("BiofeedbackUseDetails").Elements()
-                       select c;
-
-            // With no use yet, the target is the BiofeedbackUseDetails element; otherwise the new
-            // use is added inside the last existing use.
-            if (query.Count() == 0)
-            {
-                // Element above returns the first BiofeedbackUseDetails; this fallback takes the
-                // last of them.
-                query = from c in xmlTarget.Elements("Trainings").Elements("Training").Where(e => e.Element("Id").Value == Parent.Parent.Name).Single().Element("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(n => n.Elements("Id").Single().Value == IdGameGlobal.ToString()).Single().Elements("BiofeedbackUseDetails").ToList()
-                        select c;
-            }
-
-            XElement monItemQuiVaChanger = query.Last();
+            // The new use goes into the BiofeedbackUseDetails of the global entry, beside the uses there.
+            XElement monItemQuiVaChanger = xmlTarget.Elements("Trainings").Elements("Training").Where(e=>e.Element("Id").Value==Parent.Name).Single().Element("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(n=>n.Elements("Id").Single().Value==IdGameGlobal.ToString()).Single().Element("BiofeedbackUseDetails");
             monItemQuiVaChanger.Add(nouveauItemParent);
 
-            Parent.Parent.Manager.Save();
+            Parent.Save();
 
-            return new RM_BiofeedbackGameUse(idGame, this);
+            return new RM_BiofeedbackGameUse(idGame, this) { BiofeedbackLevels = new List<RM_BiofeedbackLevel>() };
         }
     }
 }

@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using RM;
 
 namespace GarvoRio_Manager
 {
     /// <summary>
     /// One game used within a global biofeedback entry, holding its difficulty levels and notes.
     /// </summary>
-    public class RM_BiofeedbackGameUse
+    public partial class RM_BiofeedbackGameUse
     {
         private RM_BiofeedbackGameGlobal parent;
         private List<RM_BiofeedbackLevel> biofeedbackLevels;
         private int idGame;
-        private List<RM_NoteGame> notes;
 
         public RM_BiofeedbackGameUse(int idGame, RM_BiofeedbackGameGlobal parent)
         {
@@ -36,13 +36,6 @@ namespace GarvoRio_Manager
         {
             get { return idGame; }
             set { idGame = value;}
-        }
-
-        public List<RM_NoteGame> Notes
-        {
-            get { return notes; }
-
-            set { notes = value; }
         }
 
         /// <summary>
@@ -69,46 +62,36 @@ namespace GarvoRio_Manager
                 nouveauItemParent = new XElement("BiofeedbackLevel",
                                new XElement("Id", "0"));
             }
-            nouveauItemParent.Add(new XElement("Level", level.ToString()));
+            nouveauItemParent.Add(new XElement("Level", level.ToString()), new XElement("NoteDetails"));
 
-            // The same path is queried again so the element to append to can be chosen.
-            query = xmlTarget.Elements("Trainings").Elements("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Name).Single().Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(n => n.Elements("Id").Single().Value == Parent.IdGameGlobal.ToString()).Single(). Element("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Element("GameId").Value == IdGame.ToString()).Single().Element("BiofeedbackLevelDetails").Elements();
-
-            // With no level yet, the target falls back to the BiofeedbackLevelDetails element;
-            // otherwise the new level is added inside the last existing level.
-            if (query.Count() == 0)
-            {
-               
-                query = from c in xmlTarget.Elements("Trainings").Elements("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Name).Single().Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(a=>a.Elements("Id").Single().Value==Parent.IdGameGlobal.ToString()).Single().Element("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n=>n.Element("GameId").Value==IdGame.ToString()).Single().Elements("BiofeedbackLevelDetails").ToList()  
-                        select c;
-            }
-
-            XElement monItemQuiVaChanger = query.Last();
+            // The new level goes into the BiofeedbackLevelDetails of the use, beside the levels there.
+            XElement monItemQuiVaChanger = xmlTarget.Elements("Trainings").Elements("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Name).Single().Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(a=>a.Elements("Id").Single().Value==Parent.IdGameGlobal.ToString()).Single().Element("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n=>n.Element("GameId").Value==IdGame.ToString()).Single().Element("BiofeedbackLevelDetails");
             monItemQuiVaChanger.Add(nouveauItemParent);
 
-            Parent.Parent.Parent.Manager.Save();
+            Parent.Parent.Save();
 
             return new RM_BiofeedbackLevel(level, Convert.ToInt32(nouveauItemParent.Element("Id").Value), this);
         }
 
         /// <summary>
-        /// Removes a BiofeedbackLevelDetails whose Id matches the name four levels up and saves.
+        /// Removes this game use from its global entry and saves.
         /// </summary>
         public void Remove()
         {
-            // Single requires exactly one BiofeedbackUseDetails in the whole document and exactly
-            // one matching level section; otherwise it throws.
-            this.Parent.Parent.Parent.Parent.Xml.Descendants("BiofeedbackGlobalDetails").Descendants("BiofeedbackUseDetails").Single().Descendants("BiofeedbackLevelDetails")
-               .Select(n => new
-               {
-                   idParent = Convert.ToInt32(n.Element("Id").Value),
-                   parent = n
-               })
+            this.Parent.Parent.Xml.Root.Elements("Training").Single(n => n.Element("Id").Value == this.Parent.Parent.Name)
+                .Element("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Single(n => n.Element("Id").Value == this.Parent.IdGameGlobal.ToString())
+                .Element("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Element("GameId").Value == IdGame.ToString()).Remove();
 
-               .Where(n => n.idParent == Convert.ToInt32(this.Parent.Parent.Name)).Single().parent.Remove();
+            this.Parent.Parent.Save();
+        }
 
-            this.Parent.Parent.Parent.Parent.Manager.Save();
+        /// <summary>The elements played at the use's level.</summary>
+        public List<RM_BiofeedbackElement> BiofeedbackElements { get; set; }
 
+        /// <summary>The level the use was played at last.</summary>
+        public RM_BiofeedbackLevel BiofeedbackLevel
+        {
+            get { return biofeedbackLevels == null ? null : biofeedbackLevels.LastOrDefault(); }
         }
     }  
 

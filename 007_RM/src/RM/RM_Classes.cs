@@ -100,6 +100,12 @@ namespace RM
         {
         }
 
+        // Level the element was played at
+        public RM_BiofeedbackLevel BiofeedbackLevel { get; set; }
+
+        // Number of uses of the element
+        public int NumBiofeedbackElementUses { get; set; }
+
         // Parent game
         public RM_BiofeedbackGame Parent
         {
@@ -136,6 +142,13 @@ namespace RM
 
         // Date of the game
         public DateTime DatePlayed { get; set; }
+
+        // Techniques measured in the game
+        public List<RM_Statistic> Techniques { get; set; }
+
+        // Pressures measured on the left and on the right
+        public RM_Statistic PressureLeft { get; set; }
+        public RM_Statistic PressureRight { get; set; }
 
         // Discard game
         public bool DiscardSaving { get { return discardSaving; } set { discardSaving = value; } }

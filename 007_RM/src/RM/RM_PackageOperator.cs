@@ -22,6 +22,7 @@ namespace RM
         static readonly Uri PatientPart = new Uri("/patient.xml", UriKind.Relative);
         static readonly Uri OperationsPart = new Uri("/operations.xml", UriKind.Relative);
         static readonly Uri AvatarPart = new Uri("/avatar.png", UriKind.Relative);
+        static readonly Uri BiofeedbackPart = new Uri("/biofeedback.xml", UriKind.Relative);
 
         /// <summary>The measures a biofeedback game reports in the details of an operation.</summary>
         public class MeasureData
@@ -137,6 +138,19 @@ namespace RM
                 stored.Add(operations);
                 WritePart(package, OperationsPart, stored);
             }
+        }
+
+        /// <summary>The patient's training XML (root Trainings); an empty one when none was stored yet.</summary>
+        public static XDocument ReadPatientBiofeedback(int idPatient)
+        {
+            using (Package package = Open(GetPatientPackagePath(idPatient), FileMode.Open, FileAccess.Read))
+                return new XDocument(package.PartExists(BiofeedbackPart) ? ReadPart(package, BiofeedbackPart) : new XElement("Trainings"));
+        }
+
+        public static void WritePatientBiofeedback(int idPatient, XDocument trainings)
+        {
+            using (Package package = GetPackage(GetPatientPackagePath(idPatient)))
+                WritePart(package, BiofeedbackPart, trainings.Root);
         }
 
         /// <summary>The evaluations the patient played: the id and the date of the first operation of each.</summary>

@@ -274,14 +274,23 @@ namespace RM
 			set { m_id = value; }
 		}
 
+		/// <summary>The trainings of the patient's stored results, read once.</summary>
 		public List<RM_BiofeedbackTraining> BiofeedbackTrainings
 		{
-			get { return m_biofeedbackTrainings; }
+			get
+			{
+				if (m_biofeedbackTrainings == null)
+					m_biofeedbackTrainings = RM_BiofeedbackTraining.GetAllBiofeedbackTrainings(m_idPatient);
+				return m_biofeedbackTrainings;
+			}
 			set { m_biofeedbackTrainings = value; }
 		}
 
+		/// <summary>Stores the training XML the patient's trainings share.</summary>
 		public bool SaveBiofeedback()
 		{
+			if (BiofeedbackTrainings.Count > 0)
+				BiofeedbackTrainings[0].Save();
 			return true;
 		}
 
