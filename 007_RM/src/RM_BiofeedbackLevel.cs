@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using GarvoRio_Manager;
 using RM;
 
@@ -59,11 +58,8 @@ public class RM_BiofeedbackLevel
             {
                 statistic = RM_Statistic.GetStatistic(Parent.IdGame, Parent.IdGame, Level, false)
                     ?? new RM_Statistic { IdGameGlobal = Parent.IdGame, IdStatistic = Parent.IdGame };
-                statistic.Results = RM_PackageOperator.ReadPatient_operation(Parent.Parent.Parent.IdPatient)
-                    .Where(o => (int)o.Element("GlobalId") == Parent.IdGame)
-                    .Select(o => o.Element("GameDetails").Element("Result"))
-                    .Where(r => r != null && r.Element("Score") != null)
-                    .Select(r => (double)r.Element("Score")).ToList();
+                statistic.IdPatient = Parent.Parent.Parent.IdPatient;
+                statistic.Load();
             }
             return statistic;
         }

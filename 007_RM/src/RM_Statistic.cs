@@ -55,8 +55,35 @@ public partial class RM_Statistic {
         return content == null ? null : XDocument.Parse(content);
     }
 
-    /// <summary>The patient's results of the statistic, in the order played.</summary>
+    /// <summary>The patient whose results the statistic holds.</summary>
+    public int IdPatient { get; set; }
+
+    /// <summary>The patient's results of the statistic, in the order played: the scores of its game.</summary>
     public List<double> Results { get; set; } = new List<double>();
+
+    /// <summary>The results as a curve, filled by Load.</summary>
+    public RM_StatisticCurve Curve { get; private set; }
+
+    /// <summary>The results as the bar charts draw them.</summary>
+    public RM.RM_StatisticResult ResultObject {
+        get { return new RM.RM_StatisticResult(this); }
+    }
+
+    /// <summary>Reads the patient's scores in the statistic's game, and their curve.</summary>
+    public void Load() {
+        Results = RM.RM_PackageOperator.ReadPatient_operation(IdPatient)
+            .Where(o => (int)o.Element("GlobalId") == IdGameGlobal)
+            .Select(o => o.Element("GameDetails").Element("Result"))
+            .Where(r => r != null && r.Element("Score") != null)
+            .Select(r => (double)r.Element("Score")).ToList();
+        Curve = new RM_StatisticCurve {
+            ListAxisX = Enumerable.Range(1, Results.Count).Select(x => (double)x).ToList(),
+            ListAxisY = Results,
+            XAxisUnit = new RM_StatisticCurve.Unit { Name = XAxisDesc },
+            YAxisUnit = new RM_StatisticCurve.Unit { Name = YAxisDesc },
+            Description = Description
+        };
+    }
 
     /// <summary>The game the statistic belongs to.</summary>
     public RM_Game Category {
@@ -333,4 +360,19 @@ public partial class RM_Statistic {
             return "";
         }
     }
+}
+
+/// <summary>
+/// The curve of a statistic: its values over X, the units of both axes and its description.
+/// </summary>
+public class RM_StatisticCurve {
+    public class Unit {
+        public string Name { get; set; }
+    }
+
+    public List<double> ListAxisX { get; set; }
+    public List<double> ListAxisY { get; set; }
+    public Unit XAxisUnit { get; set; }
+    public Unit YAxisUnit { get; set; }
+    public string Description { get; set; }
 }

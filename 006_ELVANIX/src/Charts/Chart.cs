@@ -56,6 +56,21 @@ namespace ELVANIX.Charts
         private BaseAxis<TChartCanvas> xAxisCanvas;
         internal BaseAxis<TChartCanvas> XAxisCanvas { get { return xAxisCanvas; } }
 
+        /// <summary>The x axis: its range and divisions; null when the chart has none.</summary>
+        public BaseAxis<TChartCanvas> XAxis { get { return xAxisCanvas; } }
+
+        /// <summary>The y axis: its range and divisions; null when the chart has none.</summary>
+        public BaseAxis<TChartCanvas> YAxis { get { return yAxisCanvas; } }
+
+        /// <summary>The x axis labels one group in this many at most.</summary>
+        public int IntervalExpression
+        {
+            get { return intervalExpression; }
+            set { intervalExpression = value; chartCanvas.HintSeriesChanged(); }
+        }
+
+        private int intervalExpression = 1;
+
         private int activeSeries;
 
         internal int ActiveSeries { get { return activeSeries; } set { activeSeries = value; } }
@@ -113,6 +128,7 @@ namespace ELVANIX.Charts
                 // edge of the plot frame.
                 this.xAxisCanvas.Margin = new Thickness(0, -8, 0, 0);
                 this.Children.Add(this.xAxisCanvas);
+                this.xAxisCanvas.Changed += (s, e) => this.chartCanvas.HintSeriesChanged();
             }
 
             if (this.yAxisCanvas != null)
@@ -121,6 +137,7 @@ namespace ELVANIX.Charts
                 Grid.SetColumn(this.yAxisCanvas, 0);
                 Grid.SetRow(this.yAxisCanvas, 0);
                 this.Children.Add(this.yAxisCanvas);
+                this.yAxisCanvas.Changed += (s, e) => this.chartCanvas.HintSeriesChanged();
             }
 
             // Subscribes only to the collection events; series added later get their sample

@@ -1,5 +1,7 @@
 namespace RM
 {
+    using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Controls;
 
@@ -35,6 +37,26 @@ namespace RM
         public void LoadBiofeedback(RM_BiofeedbackGame gameBiofeedback)
         {
             this.gameBiofeedback = gameBiofeedback;
+        }
+
+        /// <summary>
+        /// Shows a bar chart of each statistic's results, which grows with each result of a game
+        /// played while it is shown.
+        /// </summary>
+        public void LoadStatistics(List<RM_Statistic> statistics)
+        {
+            this.uGridCharts.Children.Clear();
+            this.charts = statistics.Select(statistic => new ChartPlotterELVANIX(statistic)
+            {
+                MaxValue = statistic.ConstMax > 0 ? statistic.ConstMax : (int)System.Math.Ceiling(statistic.Results.DefaultIfEmpty(0).Max()),
+                ShowNumbersOnXAxis = true
+            }).ToArray();
+            foreach (ChartPlotterELVANIX chart in this.charts)
+            {
+                chart.LoadBiofeedback(this.gameBiofeedback);
+                chart.Reset();
+                this.uGridCharts.Children.Add(chart);
+            }
         }
     }
 }

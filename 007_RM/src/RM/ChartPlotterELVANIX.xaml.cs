@@ -1,17 +1,13 @@
-using Ipc.Messaging;
-using Ipc.Messaging.Light;
 using Microsoft.Win32;
 using RM.Properties;
+using ELVANIX.Charts;
 using ELVANIX.Charts.StackedBarChart;
-using ELVANIX.Common;
-using ELVANIX.Common.Charts;
-using ELVANIX.Common.Charts.StackedBarChart;
-using ELVANIX.Common.Types;
 using ELVANIX.Data.Series;
 using ELVANIX.Data.Series.Group;
-using ELVANIX.Models.Data.Series;
-using RM_Core;
+using ELVANIX.Data.Type;
+using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -43,10 +39,11 @@ namespace RM
         {
             get
             {
-                return Visibility.Collapsed;
+                return gridLegend.Visibility;
             }
             set
             {
+                gridLegend.Visibility = value;
             }
         }
 
@@ -187,7 +184,7 @@ namespace RM
             {
                 // Sets one major division per data point so every bar gets an X label; with 12
                 // points, 12 divisions.
-                this.chart.XAxis.MajorDivisionNumber = this._statistic.ResultObject.ChartPlotterResultsArray[0].DataSeries.DataCount;
+                this.chart.XAxis.MajorDivisionNumber = this._statistic.ResultObject.ChartPlotterResultsArray[0].Samples.Count;
             }
             else
             {
@@ -218,9 +215,10 @@ namespace RM
             
             // The chart and the legend are given the same list instance, so later AddResult calls
             // change what both display.
-            this.chart.DataSeriesCollection = this._seriesOfResults;
+            this.chart.Series = new ObservableCollection<GroupSeries<double, double>>(this._seriesOfResults);
             this.chart.ArrayOfColorSet = this._arrayOfColorSet;
-            this.ctrlChartLegend.LoadLegend( this._seriesOfResults);
+            this.ctrlChartLegend.GameBiofeedback = this._gameBiofeedback;
+            this.ctrlChartLegend.LoadChartLegend(this._gameBiofeedback);
             // NaN lets the legend size itself to its content.
             this.ctrlChartLegend.Width = double.NaN;
         }
@@ -250,39 +248,53 @@ namespace RM
             // Once the series holds one more point than results counted so far, each new bar also
             // drops the oldest one, so the chart keeps a fixed-width window; before that, bars
             // only accumulate.
-            if (_count == this._seriesOfResults[0].Count - 1)
+            if (_count == this._seriesOfResults[0].Samples.Count - 1)
             {
                 // X values are one-based and keep rising even after old bars are removed, so an X
                 // never repeats within the window.
-                _seriesOfResults[0].Add((_count + 1), result);
+                AddPoint(result);
                 // Runs after the new point is added and before the oldest is removed, so the new
                 // value is already in the series.
                 UpdateMaximum();
                 // Assumes the series is non-empty; after the Add above it holds at least one
                 // point.
-                _seriesOfResults[0].RemoveAt(0);
+                _seriesOfResults[0].Samples.RemoveAt(0);
                 this.chart.YAxis.MajorDivisionNumber = 10;
             }
             else
             {
-                _seriesOfResults[0].Add((_count + 1), result);
+                AddPoint(result);
             }
             _count++;
         }
 
         public void AddResult(int result, int colorIndex)
         {
-            _seriesOfResults[0].Add((_count + 1), result);
+            AddPoint(result);
             _count++;
-            // The last points are recoloured both before and after the axis reset; the second
+            // The last points are recoloured both before and after the axis update; the second
             // argument differs between the two calls.
             chart.ChangeColorOfLastDataPoints(colorIndex, 20);
-            SetYMaximum(0);
+            UpdateMaximum();
             chart.ChangeColorOfLastDataPoints(colorIndex, 0);
         }
 
+        // The bars are named by their place, counted from one.
+        private void AddPoint(int result)
+        {
+            _seriesOfResults[0].Samples.Add(new GroupData<double, double>((_count + 1).ToString(), new DoubleDataType(result)));
+        }
+
+        /// <summary>
+        /// Raises MaxValue to the highest result shown, and the y axis with it.
+        /// </summary>
         private void UpdateMaximum()
         {
+            foreach (GroupData<double, double> sample in _seriesOfResults[0].Samples)
+            {
+                this.MaxValue = Math.Max(this.MaxValue, (int)Math.Ceiling(sample.Value.Value));
+            }
+            SetYMaximum(this.MaxValue);
         }
 
         /// <summary>
@@ -293,7 +305,7 @@ namespace RM
             _seriesOfResults.Clear();
             // A fresh empty bar series replaces any earlier one, so AddResult and Update always
             // find an element at index 0.
-            _seriesOfResults.Add(new GroupSeries<double, double>(new TemplateSeriesDouble(ELVANIX.Common.Charts.ChartTypes.Bar),ELVANIX.Common.Charts.ChartTypes.Bar));
+            _seriesOfResults.Add(new GroupSeries<double, double>());
             chart.YAxis.VisualMinimum = 0;
             chart.YAxis.VisualMaximum = 1;
             chart.XAxis.VisualMinimum = 0;
@@ -319,9 +331,9 @@ namespace RM
 
         internal void OnData(RM_BiofeedbackLevel level)
         {
-            // Adds the current point count of the first result series as the bar height; the level
-            // argument is not used.
-            AddResult(this._statistic.ResultObject.ChartPlotterResultsArray[0].DataSeries.DataCount);
+            // The result the game reported is the new bar's height; games report on the link's
+            // thread, the chart is drawn on the window's.
+            Dispatcher.BeginInvoke(new System.Action(() => AddResult(level.Result)));
         }
 
         private void lblTitleAdditional_MouseUp(object sender, MouseEventArgs e)

@@ -166,6 +166,14 @@ namespace RM
             }
         }
 
+        /// <summary>
+        /// The text cut to 30 characters at most, for a tooltip.
+        /// </summary>
+        private static string ShortenText(string text)
+        {
+            return text == null || text.Length <= 30 ? text : text.Substring(0, 27) + "...";
+        }
+
         #region doc
          /// <summary>
          /// Creates the rectangle.

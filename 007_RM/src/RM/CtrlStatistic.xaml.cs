@@ -3,12 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 
-using GalaSoft.MvvmLight;
-
-using Ipc.Coms;
-
-using DA = Ipc.Coms.Database.DAL;
-
 namespace RM
 {
     /// <summary>
@@ -45,10 +39,11 @@ namespace RM
         {
             get
             {
-                return null;
+                return _statistic;
             }
             set
             {
+                _statistic = value;
             }
         }
 
@@ -60,16 +55,19 @@ namespace RM
 
         private void chbInclude_Checked(object sender, RoutedEventArgs e)
         {
+            _statistic.IncludeInReport = true;
         }
 
         private void chbInclude_Unchecked(object sender, RoutedEventArgs e)
         {
+            _statistic.IncludeInReport = false;
         }
 
         // Internal Methods (1) 
 
         internal void SetIncludeValue(bool value)
         {
+            chbInclude.IsChecked = value;
         }
 
         #endregion Methods 

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Management;
+using GarvoRio_Manager;
 
 
 
@@ -31,8 +34,13 @@ namespace RM
 
         public void Load(RM_Patient patient)
         {
+            // The patient's results are read again, with those of the trainings run since.
+            RM_Patient.actualPatient = patient;
+            if (patient != null)
+                patient.BiofeedbackTrainings = null;
             RM_Options.LoadString();
             this.RefreshLists();
+            this.ShowGameExecutions();
         }
 
 
@@ -65,13 +73,51 @@ namespace RM
 
 
         /// <summary>
-        /// Refilling the lists changes selections and raises this handler again; the isUpdating
-        /// check stops that from recursing.
+        /// A selection keeps the lists and shows what it chose; the isUpdating check skips the
+        /// selections the lists' refill makes.
         /// </summary>
         private void cmbXXX_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (this.isUpdating) return;
-            this.RefreshLists();
+            this.ShowGameExecutions();
+        }
+
+        /// <summary>
+        /// Lists the levels played in the chosen training and game (all where none is chosen), each
+        /// to include in the charts, and the statistics of their games.
+        /// </summary>
+        private void ShowGameExecutions()
+        {
+            RM_BiofeedbackTraining training = this.cmbBiofeedbackTrainings.SelectedItem as RM_BiofeedbackTraining;
+            RM_BiofeedbackGameGlobal game = this.cmbBiofeedbackGames.SelectedItem as RM_BiofeedbackGameGlobal;
+            this.ctrlStatisticState.BiofeedbackLevel = this.cmbBiofeedbackLevels.SelectedItem as RM_BiofeedbackLevel;
+
+            List<RM_BiofeedbackLevel> levels = ((List<RM_BiofeedbackLevel>)this.cmbBiofeedbackLevels.ItemsSource)
+                .Where(l => (training == null || l.Parent.Parent.Parent == training) && (game == null || l.Parent.IdGame == game.IdGameGlobal)).ToList();
+            this.spGameExecutions.Children.Clear();
+            foreach (RM_BiofeedbackLevel level in levels)
+                this.spGameExecutions.Children.Add(new CheckBox { Content = level.Parent.Parent.GameName + " " + level.Name + ": " + level.Result, Tag = level, IsChecked = true });
+            this.spStatisticsCollected.Children.Clear();
+            foreach (RM_BiofeedbackLevel level in levels.GroupBy(l => l.Parent.IdGame).Select(g => g.First()))
+            {
+                CtrlStatistic ctrlStatistic = new CtrlStatistic(level.Statistic);
+                ctrlStatistic.SetIncludeValue(true);
+                this.spStatisticsCollected.Children.Add(ctrlStatistic);
+            }
+        }
+
+        /// <summary>
+        /// The statistics chosen, each with the results of the chosen levels of its game.
+        /// </summary>
+        public List<RM_Statistic> GetChosenStatistics()
+        {
+            List<RM_BiofeedbackLevel> levels = this.spGameExecutions.Children.OfType<CheckBox>()
+                .Where(cb => cb.IsChecked == true).Select(cb => (RM_BiofeedbackLevel)cb.Tag).ToList();
+            List<RM_Statistic> statistics = this.spStatisticsCollected.Children.OfType<CtrlStatistic>()
+                .Select(c => c.Statistic).Where(s => s.IncludeInReport).ToList();
+            foreach (RM_Statistic statistic in statistics)
+                statistic.Results = levels.Where(l => l.Parent.IdGame == statistic.IdGameGlobal).Select(l => (double)l.Result).ToList();
+            return statistics;
         }
 
 
@@ -142,6 +188,10 @@ namespace RM
                     {
                         CheckBox cb = (CheckBox)objX;
                         cb.IsChecked = isChecked;
+                    }
+                    else if (objX is CtrlStatistic)
+                    {
+                        ((CtrlStatistic)objX).SetIncludeValue(isChecked);
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
@@ -7,6 +8,7 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using ELVANIX.Charts.LineChart;
 using ELVANIX.Data.Series.ValueVsValue;
+using ELVANIX.Data.Type;
 
 namespace RM
 {
@@ -43,13 +45,13 @@ namespace RM
 
         public void Reset()
         {
-            List<DevicePoint<double, double>> points = new List<DevicePoint<double, double>>();
+            List<ValueData<double, double, double, double>> points = new List<ValueData<double, double, double, double>>();
             // The empty state is a single point at (0,0), so the chart always has a series to
             // draw.
-            points.Add(new DevicePoint<double, double>(0, 0));
+            points.Add(new ValueData<double, double, double, double>(new DoubleDataType(0), new DoubleDataType(0)));
 
-            _series = new MonotonicXValueSeries<double, double, double, double>(points, 0, 0);
-            chart.DataSeries = _series;
+            _series = new MonotonicXValueSeries<double, double, double, double>() { Samples = new ObservableCollection<ValueData<double, double, double, double>>(points) };
+            chart.Series = new ObservableCollection<MonotonicXValueSeries<double, double, double, double>> { _series };
             lblYAxis.Content = "";
             lblXAxis.Content = "";
             lblTitle.Content = "";
@@ -73,7 +75,8 @@ namespace RM
                     // beyond (0,0) and blank labels.
                     if (_statistic.Curve != null)
                     {
-                        _series.Add(_statistic.Curve.ListAxisX, _statistic.Curve.ListAxisY);
+                        for (int i = 0; i < _statistic.Curve.ListAxisX.Count; i++)
+                            _series.Samples.Add(new ValueData<double, double, double, double>(new DoubleDataType(_statistic.Curve.ListAxisX[i]), new DoubleDataType(_statistic.Curve.ListAxisY[i])));
 
                         if (_statistic.Curve.XAxisUnit != null)
                         {

@@ -68,6 +68,7 @@ namespace RM
                     break;
 
                 case ManagerPage.eStatisticsView:
+                    ctrlStatistics.Load(App.SelectedPatient);
                     break;
 
                 case ManagerPage.eReportsView:
@@ -76,6 +77,12 @@ namespace RM
                 case ManagerPage.eTherapistsView:
                     break;
             }
+        }
+
+        // The statistics chosen on the statistics page are drawn beside it.
+        private void ctrlStatistics_EventReportRefreshRequest(object sender, System.EventArgs e)
+        {
+            biofeedbackPresenter.LoadStatistics(ctrlStatistics.GetChosenStatistics());
         }
 
         private void menuSettings_Click(object sender, RoutedEventArgs e)

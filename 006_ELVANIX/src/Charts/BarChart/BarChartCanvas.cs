@@ -99,7 +99,7 @@ namespace ELVANIX.Charts.BarChart
                                     // Frozen geometry cannot change after being handed to the
                                     // drawing context.
                                     rg.Freeze();
-                                    dc.DrawGeometry(Chart.Series[xx].Brush, Chart.Series[xx].Pen, rg);
+                                    dc.DrawGeometry(gd.Brush ?? Chart.SeriesBrush(xx), Chart.Series[xx].Pen, rg);
                                 }
                             }
                         }

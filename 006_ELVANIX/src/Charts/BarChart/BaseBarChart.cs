@@ -1,5 +1,7 @@
 #region
 
+using System;
+using System.Windows.Media;
 using ELVANIX.Charts.Axis.Area;
 using ELVANIX.Charts.Axis.Data;
 using ELVANIX.Charts.Axis.Scale;
@@ -31,5 +33,32 @@ namespace ELVANIX.Charts.BarChart
         }
 
         internal abstract AxisScale<BaseBarChart<TType, TSpanType>, ValueAxisData<TType, TSpanType>, YAxisTick> CreateYScale();
+
+        /// <summary>The colours of the series, one a series in turn; null draws each with its own brush.</summary>
+        public Color[] ArrayOfColorSet
+        {
+            get { return arrayOfColorSet; }
+            set { arrayOfColorSet = value; ChartCanvas.HintSeriesChanged(); }
+        }
+
+        private Color[] arrayOfColorSet;
+
+        internal Brush SeriesBrush(int series)
+        {
+            return arrayOfColorSet == null || arrayOfColorSet.Length == 0 ? Series[series].Brush : new SolidColorBrush(arrayOfColorSet[series % arrayOfColorSet.Length]);
+        }
+
+        /// <summary>Draws the last count samples of each series in the colour of the set at colorIndex.</summary>
+        public void ChangeColorOfLastDataPoints(int colorIndex, int count)
+        {
+            foreach (GroupSeries<TType, TSpanType> series in Series)
+            {
+                for (int i = Math.Max(0, series.Samples.Count - count); i < series.Samples.Count; i++)
+                {
+                    series.Samples[i].Brush = new SolidColorBrush(arrayOfColorSet[colorIndex % arrayOfColorSet.Length]);
+                }
+            }
+            ChartCanvas.HintSeriesChanged();
+        }
     }
 }

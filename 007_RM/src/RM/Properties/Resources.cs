@@ -17,5 +17,11 @@ namespace RM.Properties
         {
             return ResourceManager.GetString(key, Culture);
         }
+
+        public static string STR_MAX_VALUE { get { return GetString("STR_MAX_VALUE"); } }
+
+        public static string STR_MIN_VALUE { get { return GetString("STR_MIN_VALUE"); } }
+
+        public static string STR_SCALE_CHART { get { return GetString("STR_SCALE_CHART"); } }
     }
 }

@@ -38,7 +38,7 @@ namespace ELVANIX.Charts.Axis.Scale
                 {
                     // Always three labels: 0, half the maximum and the maximum. The computed
                     // spacing is not used here.
-                    int noTicks = 3;
+                    int noTicks = Chart.YAxis != null && Chart.YAxis.MajorDivisionNumber >= 0 ? Chart.YAxis.MajorDivisionNumber + 1 : 3;
 
                     for (int i = 0; i < noTicks; i++)
                     {
@@ -67,13 +67,18 @@ namespace ELVANIX.Charts.Axis.Scale
 
             for (int i = 0; i < Chart.Series.Count; i++)
             {
-                double spacing = CalculateAxisSpacing(Chart.Series[i].ActualYMinimum, Chart.Series[i].ActualYMaximum);
+                IDataType<double, double> min = Chart.Series[i].ActualYMinimum;
+                IDataType<double, double> max = Chart.Series[i].ActualYMaximum;
+                // The range the y axis is set to show replaces that of a series with data.
+                if (min != null && Chart.YAxis != null && !double.IsNaN(Chart.YAxis.VisualMinimum))
+                    min = new DoubleDataType(Chart.YAxis.VisualMinimum);
+                if (max != null && Chart.YAxis != null && !double.IsNaN(Chart.YAxis.VisualMaximum))
+                    max = new DoubleDataType(Chart.YAxis.VisualMaximum);
+                double spacing = CalculateAxisSpacing(min, max);
                 // A series with a zero or negative range, or with no height yet, gets null axis
                 // data, which the canvas then skips.
                 if (spacing > 0.0)
                 {
-                    IDataType<double, double> min = Chart.Series[i].ActualYMinimum;
-                    IDataType<double, double> max = Chart.Series[i].ActualYMaximum;
                     axisData.Add(new ValueAxisData<double, double>(min, max));
                 }
                 else

@@ -55,11 +55,17 @@ namespace ELVANIX.Charts.Axis.Scale
             }
 
             // When zero labels fit, or there are no groups, no tick lists are returned at all.
+            // The x axis may be set to fewer labels, or none.
+            if (Chart.XAxis != null && Chart.XAxis.MajorDivisionNumber >= 0)
+            {
+                tempMaxGroups = Math.Min(tempMaxGroups, Chart.XAxis.MajorDivisionNumber);
+            }
+
             if (tempMaxGroups > 0)
             {
                 // Integer stride for thinning labels. Example: 25 groups and 10 fitting labels
                 // give a step of 2.
-                int increment = maxGroups / tempMaxGroups;
+                int increment = Math.Max(maxGroups / tempMaxGroups, Chart.IntervalExpression);
                 
                 foreach (TSeries series in Chart.Series)
                 {

@@ -18,6 +18,9 @@ namespace ELVANIX.Data.Series.Group
         private IDataType<TType, TSpanType> value;
         private PropertyChangedEventHandler propertyChanged;
 
+        /// <summary>The brush the sample is drawn with; null draws it as its series.</summary>
+        public System.Windows.Media.Brush Brush { get; set; }
+
         public string Name
         {
             get
