@@ -51,7 +51,7 @@ public partial class RM_Game
                 manager = new ManagerData();
                 manager.GameIsReady += (s, e) => { if (running != null) running.SendParameters(); };
                 manager.ResultArrived += (s, e) => { if (running != null) running.Result = (string)s; };
-                manager.ResultArrived += (s, e) => RM_Statistic.RaiseGameResult((string)s);
+                manager.ResultArrived += (s, e) => { if (running != null) RM_Statistic.RaiseGameResult(running.IdGame, (string)s); };
             }
             return manager;
         }

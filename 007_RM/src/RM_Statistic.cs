@@ -26,28 +26,33 @@ public partial class RM_Statistic {
     public RM_Statistic() { 
     }
 
-    private static ResultHandler gameResult;
+    // The listeners of every statistic, each with its statistic.
+    private static readonly List<KeyValuePair<RM_Statistic, ResultHandler>> gameResultHandlers = new List<KeyValuePair<RM_Statistic, ResultHandler>>();
 
     /// <summary>
-    /// Raised with each result a game reports while it runs; every statistic's listeners hear it.
+    /// Raised with each result the statistic's game reports while it runs.
     /// </summary>
     public event ResultHandler GameResult {
-        add { gameResult += value; }
-        remove { gameResult -= value; }
+        add { lock (gameResultHandlers) gameResultHandlers.Add(new KeyValuePair<RM_Statistic, ResultHandler>(this, value)); }
+        remove { lock (gameResultHandlers) gameResultHandlers.RemoveAll(h => h.Key == this && h.Value == value); }
     }
 
     /// <summary>
-    /// Raises GameResult with the level and score of a game's result
+    /// Raises GameResult of the game's statistics with the level and score of its result
     /// (&lt;Result&gt;&lt;Score/&gt;&lt;Level/&gt;&lt;/Result&gt;).
     /// </summary>
-    public static void RaiseGameResult(string result) {
-        ResultHandler handler = gameResult;
-        if (handler == null || result == null)
+    public static void RaiseGameResult(int idGameGlobal, string result) {
+        List<ResultHandler> handlers;
+        lock (gameResultHandlers)
+            handlers = gameResultHandlers.Where(h => h.Key.IdGameGlobal == idGameGlobal).Select(h => h.Value).ToList();
+        if (handlers.Count == 0 || result == null)
             return;
         XElement element = XElement.Parse(result);
-        handler(new RM_BiofeedbackLevel((int?)element.Element("Level") ?? 0, 0, null) {
+        RM_BiofeedbackLevel level = new RM_BiofeedbackLevel((int?)element.Element("Level") ?? 0, 0, null) {
             Result = (int)((double?)element.Element("Score") ?? 0)
-        });
+        };
+        foreach (ResultHandler handler in handlers)
+            handler(level);
     }
 
     // The content file is not there to parse when it cannot be read; the definitions are then absent.

@@ -44,7 +44,8 @@ namespace Program.Tests
             var arrived = new List<RM_BiofeedbackLevel>();
             EventHandler onReady = (s, e) => ready.Set();
             ResultHandler onResult = level => arrived.Add(level);
-            var statistic = new RM_Statistic();
+            // The statistic of the second game hears its result only.
+            var statistic = new RM_Statistic { IdGameGlobal = 3 };
             manager.GameIsReady += onReady;
             statistic.GameResult += onResult;
             try
@@ -63,8 +64,8 @@ namespace Program.Tests
                 manager.GameIsReady -= onReady;
                 statistic.GameResult -= onResult;
             }
-            // Each game reported <Result><Score>0</Score><Level>1</Level></Result> while it ran.
-            Assert.Equal(new[] { 1, 1 }, arrived.Select(l => l.Level));
+            // The game reported <Result><Score>0</Score><Level>1</Level></Result> while it ran.
+            Assert.Equal(new[] { 1 }, arrived.Select(l => l.Level));
 
             RM_Patient.actualPatient = RM_Patient.GetPatient(patient.IdPatient);
             RM_BiofeedbackTraining stored = RM_LibraryManager.GetBiofeedbackTrainingsListToDisplay().Single();

@@ -46,6 +46,10 @@ namespace RM
         public void LoadStatistics(List<RM_Statistic> statistics)
         {
             this.uGridCharts.Children.Clear();
+            // The charts shown before stop taking results.
+            if (this.charts != null)
+                foreach (ChartPlotterELVANIX chart in this.charts)
+                    chart.Statistic.GameResult -= chart.OnData;
             this.charts = statistics.Select(statistic => new ChartPlotterELVANIX(statistic)
             {
                 MaxValue = statistic.ConstMax > 0 ? statistic.ConstMax : (int)System.Math.Ceiling(statistic.Results.DefaultIfEmpty(0).Max()),
