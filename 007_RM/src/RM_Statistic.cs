@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -7,7 +8,9 @@ using System.Xml.Linq;
 /// GetStatistic; every text and maximum property rereads and decrypts the content file on each
 /// access, so reading several properties repeats the full parse each time.
 /// </summary>
-public class RM_Statistic {
+public delegate void ResultHandler(RM_BiofeedbackLevel level);
+
+public partial class RM_Statistic {
     public bool LongTherm {
         get;
         set;
@@ -23,6 +26,81 @@ public class RM_Statistic {
     public RM_Statistic() { 
     }
 
+    // The listeners of every statistic, each with its statistic.
+    private static readonly List<KeyValuePair<RM_Statistic, ResultHandler>> gameResultHandlers = new List<KeyValuePair<RM_Statistic, ResultHandler>>();
+
+    /// <summary>
+    /// Raised with each result the statistic's game reports while it runs.
+    /// </summary>
+    public event ResultHandler GameResult {
+        add { lock (gameResultHandlers) gameResultHandlers.Add(new KeyValuePair<RM_Statistic, ResultHandler>(this, value)); }
+        remove { lock (gameResultHandlers) gameResultHandlers.RemoveAll(h => h.Key == this && h.Value == value); }
+    }
+
+    /// <summary>
+    /// Raises GameResult of the game's statistics with the level and score of its result
+    /// (&lt;Result&gt;&lt;Score/&gt;&lt;Level/&gt;&lt;/Result&gt;).
+    /// </summary>
+    public static void RaiseGameResult(int idGameGlobal, string result) {
+        List<ResultHandler> handlers;
+        lock (gameResultHandlers)
+            handlers = gameResultHandlers.Where(h => h.Key.IdGameGlobal == idGameGlobal).Select(h => h.Value).ToList();
+        if (handlers.Count == 0 || result == null)
+            return;
+        XElement element = XElement.Parse(result);
+        RM_BiofeedbackLevel level = new RM_BiofeedbackLevel((int?)element.Element("Level") ?? 0, 0, null) {
+            Result = (int)((double?)element.Element("Score") ?? 0)
+        };
+        foreach (ResultHandler handler in handlers)
+            handler(level);
+    }
+
+    // The content file is not there to parse when it cannot be read; the definitions are then absent.
+    private static XDocument Parse(string content) {
+        return content == null ? null : XDocument.Parse(content);
+    }
+
+    /// <summary>The patient whose results the statistic holds.</summary>
+    public int IdPatient { get; set; }
+
+    /// <summary>The patient's results of the statistic, in the order played: the scores of its game.</summary>
+    public List<double> Results { get; set; } = new List<double>();
+
+    /// <summary>The results as a curve, filled by Load.</summary>
+    public RM_StatisticCurve Curve { get; private set; }
+
+    /// <summary>The results as the bar charts draw them.</summary>
+    public RM.RM_StatisticResult ResultObject {
+        get { return new RM.RM_StatisticResult(this); }
+    }
+
+    /// <summary>Reads the patient's scores in the statistic's game, and their curve.</summary>
+    public void Load() {
+        Results = RM.RM_PackageOperator.ReadPatient_operation(IdPatient)
+            .Where(o => (int)o.Element("GlobalId") == IdGameGlobal)
+            .Select(o => o.Element("GameDetails").Element("Result"))
+            .Where(r => r != null && r.Element("Score") != null)
+            .Select(r => (double)r.Element("Score")).ToList();
+        Curve = new RM_StatisticCurve {
+            ListAxisX = Enumerable.Range(1, Results.Count).Select(x => (double)x).ToList(),
+            ListAxisY = Results,
+            XAxisUnit = new RM_StatisticCurve.Unit { Name = XAxisDesc },
+            YAxisUnit = new RM_StatisticCurve.Unit { Name = YAxisDesc },
+            Description = Description
+        };
+    }
+
+    /// <summary>The game the statistic belongs to.</summary>
+    public RM_Game Category {
+        get { return RM_Game.GetGameByIdV3(IdGameGlobal); }
+    }
+
+    public int YMin { get; set; }
+
+    public int XStep { get; set; } = 1;
+
+    public bool ShowMaximumAndMinimumOnYAxis { get; set; }
+
     /// <summary>
     /// Level filtering applies only here; the text properties below match on idStatistic across all
     /// levels, so if the same id appears under several levels they return the first one in document
@@ -32,7 +110,9 @@ public class RM_Statistic {
         string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-        var document = XDocument.Parse(content);
+        var document = Parse(content);
+        if (document == null)
+            return null;
             var statistics = document
                 .Descendants("level")
                 .Where(l => {
@@ -83,7 +163,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -107,7 +187,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var names = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -130,7 +210,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -153,7 +233,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -191,7 +271,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var maxima = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -224,7 +304,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var units = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -248,7 +328,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -269,7 +349,7 @@ public class RM_Statistic {
             string content = ContentCipher.Decrypt(
             ContentStore.ReadText(ContentStore.GetKey(), ContentStore.GetFileName()));
 
-            var document = XDocument.Parse(content);
+            var document = Parse(content);
             if (document != null) {
                 var descriptions = document.Descendants("Statistic")
                     .Where(s => Convert.ToInt32(s.Element("Header").Element("idStatistic").Value) == IdStatistic)
@@ -285,4 +365,19 @@ public class RM_Statistic {
             return "";
         }
     }
+}
+
+/// <summary>
+/// The curve of a statistic: its values over X, the units of both axes and its description.
+/// </summary>
+public class RM_StatisticCurve {
+    public class Unit {
+        public string Name { get; set; }
+    }
+
+    public List<double> ListAxisX { get; set; }
+    public List<double> ListAxisY { get; set; }
+    public Unit XAxisUnit { get; set; }
+    public Unit YAxisUnit { get; set; }
+    public string Description { get; set; }
 }

@@ -78,6 +78,7 @@ namespace RM
                     break;
 
                 case ManagerPage.eStatisticsView:
+                    ctrlStatistics.Load(App.SelectedPatient);
                     break;
 
                 case ManagerPage.eReportsView:
@@ -198,6 +199,12 @@ namespace RM
                 tbTrainingState.Text = RM.Properties.Resources.GetString("TrainingEnded");
                 App.ParentViewModel.TraningStateChanged.Execute(false);
             }));
+        }
+
+        // The statistics chosen on the statistics page are drawn beside it.
+        private void ctrlStatistics_EventReportRefreshRequest(object sender, System.EventArgs e)
+        {
+            biofeedbackPresenter.LoadStatistics(ctrlStatistics.GetChosenStatistics());
         }
 
         private void menuSettings_Click(object sender, RoutedEventArgs e)

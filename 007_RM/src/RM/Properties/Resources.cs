@@ -18,6 +18,12 @@ namespace RM.Properties
             return ResourceManager.GetString(key, Culture);
         }
 
+        public static string STR_MAX_VALUE { get { return GetString("STR_MAX_VALUE"); } }
+
+        public static string STR_MIN_VALUE { get { return GetString("STR_MIN_VALUE"); } }
+
+        public static string STR_SCALE_CHART { get { return GetString("STR_SCALE_CHART"); } }
+
         public static string procWindowAdministrator { get { return GetString("procWindowAdministrator"); } }
     }
 }
