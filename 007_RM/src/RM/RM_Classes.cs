@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
 namespace RM
@@ -171,8 +174,21 @@ namespace RM
     }
 
     // Report functions
-    public class RM_Report
+    public partial class RM_Report
     {
+        public enum ReportType
+        {
+            Standard,
+            CustomReport
+        }
+
+        // Whether a report element has data to show
+        public enum ReportElementTags
+        {
+            DataDisplayed,
+            DataHidden
+        }
+
         /// <summary>
         /// These two fields are not behind the Patient and BiofeedbackLevel properties, which keep
         /// their own storage.
@@ -194,9 +210,13 @@ namespace RM
         public RM_BiofeedbackLevel BiofeedbackLevel { get; set; }
 
 
-        // Constructor
+        // Constructor: a report without a patient is a custom one
         public RM_Report(RM_Patient patient)
         {
+            Patient = patient;
+            Type = patient == null ? ReportType.CustomReport : ReportType.Standard;
+            Session = new RM_ReportSession();
+            ReportContent = new XElement("Session");
         }
 
         // Show notes
@@ -205,6 +225,134 @@ namespace RM
         // Global game id
         public int IdGameGlobal { get { return idGameGlobal; } set { idGameGlobal = value; } }
 
+        public ReportType Type { get; set; }
 
+        // The session (the training played) the report shows
+        public RM_ReportSession Session { get; set; }
+
+        // The session's results as stored with the patient: one "operation" a game, in the order played
+        public XElement ReportContent { get; set; }
+
+        // The games of the session, in the order played
+        public List<RM_Game> Games
+        {
+            get { return ReportContent.Elements("operation").Select(o => RM_Game.GetGameByIdV3((int)o.Element("GlobalId"))).ToList(); }
+        }
+
+        // Each numeric value the games reported (Score, Level, ...), one a game in the order played
+        public Dictionary<string, RM_ReportSeries> Biofeedbacks
+        {
+            get
+            {
+                var biofeedbacks = new Dictionary<string, RM_ReportSeries>();
+                double value;
+                foreach (XElement measure in ReportContent.Elements("operation").Elements("GameDetails").Elements().Elements())
+                    if (double.TryParse(measure.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                    {
+                        if (!biofeedbacks.ContainsKey(measure.Name.LocalName))
+                            biofeedbacks.Add(measure.Name.LocalName, new RM_ReportSeries());
+                        biofeedbacks[measure.Name.LocalName].Add(value);
+                    }
+                return biofeedbacks;
+            }
+        }
+
+        /// <summary>
+        /// The patient's reports, one a session stored by RM_Patient.AddTest, the newest first.
+        /// </summary>
+        public static List<RM_Report> GetReports(RM_Patient patient)
+        {
+            return RM_PackageOperator.ReadPatient_operation(patient.IdPatient)
+                .GroupBy(o => (string)o.Element("IdSession") + "|" + (string)o.Element("DateTime"))
+                .Select(session => new RM_Report(patient)
+                {
+                    IdGameGlobal = (int)session.First().Element("GlobalId"),
+                    ReportContent = new XElement("Session", session),
+                    Session = new RM_ReportSession
+                    {
+                        IdSession = (int?)session.First().Element("IdSession") ?? 0,
+                        IdGameGlobal = (int)session.First().Element("GlobalId"),
+                        IdEvaluation = (int)session.First().Element("EvaluationId"),
+                        DatePlayed = RM_PackageOperator.ConvertFromString((string)session.First().Element("DateTime"))
+                    }
+                })
+                .OrderByDescending(report => report.Session.DatePlayed).ToList();
+        }
+
+        /// <summary>
+        /// The report's elements, each under its #TAG#: the text the report shows for it.
+        /// </summary>
+        public Dictionary<string, string> GetElements()
+        {
+            var elements = new Dictionary<string, string>();
+            if (Patient != null)
+            {
+                elements["#PATIENT#"] = Patient.FullName;
+                elements["#TERAPIA#"] = Patient.Id;
+            }
+            elements["#GAME#"] = string.Join(", ", Games.Select(game => game.Name));
+            elements["#DATE#"] = Session.DatePlayed.ToString();
+            elements["#PRINTED#"] = Session.DatePrinted.HasValue ? Session.DatePrinted.Value.ToString() : string.Empty;
+            elements["#RESULTS#"] = string.Join(Environment.NewLine, ReportContent.Elements("operation").Select(o =>
+                RM_Game.GetGameByIdV3((int)o.Element("GlobalId")).Name + ": " + string.Join(", ",
+                    o.Elements("GameDetails").Elements().Elements().Select(measure => measure.Name.LocalName + " " + measure.Value))));
+            AddHeader(elements);
+            return elements;
+        }
+
+        // The header of the report: the hospital's data
+        partial void AddHeader(Dictionary<string, string> elements);
+
+        public bool HasMemberOrSubClassMemberWithTag(string tag, string elementTag)
+        {
+            string text;
+            ReportElementTags state = GetElements().TryGetValue(tag, out text) && !string.IsNullOrEmpty(text) ? ReportElementTags.DataDisplayed : ReportElementTags.DataHidden;
+            return state.ToString() == elementTag;
+        }
+
+        /// <summary>
+        /// The text with each #TAG# of the report's elements replaced by its text; with removeUnknown,
+        /// the other tags are removed.
+        /// </summary>
+        public string Translate(string text, bool removeUnknown)
+        {
+            foreach (KeyValuePair<string, string> element in GetElements())
+                text = text.Replace(element.Key, element.Value);
+            return removeUnknown ? Regex.Replace(text, "#[^#\\s]+#", string.Empty) : text;
+        }
+    }
+
+    /// <summary>
+    /// A session: a training played, its results stored at once. The therapist who ran it is kept
+    /// with its id (ApplicationController).
+    /// </summary>
+    public class RM_ReportSession
+    {
+        public int IdSession { get; set; }
+
+        // The first game played
+        public int IdGameGlobal { get; set; }
+
+        // The evaluation the training was, or 0
+        public int IdEvaluation { get; set; }
+
+        public DateTime DatePlayed { get; set; }
+
+        // When the report was printed last
+        public DateTime? DatePrinted { get; set; }
+
+        public int IdTherapist
+        {
+            get { return new ApplicationController().GetIdTherapistForSession(IdSession); }
+        }
+    }
+
+    // The values of one measure, one a game
+    public class RM_ReportSeries : List<double>
+    {
+        public double GetValue(int index)
+        {
+            return this[index];
+        }
     }
 }

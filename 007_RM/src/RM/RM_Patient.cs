@@ -93,12 +93,16 @@ namespace RM
 		/// </summary>
 		public void AddTest(RM_Training training)
 		{
-			string dateTime = DateTime.Now.ToString(RM_PackageOperator.DateTimeFormat, CultureInfo.InvariantCulture);
+			DateTime now = DateTime.Now;
+			string dateTime = now.ToString(RM_PackageOperator.DateTimeFormat, CultureInfo.InvariantCulture);
+			int idSession = new ApplicationController().AddSession(m_idPatient, now);
 			RM_PackageOperator.AddPatient_operation(m_idPatient, training.Games.Select(game => new XElement("operation",
+				new XElement("IdSession", idSession),
 				new XElement("GlobalId", game.IdGame),
 				new XElement("DateTime", dateTime),
 				new XElement("EvaluationId", training.IsEvaluation ? training.IdTraining : 0),
-				new XElement("GameDetails", game.Result == null ? null : XElement.Parse(game.Result)))).ToList());
+				new XElement("GameDetails", game.Result == null ? null : XElement.Parse(game.Result)),
+				new XElement("Parameters", game.XmlData))).ToList());
 		}
 
 		public RM_NotePatient AddNote(string body)
@@ -112,6 +116,32 @@ namespace RM
 			{ return DateTime.Compare(note2.LastModified, note1.LastModified); });
 			return rm_notePatient;
 		}
+
+		#region the patient's data as the report names it
+		public string FullName
+		{
+			get { return string.IsNullOrEmpty(m_name) ? (NameFirst + " " + NameLast).Trim() : m_name; }
+		}
+
+		public DateTime? DateBirthday
+		{
+			get { return m_birthdate == DateTime.MinValue ? (DateTime?)null : m_birthdate; }
+		}
+
+		public string ZIP
+		{
+			get { return Zip; }
+		}
+
+		public int IdCategory
+		{
+			get { return m_categoryIds == null || m_categoryIds.Count == 0 ? 0 : m_categoryIds[0]; }
+		}
+
+		public string FileNr { get; set; }
+
+		public string ReferredByProvider { get; set; }
+		#endregion
 
 		public string Diagnosis
 		{
