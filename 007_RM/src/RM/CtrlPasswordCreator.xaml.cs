@@ -46,8 +46,8 @@ namespace RM
        /// </summary>
        private void ResetPasswordBoxes()
        {
-          passPasswordConfirm.ClearValue(Control.BackgroundProperty);
-          passPassword.ClearValue(Control.BackgroundProperty);
+          passPasswordConfirm.ClearValue(System.Windows.Controls.Control.BackgroundProperty);
+          passPassword.ClearValue(System.Windows.Controls.Control.BackgroundProperty);
        }
   
        /// <summary>
