@@ -20,6 +20,8 @@ namespace Program.Tests
         public void SavedSettingsAreReadBackByNewSettings()
         {
             GarvoRioSettings settings = GarvoRioSettings.Default;
+            // Stored values of an earlier run would hide a failing Save.
+            settings.Reset();
             try
             {
                 settings.DetailsLevel = 1;

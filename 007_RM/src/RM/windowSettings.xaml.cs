@@ -107,7 +107,7 @@ namespace RM
             webcam.Start();
             isRunning = true;
 
-            // Shows the thumbnail file written by the first frame, or by an earlier one or by Stop; the
+            // Shows the thumbnail file that the first frame (or an earlier one, or Stop) wrote; the
             // file must already exist at this path.
             System.Windows.Media.Imaging.BitmapImage bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg"));
             imgFrontWeb.Source = bitmap;
