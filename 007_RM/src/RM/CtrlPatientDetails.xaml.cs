@@ -32,11 +32,12 @@ namespace RM
             if (p != null)
             {
                 // Once a patient is shown, the blocker stays collapsed and the buttons stay
-                // enabled; a later null patient leaves them as they are.
+                // enabled; a later null patient, one removed, brings the blocker back over them.
                 blocker.Visibility = Visibility.Collapsed;
                 btnViewTrainings.IsEnabled = btnViewStatistics.IsEnabled = btnExportToExcel.IsEnabled = true;
                 tbInfo.Text = "Ejercicios realizados para " + p.Name;
             }
+            else blocker.Visibility = Visibility.Visible;
         }
 
         private void Statistics_Click(object sender, RoutedEventArgs e)
@@ -55,7 +56,7 @@ namespace RM
                 App.SelectedPatient.ExportToExcel(dialog.FileName);
         }
 
-        private void OnPatientChanged(object sender, System.Windows.RoutedEventArgs e)
+        private void OnPatientChanged(object sender, System.EventArgs e)
         {
             if (EventPatientChanged != null)
                 EventPatientChanged(this, new System.EventArgs());
