@@ -120,8 +120,9 @@ namespace RM
             RM_Patient patient = ((CtrlPatient)sender).Patient;
             if (((App)Application.Current).manager.ShowMessage("Remove the patient " + patient.Name + " and all the patient's data?", "Remove patient", PopupButtons.YesNo) != MessageBoxResult.Yes)
                 return;
+            CtrlPatient selected = listBoxPatients.SelectedItem as CtrlPatient;
             patient.Remove();
-            reload();
+            reload(selected == null ? -1 : selected.Patient.IdPatient);
             if (EventSelectedPatientChanged != null)
                 EventSelectedPatientChanged(this, null);
         }

@@ -80,7 +80,7 @@ namespace RM
             }
         }
 
-        // The patient chosen in the list is the one the pages show; with none, the patient shown stays.
+        // The patient chosen in the list is the one the pages show; with none (it was removed), the details are blocked.
         private void ctrlPatients_EventSelectedPatientChanged(object sender, System.EventArgs e)
         {
             CtrlPatient row = ctrlPatients.listBoxPatients.SelectedItem as CtrlPatient;
