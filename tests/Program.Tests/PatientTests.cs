@@ -121,6 +121,7 @@ namespace Program.Tests
             Assert.Equal(new[] { copied }, RM_PackageOperator.GetTrainingPackagePackages(RM_PackageOperator.GetPatientTrainingDirPath(target.IdPatient)));
             Assert.Equal(target.IdPatient, (int)RM_PackageOperator.ReadPatientDetails(target.IdPatient).Element("Id"));
             Assert.Equal("Anna Nowak", RM_Patient.GetPatient(source.IdPatient).Name);
+            File.Delete(Path.Combine(Path.GetTempPath(), "GarvoRioPatient_Export.package"));
         }
 
         [Fact]
