@@ -148,6 +148,9 @@ namespace GARMEREL
 		/// </summary>
 		void printDataUi(RM_Training training)
 		{
+			// A selection cleared while the list is refreshed leaves the form as it is.
+			if (training == null)
+				return;
 			if (cmbTrainings.SelectedItem != training)
 			{
 				// EventTrainingChanged shows it.
