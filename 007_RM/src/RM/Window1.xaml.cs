@@ -94,6 +94,7 @@ namespace RM
         {
             gridTrainings.Children.Clear();
             spTrainingRows.Children.Clear();
+            btnStartTraining.IsEnabled = btnTrainingFromTemplate.IsEnabled = App.SelectedPatient != null;
             if (App.SelectedPatient == null)
                 return;
             App.SelectedPatient.Trainings = RM_Training.GetAllTrainings(App.SelectedPatient);
@@ -127,8 +128,6 @@ namespace RM
 
         private void btnTrainingFromTemplate_Click(object sender, RoutedEventArgs e)
         {
-            if (App.SelectedPatient == null)
-                return;
             templateSelector = new TrainingTemplateSelectorView { Owner = this, DataContext = new ViewModelLocator().TrainingTemplateSelector };
             Messenger.Default.Register<SaveAndExitMessage>(this, OnTemplateSaveAndExit);
             templateSelector.ShowDialog();
