@@ -83,17 +83,19 @@ namespace RM
         }
 
         /// <summary>
-        /// Lists the levels played in the chosen training and game (all where none is chosen), each
+        /// Lists the levels played in the chosen training, game and level (all where none is chosen), each
         /// to include in the charts, and the statistics of their games.
         /// </summary>
         private void ShowGameExecutions()
         {
             RM_BiofeedbackTraining training = this.cmbBiofeedbackTrainings.SelectedItem as RM_BiofeedbackTraining;
             RM_BiofeedbackGameGlobal game = this.cmbBiofeedbackGames.SelectedItem as RM_BiofeedbackGameGlobal;
-            this.ctrlStatisticState.BiofeedbackLevel = this.cmbBiofeedbackLevels.SelectedItem as RM_BiofeedbackLevel;
+            RM_BiofeedbackLevel chosenLevel = this.cmbBiofeedbackLevels.SelectedItem as RM_BiofeedbackLevel;
+            this.ctrlStatisticState.BiofeedbackLevel = chosenLevel;
 
             List<RM_BiofeedbackLevel> levels = ((List<RM_BiofeedbackLevel>)this.cmbBiofeedbackLevels.ItemsSource)
-                .Where(l => (training == null || l.Parent.Parent.Parent == training) && (game == null || l.Parent.IdGame == game.IdGameGlobal)).ToList();
+                .Where(l => (training == null || l.Parent.Parent.Parent == training) && (game == null || l.Parent.IdGame == game.IdGameGlobal)
+                    && (chosenLevel == null || l.Level == chosenLevel.Level)).ToList();
             this.spGameExecutions.Children.Clear();
             foreach (RM_BiofeedbackLevel level in levels)
                 this.spGameExecutions.Children.Add(new CheckBox { Content = level.Parent.Parent.GameName + " " + level.Name + ": " + level.Result, Tag = level, IsChecked = true });
