@@ -41,7 +41,7 @@ public class RM_BiofeedbackLevel
     /// <summary>The score of the game played at this level, as the game reported it.</summary>
     public int Result { get; set; }
 
-    /// <summary>Whether a use is told where it stands among the others (a definition of the content file).</summary>
+    /// <summary>Whether a use is told where it stands among the others.</summary>
     public bool ScoreTransparency { get; set; }
 
     public List<RM_BiofeedbackElement> BiofeedbackElements { get; set; }

@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
+/// <summary>Takes a result of a game: its level and score.</summary>
+public delegate void ResultHandler(RM_BiofeedbackLevel level);
+
 /// <summary>
 /// Statistic definition for one exercise level. Only the three ids and LongTherm are set by
 /// GetStatistic; every text and maximum property rereads and decrypts the content file on each
 /// access, so reading several properties repeats the full parse each time.
 /// </summary>
-public delegate void ResultHandler(RM_BiofeedbackLevel level);
-
-public partial class RM_Statistic {
+public class RM_Statistic {
     public bool LongTherm {
         get;
         set;

@@ -36,8 +36,8 @@ namespace ELVANIX.Charts.Axis.Scale
                 List<YAxisTick> yAxisTicks = new List<YAxisTick>();
                 if (data != null && data.ActualMinValue != null && data.ActualMaxValue != null)
                 {
-                    // Always three labels: 0, half the maximum and the maximum. The computed
-                    // spacing is not used here.
+                    // Three labels (0, half the maximum and the maximum) unless the y axis sets
+                    // its divisions. The computed spacing is not used here.
                     int noTicks = Chart.YAxis != null && Chart.YAxis.MajorDivisionNumber >= 0 ? Chart.YAxis.MajorDivisionNumber + 1 : 3;
 
                     for (int i = 0; i < noTicks; i++)
