@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using Ipc;
 using RM;
 using Sylelor.RuleMaster.DataAccess;
@@ -70,6 +71,32 @@ namespace Program.Tests
             Assert.True(report.HasMemberOrSubClassMemberWithTag("#RESULTS#", RM_Report.ReportElementTags.DataDisplayed.ToString()));
             // The patient's Id is not kept, so the therapy's number stays hidden.
             Assert.True(report.HasMemberOrSubClassMemberWithTag("#TERAPIA#", RM_Report.ReportElementTags.DataHidden.ToString()));
+        }
+
+        static XElement Operation(int idSession, int idGame, string date)
+        {
+            return new XElement("operation", new XElement("IdSession", idSession), new XElement("GlobalId", idGame),
+                new XElement("DateTime", date), new XElement("EvaluationId", 0),
+                new XElement("GameDetails", new XElement("Result", new XElement("Score", idGame * 10))));
+        }
+
+        [Fact]
+        public void EachStoredSessionIsOneReportTheNewestFirst()
+        {
+            RM_Patient patient = RM_Patient.AddPatient();
+            patient.Commit();
+            RM_PackageOperator.AddPatient_operation(patient.IdPatient, new[] { Operation(1, 2, "2026-01-01 10:00:00"), Operation(1, 3, "2026-01-01 10:00:00") });
+            RM_PackageOperator.AddPatient_operation(patient.IdPatient, new[] { Operation(2, 1, "2026-01-02 10:00:00") });
+
+            var reports = RM_Report.GetReports(patient);
+            Assert.Equal(new[] { 2, 1 }, reports.Select(r => r.Session.IdSession));
+            Assert.Equal(new[] { 10.0 }, reports[0].Biofeedbacks["Score"]);
+            Assert.Equal(new[] { 20.0, 30.0 }, reports[1].Biofeedbacks["Score"]);
+            Assert.Equal("Games: Launcher, Startup", reports[1].Translate("#ReportGame# #GAME#", true));
+            Assert.Equal("Launcher: Score 20" + Environment.NewLine + "Startup: Score 30", reports[1].Translate("#RESULTS##Unknown#", true));
+            Assert.Equal("#Unknown#", reports[1].Translate("#Unknown#", false));
+            // A session not in TabSessions has no therapist.
+            Assert.Equal(0, reports[1].Session.IdTherapist);
         }
     }
 }

@@ -1,19 +1,40 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using ZENROTIX.Classes;
 
 namespace RM
 {
     public partial class CtrlReport : UserControl
     {
+        private RM_Report report;
+
         public CtrlReport()
         {
             this.InitializeComponent();
+        }
+
+        // The report shown, from its first page
+        public RM_Report Report
+        {
+            get { return report; }
+            set { report = value; Load(value, 0); }
+        }
+
+        // The text blocks under the element, in the grids and panels that hold them
+        private static List<TextBlock> TextBlocks(DependencyObject parent)
+        {
+            var textBlocks = new List<TextBlock>();
+            foreach (object child in LogicalTreeHelper.GetChildren(parent))
+                if (child is TextBlock)
+                    textBlocks.Add((TextBlock)child);
+                else if (child is DependencyObject)
+                    textBlocks.AddRange(TextBlocks((DependencyObject)child));
+            return textBlocks;
         }
         /// <summary>
         /// pageIndex is zero-based; notes show only on page 0. The patient Id is blanked unless the
@@ -35,7 +56,7 @@ namespace RM
             { spNotes.Visibility = System.Windows.Visibility.Collapsed; }
 
             //texts
-            foreach (var item1 in gridMainContent.Children)
+            foreach (var item1 in TextBlocks(gridH0).Concat(TextBlocks(gridMainContent)))
             {
                 if (item1 is TextBlock)
                     if ((item1 as TextBlock).Text.Contains("#"))

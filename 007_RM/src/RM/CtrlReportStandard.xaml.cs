@@ -30,6 +30,13 @@ namespace RM
 
         public void Load(RM_Report report)
         {
+            lblReportName.Content = report.Translate("#PATIENT#", true);
+            lblGameName.Content = report.Translate("#GAME#", true);
+            mscuiPatientBanner.Id.Text = report.Patient == null ? string.Empty : report.Patient.Id;
+            // The results: each measure with its values, one a game
+            containerCharts.Children.Clear();
+            foreach (var biofeedback in report.Biofeedbacks)
+                containerCharts.Children.Add(new TextBlock { Text = biofeedback.Key + ": " + string.Join(", ", biofeedback.Value) });
         }
 
         #endregion Methods 

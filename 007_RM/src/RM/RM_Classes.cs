@@ -296,12 +296,12 @@ namespace RM
             elements["#RESULTS#"] = string.Join(Environment.NewLine, ReportContent.Elements("operation").Select(o =>
                 RM_Game.GetGameByIdV3((int)o.Element("GlobalId")).Name + ": " + string.Join(", ",
                     o.Elements("GameDetails").Elements().Elements().Select(measure => measure.Name.LocalName + " " + measure.Value))));
-            AddHeader(elements);
+            AddManagerData(elements);
             return elements;
         }
 
-        // The header of the report: the hospital's data
-        partial void AddHeader(Dictionary<string, string> elements);
+        // The report's elements from the manager's data: the hospital's data and the therapist of the session
+        partial void AddManagerData(Dictionary<string, string> elements);
 
         public bool HasMemberOrSubClassMemberWithTag(string tag, string elementTag)
         {
@@ -311,14 +311,14 @@ namespace RM
         }
 
         /// <summary>
-        /// The text with each #TAG# of the report's elements replaced by its text; with removeUnknown,
-        /// the other tags are removed.
+        /// The text with each #TAG# of the report's elements replaced by its text, and each other #KEY#
+        /// by the string table's text; with removeUnknown, a key the table lacks is removed.
         /// </summary>
         public string Translate(string text, bool removeUnknown)
         {
             foreach (KeyValuePair<string, string> element in GetElements())
                 text = text.Replace(element.Key, element.Value);
-            return removeUnknown ? Regex.Replace(text, "#[^#\\s]+#", string.Empty) : text;
+            return Regex.Replace(text, "#([^#\\s]+)#", key => RM.Properties.Resources.GetString(key.Groups[1].Value) ?? (removeUnknown ? string.Empty : key.Value));
         }
     }
 

@@ -1,6 +1,7 @@
 namespace RM
 {
     using System;
+    using System.Linq;
     using System.Windows.Controls;
     using System.Windows;
 
@@ -130,8 +131,11 @@ namespace RM
             this.biofeedbackPresenterStatistics.ResumeDiagram();
             this.biofeedbackPresenterStatistics.adornerDecorator.Visibility = Visibility.Hidden;
 
-            // Create and show chart legend.
-            this.chartLegend = new ChartLegend(model);
+            // Create and show chart legend, in the place of the empty one.
+            var chartLegend = new ChartLegend(model);
+            Grid.SetRow(chartLegend, Grid.GetRow(this.chartLegend));
+            this.gridH3.Children[this.gridH3.Children.IndexOf(this.chartLegend)] = chartLegend;
+            this.chartLegend = chartLegend;
             this.chartLegend.Width = 595;
             this.chartLegend.Height = 259;
             this.chartLegend.lotteryPresenterTotalPoints.Visibility = Visibility.Hidden;

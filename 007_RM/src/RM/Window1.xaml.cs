@@ -71,6 +71,11 @@ namespace RM
                     break;
 
                 case ManagerPage.eReportsView:
+                    // One report a training the patient played, the newest first
+                    listReports.Items.Clear();
+                    if (App.SelectedPatient != null)
+                        foreach (RM_Report report in RM_Report.GetReports(App.SelectedPatient))
+                            listReports.Items.Add(new ListBoxItem { Content = report.Session.DatePlayed + "   " + report.Translate("#GAME#", true), Tag = report });
                     break;
 
                 case ManagerPage.eTherapistsView:
@@ -88,6 +93,24 @@ namespace RM
 
         private void menuHospitalData_Click(object sender, RoutedEventArgs e)
         {
+            new WindowHospitalData { Owner = this }.ShowDialog();
+        }
+
+        private void btnOpenReport_Click(object sender, RoutedEventArgs e)
+        {
+            if (listReports.SelectedItem != null)
+                new WindowReport((RM_Report)((ListBoxItem)listReports.SelectedItem).Tag) { Owner = this }.Show();
+        }
+
+        private void btnPrintReport_Click(object sender, RoutedEventArgs e)
+        {
+            if (listReports.SelectedItem != null)
+                GarvoRio.Manager.Util.PrintQueue.GetInstance().Add((RM_Report)((ListBoxItem)listReports.SelectedItem).Tag);
+        }
+
+        private void btnReportWizard_Click(object sender, RoutedEventArgs e)
+        {
+            new WindowReportWizard { Owner = this }.ShowDialog();
         }
 
         private void menuAdministrator_Click(object sender, RoutedEventArgs e)

@@ -44,9 +44,16 @@ namespace RM {
         private void OnWindowLoaded(object sender, RoutedEventArgs e) {
             lblTopic.Content = "Hospital Data";
             lblTopicInfo.Content = "Update the Hospital Data";
+            LoadHospitalData();
         }
 
+        // The hospital data are kept with the manager's user (WindowHospitalData.User.cs)
+        partial void LoadHospitalData();
+
+        partial void SaveHospitalData();
+
         private void btnSave_Click(object sender, RoutedEventArgs e) {
+            SaveHospitalData();
             // Setting DialogResult on a dialog shown with ShowDialog also closes it.
             this.DialogResult = true;
         }

@@ -52,10 +52,14 @@ namespace RM {
 		}
 		
 		private void btnNext_Click(object sender, RoutedEventArgs e) {
+			if (tabWizardPages.SelectedIndex < tabWizardPages.Items.Count - 1)
+				tabWizardPages.SelectedIndex++;
 		}
 			
 		private void btnBack_Click(object sender, RoutedEventArgs e)
 		{
+			if (tabWizardPages.SelectedIndex > 0)
+				tabWizardPages.SelectedIndex--;
 		}
 		
 		private void btnClose_Click(object sender, RoutedEventArgs e)
