@@ -108,6 +108,14 @@ public partial class RM_Game
         manager.MusicEnable = settings.MusicOnOff;
         manager.EnforceColor = settings.ColorBlindnessOnOff;
         manager.WebCam = settings.WebcamFront;
+        // What the therapist using the manager keeps for the games.
+        GarvoRioManager.Model.RM_Doctor.StructSettings doctor = Singleton<Settings>.Instance.User.settings;
+        manager.Fullscreen = !doctor.runInWindow;
+        manager.Monitor = doctor.externalDisplayIndex;
+        manager.MonitorWidth = doctor.externalDisplayWidth;
+        manager.MonitorHeight = doctor.externalDisplayHeight;
+        manager.WebCamWidth = doctor.webcamPrimaryWidth;
+        manager.WebCamHeight = doctor.webcamPrimaryHeight;
         // No serial number is registered with this manager, so every game runs as a demo.
         manager.IsDemo = true;
         // Setting the text last raises ParametersChanged in the game with all the others in place.
