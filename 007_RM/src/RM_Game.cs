@@ -34,6 +34,7 @@ public partial class RM_Game
             PathForm = (string)row.Element("PathForm");
             executable = (string)row.Element("Executable");
         }
+        LoadLibrary(row);
     }
 
     public static RM_Game GetGameByIdV3(int id)
@@ -104,7 +105,7 @@ public partial class RM_Game
         // No serial number is registered with this manager, so every game runs as a demo.
         manager.IsDemo = true;
         // Setting the text last raises ParametersChanged in the game with all the others in place.
-        manager.Parameters = XmlData.ToString();
+        manager.Parameters = ParametersText();
     }
 
     private void OnProcessExited(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using RM;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -125,12 +126,9 @@ public class RM_GameParam
     public RM_GameParam(int idParam, int idGameGlobal)
     {
 
-        // Globals sections are picked by position: idGameGlobal is a zero-based index into every
-        // Globals element in RM_Game.CurrentFileData, and an index past the end throws. A param
-        // without an idParam attribute throws during the match.
         var param = RM_Game.CurrentFileData
                 .Descendants("Globals")
-                .ToArray()[idGameGlobal]
+                .First(g => (int)g.Attribute("idGameGlobal") == idGameGlobal)
                 .Descendants("param")
                 .Where(p => p.Attribute("idParam").Value == idParam.ToString())
                 .FirstOrDefault();
@@ -159,12 +157,11 @@ public class RM_GameParam
 
     static public RM_GameParam GetParam(int idParam, RM_Game game)
     {
-        // This searches the game's own XML for "Param" elements with a capital P, while the
-        // Globals constructor looks for lowercase "param". Only the first match is used, and null
-        // is returned when none matches.
+        // Only the first match is used, and null is returned when none matches. The value is the
+        // one stored for the game, if any.
         var param =
             game.XmlData
-                .Descendants("Param")
+                .Descendants("param")
                 .Where(p => p.Attribute("idParam").Value.Equals(idParam.ToString()))
                 .Select(p => new RM_GameParam
                 {
@@ -178,17 +175,75 @@ public class RM_GameParam
                     XmlData = p,
                     IsDynamic = Convert.ToInt32(p.Attribute("isDynamic").Value),
                     RenderType = Convert.ToInt32(p.Attribute("renderType").Value),
+                    ParentGame = game,
                 }).FirstOrDefault();
+        if (param != null && ManagerSettings.Default.getProperty(param.Key) != null)
+            param.ParamValue = Convert.ToInt64(ManagerSettings.Default.getProperty(param.Key));
         return param;
     }
 
     /// <summary>
-    /// This always returns true and changes nothing.
+    /// Stores the value for the game (App.Settings), where GetParam and the game's Parameters text read it.
     /// </summary>
     public bool Commit()
     {
+        ManagerSettings.Default.setProperty(Key, ParamValue.ToString());
+        HasChanged = false;
         return true;
     }
+
+    /// <summary>The key of the stored value: "PR.Game_" + game id + ".param_" + IdName.</summary>
+    public string Key
+    {
+        get { return "PR.Game_" + ParentGame.gameID + ".param_" + IdName; }
+    }
+
+    #region values the editors write
+    // One value, under the names the editors use; each change marks the parameter changed.
+    public long nowVal
+    {
+        get { return ParamValue; }
+        set { ParamValue = value; HasChanged = true; }
+    }
+
+    public long Value { get { return nowVal; } set { nowVal = value; } }
+
+    public long value { get { return nowVal; } set { nowVal = value; } }
+
+    public long RequestedValue { get { return nowVal; } set { nowVal = value; } }
+
+    public long CurValue { get { return nowVal; } }
+
+    public int Value_Int { get { return (int)nowVal; } set { nowVal = value; } }
+
+    public double Value_Double { get { return nowVal; } set { nowVal = (long)Math.Round(value); } }
+
+    public bool HasChanged { get; set; }
+
+    /// <summary>What an editor keeps with the parameter, such as a slider's position while it is off.</summary>
+    public object Tag { get; set; }
+
+    public string Title { get { return Name; } }
+
+    public double RangeMin { get { return MinValue; } }
+
+    public double RangeMax { get { return MaxValue; } }
+
+    public double min { get { return MinValue; } }
+
+    public double Max { get { return MaxValue; } }
+
+    /// <summary>The resource key of the brush that marks the parameter.</summary>
+    public string MarkerColor { get { return "ParamMarkerBrush"; } }
+
+    /// <summary>The choices of a list parameter: the texts of its item elements.</summary>
+    public object GetData { get { return XmlData.Elements("item").Select(i => (object)i.Value).ToArray(); } }
+
+    public bool IsSlider()
+    {
+        return RenderType == (int)RM.ParamRenderType.Slider;
+    }
+    #endregion
     #region param value changed
 
     /// <summary>

@@ -70,7 +70,7 @@ namespace RM {
 		}
 		public void Load(RM_Game game) {
 			this.game = game;
-			lblGameName.Content = game.Gamename;
+			lblGameName.Content = game.Name;
 			lblGameName.FontWeight = game.Unique ? FontWeights.Bold : FontWeights.Normal;
 			if (game.GamePlatform == GamePlatform.Kinect) {
 				gridWiiPlatformInfo.Width = 56;
@@ -83,8 +83,7 @@ namespace RM {
 			tbDescriptionDesc.Text = game.IsExecutable ? game.FilePath.FullPath : game.LegacyLauncher.FilePath.FullPath;
 		}
 		void tbDescription_MouseDown(object sender, MouseButtonEventArgs e) {
-			// A triple click launches only while the row is unchecked. The same click also bubbles
-			// to PreviewMouseUp, which launches without that check.
+			// A triple click launches only while the row is unchecked.
 			if (e.ClickCount == 3 && chbSelect.IsChecked == false) {
 				Launch();
 			}
@@ -120,17 +119,11 @@ namespace RM {
 			if (w.activePopup != null) w.activePopup.Close();
 			// Hiding toggles and saves only when the user confirms with OK; any open popup is
 			// closed first.
-			MessageBoxResult result = w.ShowMessage((game.Hide ? "Unhide" : "Hide") + " '" + game.Gamename + "'?", "Procrustes", PopupButtons.OkCancel);
+			MessageBoxResult result = w.ShowMessage((game.Hide ? "Unhide" : "Hide") + " '" + game.Name + "'?", "Procrustes", PopupButtons.OkCancel);
 			if (result == MessageBoxResult.OK) {
 				game.Hide = !game.Hide;
 				SaveLoadUtility.SaveGame(game);
 				EventGameHideChanged(null, null);
-			}
-		}
-
-		private void UserControl_PreviewMouseUp(object sender, MouseButtonEventArgs e) {
-			if (e.ClickCount == 3) {
-				Launch();
 			}
 		}
 	}

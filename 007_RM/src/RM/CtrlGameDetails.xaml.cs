@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Windows.Interop;
 using System.Diagnostics;
 using System.Security.Principal;
-using ModuleUtils;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Kinect;
 using RM.ViewModel;
@@ -27,15 +26,17 @@ namespace RM
         RM_Game game;
         #endregion declarations
 
+        /// <summary>Raised by the game's CtrlGameGlobal (the sender, whose Game is the game) to add it to the training.</summary>
+        public event EventHandler EventAddGameRequest;
+
         public CtrlGameDetails()
         {
             this.InitializeComponent();
 
-            // The flag from the parent view model is passed straight to ENABLED, so true hides the
-            // blocker and false shows it over the details.
-            App.ParentViewModel.TraningStateChanged += new GalaSoft.MvvmLight.Command.RelayCommand<bool>(( state ) =>
+            // A running training blocks the details.
+            App.ParentViewModel.TraningStateChanged = new GalaSoft.MvvmLight.Command.RelayCommand<bool>(( state ) =>
             {
-                this.ENABLED(state);
+                this.ENABLED(!state && game != null);
             });
 
             lblGameTitle.MouseUp += (sender, e) => 
@@ -95,7 +96,7 @@ namespace RM
         #region EyeCatching
         public void EyeCatching()
         {
-            ctrlNotesGame.EyeCatching();
+            // The game notes (CtrlNotesGame) come with the notes.
         }
         #endregion EyeCatching
 
@@ -110,9 +111,7 @@ namespace RM
             this.game = game;
 
 
-            // Set Notes content
-            ctrlNotesGame.Load(game);
-            ENABLED(trainingRunning);
+            ENABLED(!trainingRunning && game != null);
 
 
             // The grid stays hidden for a null game, so only the notes control and the blocker
@@ -130,9 +129,20 @@ namespace RM
 
                 // Set Game Title, Description, Logo
 
-                lblGameTitle.Content = game.name;
+                lblGameTitle.Content = game.Name;
 
-                tbDescriptionDesc.Text = game.description;
+                tbDescriptionDesc.Text = game.Description;
+
+                CtrlGameGlobal gameGlobal = new CtrlGameGlobal(game);
+                gameGlobal.EventAddGameRequest += (sender, e) => { if (EventAddGameRequest != null) EventAddGameRequest(sender, e); };
+                panelGameGlobal.Children.Clear();
+                panelGameGlobal.Children.Add(gameGlobal);
+
+                // Parameters: the level, then an editor for each parameter of the game
+                wrapPanelParameters.Children.Clear();
+                wrapPanelParameters.Children.Add(new CtrlGameLevel(game));
+                foreach (RM_GameParam param in game.Params)
+                    wrapPanelParameters.Children.Add(ParamFactory.Create(param));
 
                 if (game.FilenameImageGameLogo != null)
                     imgGameLogo.Source = (new ImageSourceConverter()).ConvertFrom(game.FilenameImageGameLogo) as ImageSource;
@@ -180,7 +190,7 @@ namespace RM
         /// <summary>
         /// Each TextBox, ComboBox and CheckBox in the parameter panel is stored under "PR.Game_"
         /// plus the game id plus ".param_" plus the control's Tag, so every such control needs a
-        /// Tag.
+        /// Tag; a parameter editor's Tag is its parameter, which stores itself the same way.
         /// </summary>
         private void btnCommitParameters_Click(object sender, RoutedEventArgs e)
         {
@@ -198,6 +208,9 @@ namespace RM
                     // empty.
                     if (element is CheckBox)
                         App.Settings.setProperty("PR.Game_" + game.gameID + ".param_" + ((CheckBox)element).Tag.ToString(), ((CheckBox)element).IsChecked.ToString());
+
+                    if (element.Tag is RM_GameParam)
+                        ((RM_GameParam)element.Tag).Commit();
                 }
             }
         }

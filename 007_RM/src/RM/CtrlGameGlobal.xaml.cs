@@ -33,7 +33,7 @@ namespace RM
 
             this.game = game;
 
-            lblGameName.Content = game.name;
+            lblGameName.Content = game.Name;
 
 
             if (game.isInTraining)

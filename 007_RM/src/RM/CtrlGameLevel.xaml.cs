@@ -15,7 +15,7 @@ namespace RM
         /// </summary>
         public CtrlGameLevel()
         {
-            // The parameterless constructor leaves game null. Nothing in this control reads game.
+            // The parameterless constructor leaves game null and offers no level.
             InitializeComponent();
         }
 
@@ -27,6 +27,9 @@ namespace RM
             InitializeComponent();
 
             this.game = givenGame;
+            for (int level = 1; level <= game.Levels; level++)
+                cmbLevel.Items.Add(new RM_EffectiveLevel { Id = level });
+            cmbLevel.SelectedIndex = game.Level - 1;
         }
 
         /// <summary>
@@ -36,6 +39,9 @@ namespace RM
         /// <param name="e">The <see cref="System.Windows.Controls.SelectionChangedEventArgs"/> instance containing the event data.</param>
         private void cmbLevel_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            App.SelectedEffectiveLevel = (RM_EffectiveLevel)cmbLevel.SelectedItem;
+            if (game != null && App.SelectedEffectiveLevel != null)
+                game.Level = App.SelectedEffectiveLevel.Id;
         }
 
         /// <summary>

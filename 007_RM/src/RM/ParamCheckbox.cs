@@ -47,7 +47,7 @@ namespace RM
             int value = (int)m_Param.nowVal;
 
             // 文字列表示
-            lblTitle.Content = m_Param.IF.title;
+            lblTitle.Content = m_Param.Title;
 
             // チェックボックス表示
             chbValue.IsChecked = (0 != value) ? true : false;

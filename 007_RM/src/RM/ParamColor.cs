@@ -68,7 +68,7 @@ namespace RM
             int value = (int)Param.nowVal;
 
             // 文字列表示
-            lblTitle.Content = Param.IF.title;
+            lblTitle.Content = Param.Title;
 
             // 数値表示
             lblValue.Content = value;
@@ -99,7 +99,7 @@ namespace RM
             int value = (int)Param.nowVal;
 
             // 文字列表示
-            lblTitle.Content = Param.IF.title;
+            lblTitle.Content = Param.Title;
 
             // 数値表示
             lblValue.Content = value;

@@ -9,7 +9,7 @@ namespace RM {
 		RM_GameParam param = null;
 		public ParamComboBox() {
 			InitializeComponent();
-			if (param == null) new RM_GameParam();
+			if (param == null) param = new RM_GameParam();
 		}
 
 		/// <summary>

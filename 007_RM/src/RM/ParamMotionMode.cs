@@ -50,7 +50,7 @@ namespace RM
             int value = (int)Param.nowVal;
 
             // 文字列表示
-            lblTitle.Content = Param.IF.title;
+            lblTitle.Content = Param.Title;
 
             // Value 0 is Moderate and value 1 is Strict. Both buttons share one GroupName, so
             // checking one unchecks the other.

@@ -16,7 +16,7 @@ namespace RM {
 
 		public ParamSlider() {
 			InitializeComponent();
-			if (param == null) new RM_GameParam();
+			if (param == null) param = new RM_GameParam();
 		}
 
 		public ParamSlider(RM_GameParam param)

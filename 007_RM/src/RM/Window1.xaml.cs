@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using Sylelor.RuleMaster.DataAccess;
 
 namespace RM
 {
@@ -65,6 +66,7 @@ namespace RM
                     break;
 
                 case ManagerPage.eGamesView:
+                    LoadGames();
                     break;
 
                 case ManagerPage.eStatisticsView:
@@ -76,6 +78,37 @@ namespace RM
                 case ManagerPage.eTherapistsView:
                     break;
             }
+        }
+
+        // The game library: a row a catalogue game; a click on a row shows the game's details.
+        private void LoadGames()
+        {
+            stackPanelGames.Children.Clear();
+            foreach (RM_Game game in RM_Game.GetAllGames())
+            {
+                CtrlGame row = new CtrlGame();
+                row.Load(game);
+                row.ShowArrows = true;
+                row.EventMoveGameUp += (s, e) => MoveGame(game, -1);
+                row.EventMoveGameDown += (s, e) => MoveGame(game, +1);
+                row.EventGameRemoved += (s, e) => LoadGames();
+                row.EventGameHideChanged += (s, e) => LoadGames();
+                row.MouseLeftButtonUp += (s, e) => ShowGame(game);
+                stackPanelGames.Children.Add(row);
+            }
+            ShowGame(null);
+        }
+
+        private void MoveGame(RM_Game game, int offset)
+        {
+            if (game.Move(offset))
+                LoadGames();
+        }
+
+        private void ShowGame(RM_Game game)
+        {
+            App.SelectedGame = game;
+            ctrlGameDetails.Load(game, RM_Training.IsTrainingRunning);
         }
 
         private void menuSettings_Click(object sender, RoutedEventArgs e)

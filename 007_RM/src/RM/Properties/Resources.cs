@@ -17,5 +17,7 @@ namespace RM.Properties
         {
             return ResourceManager.GetString(key, Culture);
         }
+
+        public static string SystemConfig { get { return GetString("SystemConfig"); } }
     }
 }
