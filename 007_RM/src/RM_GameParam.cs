@@ -5,6 +5,7 @@ using System.Xml.Linq;
 
 
 using System.Linq;
+using System.Collections.Generic;
 
 /// <summary>
 /// ゲームのパラメーターを表します。
@@ -206,7 +207,7 @@ public class RM_GameParam
         set { ParamValue = value; HasChanged = true; }
     }
 
-    public long Value { get { return nowVal; } set { nowVal = value; } }
+    public double Value { get { return nowVal; } set { nowVal = (long)Math.Round(value); } }
 
     public long value { get { return nowVal; } set { nowVal = value; } }
 
@@ -216,7 +217,7 @@ public class RM_GameParam
 
     public int Value_Int { get { return (int)nowVal; } set { nowVal = value; } }
 
-    public double Value_Double { get { return nowVal; } set { nowVal = (long)Math.Round(value); } }
+    public double Value_Double { get { return Value; } set { Value = value; } }
 
     public bool HasChanged { get; set; }
 
@@ -238,6 +239,32 @@ public class RM_GameParam
 
     /// <summary>The choices of a list parameter: the texts of its item elements.</summary>
     public object GetData { get { return XmlData.Elements("item").Select(i => (object)i.Value).ToArray(); } }
+
+    /// <summary>The width of an angle sector, in tenths of a degree (attribute step, else 30 degrees).</summary>
+    public int Step { get { return XmlData == null || XmlData.Attribute("step") == null ? 300 : (int)XmlData.Attribute("step"); } }
+
+    private List<int> angles;
+
+    /// <summary>The angles chosen, in degrees; the value keeps a bit an angle of 30 degrees (bit 1 is 30).</summary>
+    public List<int> Angles
+    {
+        get
+        {
+            if (angles == null)
+                angles = Enumerable.Range(0, 12).Where(i => (ParamValue & (1L << i)) != 0).Select(i => i * 30).ToList();
+            return angles;
+        }
+    }
+
+    public string ValueAsString { get { return string.Join(", ", Angles); } }
+
+    /// <summary>Takes the changed angles into the value and tells the listeners; from and to are the counts before and after (-100: not known).</summary>
+    public void RaiseParamChangedEvent(long from, long to, RM_GameParamChangedReason reason)
+    {
+        nowVal = Angles.Sum(a => 1L << (a / 30));
+        if (EventParamValueChanged != null)
+            EventParamValueChanged(this, EventArgs.Empty);
+    }
 
     public bool IsSlider()
     {
@@ -268,4 +295,13 @@ public class RM_GameParam
         return this.MemberwiseClone() as RM_GameParam;
     }
 
+}
+
+namespace RM
+{
+    public enum RM_GameParamChangedReason
+    {
+        AddAngle,
+        RemoveAngle
+    }
 }

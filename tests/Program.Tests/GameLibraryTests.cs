@@ -54,7 +54,7 @@ namespace Program.Tests
             Assert.Equal("8", ManagerSettings.Default.getProperty("PR.Game_2.param_Speed"));
 
             RM_Game game = new RM_Game(2);
-            Assert.Equal(8, game.Params.Single(p => p.IdName == "Speed").Value);
+            Assert.Equal(8.0, game.Params.Single(p => p.IdName == "Speed").Value);
 
             ManagerData manager = ManagerLink.Data;
             var ready = new AutoResetEvent(false);
@@ -94,8 +94,20 @@ namespace Program.Tests
             RM_Game game = new RM_Game(3);
             RM_GameParam fromGame = RM_GameParam.GetParam(1, game);
             Assert.Equal((int)ParamRenderType.SidePreference, fromGame.RenderType);
-            Assert.Equal(1, fromGame.Value);
+            Assert.Equal(1.0, fromGame.Value);
             Assert.Null(RM_GameParam.GetParam(2, game));
+        }
+
+        [Fact]
+        public void AnglesOfARangeAngleParameterAreBitsOfItsValue()
+        {
+            var param = new RM_GameParam { ParamValue = 5 };
+            Assert.Equal(new[] { 0, 60 }, param.Angles);
+            param.Angles.Add(90);
+            param.RaiseParamChangedEvent(-100, param.Angles.Count, RM_GameParamChangedReason.AddAngle);
+            Assert.Equal(13, param.ParamValue);
+            Assert.True(param.HasChanged);
+            Assert.Equal("0, 60, 90", param.ValueAsString);
         }
     }
 }

@@ -1,4 +1,4 @@
-using Acme.Common.Infrastructure;
+using GalaSoft.MvvmLight;
 using System;
 using System.Xml.Linq;
 using BalanceTargetServices;
@@ -40,5 +40,24 @@ namespace BalanceTargetViewModels
             IsEditable = e;
         }
         #endregion
+    }
+}
+
+namespace BalanceTargetServices
+{
+    /// <summary>The settings of the vertical balance target, as the parameter XML holds them.</summary>
+    class BalanceTargetService
+    {
+        public BalanceTargetService()
+            : this(new XElement("BalanceTarget"))
+        {
+        }
+
+        public BalanceTargetService(XElement settings)
+        {
+            Settings = settings;
+        }
+
+        public XElement Settings { get; private set; }
     }
 }

@@ -36,9 +36,9 @@ namespace RM
 
             this.param = gameParam;
 
-            // gameParam must not be null, since its Name and ColorBrush are read immediately.
+            // gameParam must not be null, since its Name and MarkerColor are read immediately.
             this.lblTitle.Content = param.Name;
-            this.borderMarker.Background = param.ColorBrush;
+            this.borderMarker.SetResourceReference(Border.BackgroundProperty, param.MarkerColor);
             // A newly built editor counts as modified before the user touches anything. This goes
             // through the Param property, which by this point refers to gameParam.
             this.Param.HasChanged = true;
@@ -341,6 +341,12 @@ namespace RM
             // whoever supplied the parameter.
             get { return this.param; }
             set { this.param = value; }
+        }
+
+        /// <summary>The file of the areas, beside the manager's tables.</summary>
+        private static string GetFilePath()
+        {
+            return System.IO.Path.Combine(RM_Config.DataFolder, "ParamArea.xml");
         }
     }
 }

@@ -17,7 +17,13 @@ namespace RM
         ChooseDevice,
         PlayingMode,
         SidePreference,
-        OarsmanMode
+        OarsmanMode,
+        Area,
+        RangeAngle,
+        SlideTrackOptions,
+        TargetsSelectorHands,
+        TargetsSelectorFoots,
+        VerticalBalanceTarget
     }
 
     public static class ParamFactory
@@ -28,6 +34,7 @@ namespace RM
             FrameworkElement editor;
             switch ((ParamRenderType)param.RenderType)
             {
+                case ParamRenderType.ComboBox: editor = new ParamComboBox(param); break;
                 case ParamRenderType.Checkbox: editor = new ParamCheckbox(param); break;
                 case ParamRenderType.ChbSlider: editor = new ParamChbSlider(param); break;
                 case ParamRenderType.ChbInfo: editor = new ParamChbInfo(param); break;
@@ -37,6 +44,12 @@ namespace RM
                 case ParamRenderType.PlayingMode: editor = new ParamPlayingMode(param); break;
                 case ParamRenderType.SidePreference: editor = new ParamSidePreference(param); break;
                 case ParamRenderType.OarsmanMode: editor = new CtrlGameLevelOarsman(param.ParentGame); break;
+                case ParamRenderType.Area: editor = new ParamArea(param); break;
+                case ParamRenderType.RangeAngle: editor = new ParamRangeAngle(param); break;
+                case ParamRenderType.SlideTrackOptions: editor = new ParamSlideTrackOptions(param); break;
+                case ParamRenderType.TargetsSelectorHands: editor = new ParamTargetsSelectorHands(param); break;
+                case ParamRenderType.TargetsSelectorFoots: editor = new ParamTargetsSelectorFoots(param); break;
+                case ParamRenderType.VerticalBalanceTarget: editor = new ParamVerticalBalanceTarget(param); break;
                 default: editor = new ParamSlider(param); break;
             }
             editor.Tag = param;

@@ -1,14 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using RM_GameDefinition;
 
 namespace RM
 {
     public partial class ParamSlideTrackOptions : UserControl
     {
         private RM_GameParam _param;
-
-        private View_SlideTrack.UpSlideTrack_Status _status;
 
         public RM_GameParam Param
         {
@@ -20,10 +17,10 @@ namespace RM
             {
                 _param = value;
 
-                // The title is taken from lb only while the label is still empty. Once set,
-                // swapping parameters never replaces it. Passing null throws when lb is read.
+                // The title is taken from Title only while the label is still empty. Once set,
+                // swapping parameters never replaces it. Passing null throws when Title is read.
                 if (lblTitle.Content == null)
-                    lblTitle.Content = _param.lb;
+                    lblTitle.Content = _param.Title;
             }
         }
 

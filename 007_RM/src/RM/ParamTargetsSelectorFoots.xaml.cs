@@ -1,13 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using RM_GameDefinition;
 
 namespace RM
 {
     public partial class ParamTargetsSelectorFoots : UserControl
     {
         private RM_GameParam _param;
-        private TargetsGenSelUIController _controller;
 
 
         public RM_GameParam Param
@@ -20,11 +18,11 @@ namespace RM
             {
                 _param = value;
 
-                // An existing label title always wins. lb fills the label only while Content is
+                // An existing label title always wins. Title fills the label only while Content is
                 // null, so a later parameter change keeps the first title. A null parameter throws
-                // on the lb access.
+                // on the Title access.
                 if (lblTitle.Content == null)
-                    lblTitle.Content = _param.lb;
+                    lblTitle.Content = _param.Title;
             }
         }
 

@@ -1,13 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using RM_GameDefinition;
 
 namespace RM
 {
     public partial class ParamTargetsSelectorHands : UserControl
     {
         private RM_GameParam _param;
-        private TargetsGenSelUIController _controller;
 
 
         public RM_GameParam Param
@@ -20,10 +18,10 @@ namespace RM
             {
                 _param = value;
 
-                // The label is filled from lb only while it has no content. A title set earlier
-                // stays through later parameter changes. Assigning null throws when lb is read.
+                // The label is filled from Title only while it has no content. A title set earlier
+                // stays through later parameter changes. Assigning null throws when Title is read.
                 if (lblTitle.Content == null)
-                    lblTitle.Content = _param.lb;
+                    lblTitle.Content = _param.Title;
             }
         }
 

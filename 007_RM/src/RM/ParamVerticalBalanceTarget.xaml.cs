@@ -1,14 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using RM_GameDefinition;
 
 namespace RM
 {
     public partial class ParamVerticalBalanceTarget : UserControl
     {
         private RM_GameParam _param;
-
-        private View_VerticalBalanceTarget.UpVerticalBalanceTarget_Status _status;
 
         public RM_GameParam Param
         {
@@ -21,10 +18,10 @@ namespace RM
                 _param = value;
 
                 // A title already set on the label is kept, so only the first parameter with a
-                // non-null lb supplies it. Assigning a new parameter later leaves that title
-                // unchanged. A null value throws here when lb is read.
+                // non-null Title supplies it. Assigning a new parameter later leaves that title
+                // unchanged. A null value throws here when Title is read.
                 if (lblTitle.Content == null)
-                    lblTitle.Content = _param.lb;
+                    lblTitle.Content = _param.Title;
             }
         }
 

@@ -1,4 +1,3 @@
-using Acme.Common.Utility;
 using RM;
 using System.Xml.Linq;
 
@@ -53,5 +52,15 @@ namespace SlideTrackServices
             return null;
         }
         #endregion
+    }
+}
+
+namespace SlideTrackServices
+{
+    /// <summary>How the slide track moves: at random between its limits, or as a sine.</summary>
+    enum SlideTrackModes
+    {
+        Random,
+        Sinus
     }
 }

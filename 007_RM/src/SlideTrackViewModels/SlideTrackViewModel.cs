@@ -1,5 +1,4 @@
-using Acme.Common.Infrastructure;
-using Acme.Common.Utility;
+using GalaSoft.MvvmLight;
 using System.Xml.Linq;
 using SlideTrackServices;
 
