@@ -226,6 +226,14 @@ public class RM_GameParam
 
     public string Title { get { return Name; } }
 
+    public string Caption { get { return Name; } }
+
+    /// <summary>The colour of a balance target, "#AARRGGBB" (attribute targetColor, else red).</summary>
+    public string TargetColor { get { return XmlData == null || XmlData.Attribute("targetColor") == null ? "#FFFF0000" : (string)XmlData.Attribute("targetColor"); } }
+
+    /// <summary>The converter an editor shows the value with (its resource valueConverter); none unless set.</summary>
+    public object ConverterType { get; set; }
+
     public double RangeMin { get { return MinValue; } }
 
     public double RangeMax { get { return MaxValue; } }

@@ -23,7 +23,9 @@ namespace RM
         SlideTrackOptions,
         TargetsSelectorHands,
         TargetsSelectorFoots,
-        VerticalBalanceTarget
+        VerticalBalanceTarget,
+        VerticalBoardBalanceTarget,
+        WalkerMap
     }
 
     public static class ParamFactory
@@ -50,6 +52,8 @@ namespace RM
                 case ParamRenderType.TargetsSelectorHands: editor = new ParamTargetsSelectorHands(param); break;
                 case ParamRenderType.TargetsSelectorFoots: editor = new ParamTargetsSelectorFoots(param); break;
                 case ParamRenderType.VerticalBalanceTarget: editor = new ParamVerticalBalanceTarget(param); break;
+                case ParamRenderType.VerticalBoardBalanceTarget: editor = new ParamVerticalBoardBalanceTarget(param); break;
+                case ParamRenderType.WalkerMap: editor = new ParamWalkerMap(param); break;
                 default: editor = new ParamSlider(param); break;
             }
             editor.Tag = param;

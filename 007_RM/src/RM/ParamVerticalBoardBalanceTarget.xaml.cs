@@ -3,9 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 using System.Xml.Linq;
-using RM.Control.Helper;
 using RM.Common.Wpf.ViewModel;
-using NetInfo = RM.Common.Net.Info;
 using Colors = System.Windows.Media.Colors;
 
 namespace RM

@@ -7,8 +7,6 @@ using System.Media;
 using System.Xml.Linq;
 using System.IO;
 using System.Windows.Media.Animation;
-using RM.Control.Helper;
-using RM.Game.Kinect.Param;
 using NetInfo = RM.Common.Net.Info;
 
 namespace RM
