@@ -178,8 +178,9 @@ public class RM_GameParam
                     RenderType = Convert.ToInt32(p.Attribute("renderType").Value),
                     ParentGame = game,
                 }).FirstOrDefault();
-        if (param != null && ManagerSettings.Default.getProperty(param.Key) != null)
-            param.ParamValue = Convert.ToInt64(ManagerSettings.Default.getProperty(param.Key));
+        string stored = param == null ? null : ManagerSettings.Default.getProperty(param.Key);
+        if (stored != null)
+            param.ParamValue = Convert.ToInt64(stored);
         return param;
     }
 

@@ -114,8 +114,7 @@ namespace RM
             ENABLED(!trainingRunning && game != null);
 
 
-            // The grid stays hidden for a null game, so only the notes control and the blocker
-            // message are shown.
+            // The grid stays hidden for a null game, so only the blocker message is shown.
             gridMain.Visibility = Visibility.Hidden;
             // Each load starts on the first tab, whatever tab was open for the previous game.
             tabControlGameDetails.SelectedIndex = 0;
