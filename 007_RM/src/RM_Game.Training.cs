@@ -5,12 +5,6 @@ public partial class RM_Game
 {
     public string GameName { get { return Name; } }
 
-    /// <summary>True for a game of the library that is in the selected training.</summary>
-    public bool isInTraining;
-
-    /// <summary>True for a game of the training that is in the 7x7+ set.</summary>
-    public bool isFromNevergetsDeactivated;
-
     public static string GetDisplayName(string gameName)
     {
         return gameName;

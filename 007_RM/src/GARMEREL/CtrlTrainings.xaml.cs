@@ -202,7 +202,6 @@ namespace GARMEREL
 			{
 				_selectedTraining.AddGame(game);
 				_selectedTraining.Commit();
-				game.isInTraining = true;
 				ctrlGamesInTraining.FillControlInTraining(_selectedTraining);
 			}
 		}

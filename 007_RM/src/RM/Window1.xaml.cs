@@ -75,6 +75,7 @@ namespace RM
                     break;
 
                 case ManagerPage.eGamesView:
+                    LoadGames();
                     break;
 
                 case ManagerPage.eStatisticsView:
@@ -209,6 +210,44 @@ namespace RM
         private void ctrlStatistics_EventReportRefreshRequest(object sender, System.EventArgs e)
         {
             biofeedbackPresenter.LoadStatistics(ctrlStatistics.GetChosenStatistics());
+        }
+
+        // The game library: a row a catalogue game; a click on a row shows the game's details.
+        private void LoadGames()
+        {
+            stackPanelGames.Children.Clear();
+            foreach (RM_Game game in RM_Game.GetAllGames())
+            {
+                CtrlGame row = new CtrlGame();
+                row.Load(game);
+                row.ShowArrows = true;
+                row.EventMoveGameUp += (s, e) => MoveGame(game, -1);
+                row.EventMoveGameDown += (s, e) => MoveGame(game, +1);
+                row.EventGameRemoved += (s, e) => LoadGames();
+                row.EventGameHideChanged += (s, e) => LoadGames();
+                row.MouseLeftButtonUp += (s, e) => ShowGame(game);
+                stackPanelGames.Children.Add(row);
+            }
+            ShowGame(null);
+        }
+
+        private void MoveGame(RM_Game game, int offset)
+        {
+            if (game.Move(offset))
+                LoadGames();
+        }
+
+        // "Add to training" of the game details adds the game to the training selected on the trainings page.
+        private void ctrlGameDetails_EventAddGameRequest(object sender, EventArgs e)
+        {
+            if (ctrlTrainings != null)
+                ctrlTrainings.AddGame(((CtrlGameGlobal)sender).Game);
+        }
+
+        private void ShowGame(RM_Game game)
+        {
+            App.SelectedGame = game;
+            ctrlGameDetails.Load(game, RM_Training.IsTrainingRunning);
         }
 
         private void menuSettings_Click(object sender, RoutedEventArgs e)

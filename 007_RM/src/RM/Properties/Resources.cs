@@ -18,6 +18,8 @@ namespace RM.Properties
             return ResourceManager.GetString(key, Culture);
         }
 
+        public static string SystemConfig { get { return GetString("SystemConfig"); } }
+
         public static string STR_MAX_VALUE { get { return GetString("STR_MAX_VALUE"); } }
 
         public static string STR_MIN_VALUE { get { return GetString("STR_MIN_VALUE"); } }
