@@ -10,6 +10,8 @@ namespace RM
         public WindowPatientList()
         {
             InitializeComponent();
+            ctrlPatients.loadPatientCategories();
+            ctrlPatients.reload();
         }
     }
 }
