@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Data.Linq.Mapping;
 using RM;
 
@@ -40,6 +41,12 @@ public class RM_NotePatient : RM_Note
     {
         get { return DateStamp; }
         set { DateStamp = value; }
+    }
+
+    // The therapist who wrote the note
+    public GarvoRioManager.Model.RM_Doctor Doctor
+    {
+        get { return ShDataMapping.TherapistsById.FirstOrDefault(d => d.IdDoctor == IdDoctor); }
     }
 
     // True once the title or the body was edited after the note was read or made

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using RM;
 using Xunit;
 
@@ -89,6 +90,30 @@ namespace Program.Tests
             reread.RM_NotesGameEffectiveLevel.DeleteOnSubmit(levels[0]);
             reread.SubmitChanges();
             Assert.Equal(new[] { 4 }, new RM_DataContext().RM_NotesGameEffectiveLevel.Where(nge => nge.RM_NoteGame[0].IdGame == 2).Select(l => l.IdEffectiveLevel));
+        }
+
+        [Fact]
+        public void TrainingNoteIsCommittedAndRemovedInItsLevel()
+        {
+            RM_Patient patient = RM_Patient.AddPatient();
+            patient.Commit();
+            // One training run: game 2 at level 1, game 3 at levels 1 and 2.
+            RM_PackageOperator.AddPatient_operation(patient.IdPatient, new[] { new[] { 2, 1 }, new[] { 3, 1 }, new[] { 3, 2 } }.Select(played => new XElement("operation",
+                new XElement("GlobalId", played[0]), new XElement("DateTime", "2026-01-02 10:00:00"), new XElement("EvaluationId", 0),
+                new XElement("GameDetails", new XElement("Result", new XElement("Score", 1), new XElement("Level", played[1]))))));
+            RM_BiofeedbackLevel level = patient.BiofeedbackTrainings.Single().BiofeedbackGamesGlobal.Single(g => g.IdGameGlobal == 3).BiofeedbackGameUses.Single().BiofeedbackLevels.Single(l => l.Level == 2);
+            var first = new GarvoRio_Manager.RM_NoteGame(level) { Name = "n1", FilePath = "gait", Comment = "slow start", User = 4, NoteDate = new DateTime(2026, 1, 2) };
+            first.Commit();
+            new GarvoRio_Manager.RM_NoteGame(level) { Name = "n2", Comment = "faster now" }.Commit();
+
+            Func<XElement> noteDetails = () => RM_PackageOperator.ReadPatientBiofeedback(patient.IdPatient).Descendants("BiofeedbackGlobal").Single(g => g.Element("Id").Value == "3")
+                .Descendants("BiofeedbackLevel").Single(l => l.Element("Level").Value == "2").Element("NoteDetails");
+            Assert.Equal(new[] { "n1", "n2" }, noteDetails().Elements("Note").Select(n => n.Element("Id").Value));
+            Assert.Equal(2, RM_PackageOperator.ReadPatientBiofeedback(patient.IdPatient).Descendants("Note").Count());
+            Assert.Equal(new[] { "gait", "slow start", "4" }, new[] { first.NoteTitles.Single().Value, first.NoteBody.Single().Value, noteDetails().Element("Note").Element("UserId").Value });
+
+            first.Remove();
+            Assert.Equal(new[] { "n2" }, noteDetails().Elements("Note").Select(n => n.Element("Id").Value));
         }
     }
 }

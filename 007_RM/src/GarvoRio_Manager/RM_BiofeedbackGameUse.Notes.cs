@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GarvoRio_Manager
 {
-    // The notes of RM_BiofeedbackGameUse, apart until RM_NoteGame is in the build.
+    // The notes of RM_BiofeedbackGameUse.
     public partial class RM_BiofeedbackGameUse
     {
         private List<RM_NoteGame> notes;

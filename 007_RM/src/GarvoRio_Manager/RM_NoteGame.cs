@@ -36,10 +36,10 @@ namespace GarvoRio_Manager
           public bool Remove()
         {
             // The search spans every training's note sections, not just this level's.
-            this.Parent.Parent.Parent.Xml.Descendants("BiofeedbackGlobalDetails").Elements().Descendants("BiofeedbackUseDetails").Elements().Descendants("BiofeedbackLevelDetails").Elements().Descendants("NoteDetails").Elements().Descendants()
+            this.Parent.Parent.Parent.Parent.Xml.Descendants("BiofeedbackGlobalDetails").Elements().Descendants("BiofeedbackUseDetails").Elements().Descendants("BiofeedbackLevelDetails").Elements().Descendants("NoteDetails").Elements().Descendants()
                  .Where(n => n.Name == "Id" && n.Value == Name).Single().Parent.Remove();
 
-          this.Parent.Parent.Parent.Manager.Save();
+          this.Parent.Parent.Parent.Parent.Save();
 
 
             return true;
@@ -50,12 +50,12 @@ namespace GarvoRio_Manager
         /// </summary>
         public bool Commit()
         {
-            XDocument xmlTarget = Parent.Parent.Parent.Xml;
+            XDocument xmlTarget = Parent.Parent.Parent.Parent.Xml;
 
-            var query = this.Parent.Parent.Parent.Xml.Descendants("Trainings").Elements().Descendants("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.Parent.Name).Single()
-                .Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Single()
-               .Elements("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Elements("GameId").Single().Value == Parent.Parent.Name)
-            .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Name).Single().Elements("NoteDetails");
+            var query = xmlTarget.Descendants("Trainings").Elements("Training").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.Parent.Name).Single()
+                .Elements("BiofeedbackGlobalDetails").Elements("BiofeedbackGlobal").Where(n => n.Elements("Id").Single().Value == Parent.Parent.Parent.IdGameGlobal.ToString()).Single()
+               .Elements("BiofeedbackUseDetails").Elements("BiofeedbackUse").Where(n => n.Elements("GameId").Single().Value == Parent.Parent.IdGame.ToString())
+            .Elements("BiofeedbackLevelDetails").Elements("BiofeedbackLevel").Where(n => n.Elements("Id").Single().Value == Parent.Id.ToString()).Single().Elements("NoteDetails");
 
             XElement nouveauItemParent = new XElement("Note");
             nouveauItemParent.Add(new XElement("Id", Name));
@@ -68,14 +68,14 @@ namespace GarvoRio_Manager
             XElement last = query.Last();
             last.Add(nouveauItemParent);
 
-            Parent.Parent.Parent.Manager.Save();
+            Parent.Parent.Parent.Parent.Save();
             return true;
         }
 
         // The note as stored, read by the report: its file name is the title, its comment the body.
         private XElement Stored
         {
-            get { return Parent.Parent.Parent.Xml.Descendants("Note").Single(n => n.Elements("Id").Single().Value == Name); }
+            get { return Parent.Parent.Parent.Parent.Xml.Descendants("Note").Single(n => n.Elements("Id").Single().Value == Name); }
         }
 
         public IEnumerable<XElement> NoteTitles

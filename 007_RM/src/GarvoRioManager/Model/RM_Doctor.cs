@@ -130,6 +130,12 @@ namespace GarvoRioManager.Model
             get { return this.Id; }
         }
 
+        // The therapist's picture beside the notes; the store keeps none.
+        public System.Windows.Media.ImageSource AvatarImage
+        {
+            get { return null; }
+        }
+
         public RM_Doctor()
         {
         }
