@@ -96,7 +96,7 @@ namespace RM
         #region EyeCatching
         public void EyeCatching()
         {
-            // The game notes (CtrlNotesGame) come with the notes.
+            ctrlNotesGame.EyeCatching();
         }
         #endregion EyeCatching
 
@@ -111,10 +111,13 @@ namespace RM
             this.game = game;
 
 
+            // Set Notes content
+            ctrlNotesGame.Load(game);
             ENABLED(!trainingRunning && game != null);
 
 
-            // The grid stays hidden for a null game, so only the blocker message is shown.
+            // The grid stays hidden for a null game, so only the notes control and the blocker
+            // message are shown.
             gridMain.Visibility = Visibility.Hidden;
             // Each load starts on the first tab, whatever tab was open for the previous game.
             tabControlGameDetails.SelectedIndex = 0;
