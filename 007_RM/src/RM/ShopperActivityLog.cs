@@ -61,8 +61,8 @@ namespace RM
                 return;
             }
 
-            // Check if this move is much later than the current date last move
-            var ts = move.Date - timePositionCurrent;
+            // Check if this move is much later than the last move
+            var ts = move.Date - shopperMoves.Last().Date;
             // The cast truncates, so a gap of 9.9 s counts as 9 and is added directly.
             int numSecondsDiff = (int)ts.TotalSeconds;
             if (numSecondsDiff < 10)
@@ -72,9 +72,9 @@ namespace RM
             }
             // lastMove changes only on this path, not on either early return.
             ts = move.Date - lastMove;
-            numSecondsDiff = (int)ts.TotalSeconds;
+            // Counted in a long: before the first gap lastMove is DateTime.MinValue, too far back for an int.
             // The comparison is strict, so a gap of exactly 10 s inserts no standstill.
-            bool isTimeGapBetweenMoves = numSecondsDiff > 10;
+            bool isTimeGapBetweenMoves = (long)ts.TotalSeconds > 10;
 
             // Get the last move, before the move just added and add a post movement immediately afterwards
             var lastShopperMove = shopperMoves.Last();
@@ -94,7 +94,7 @@ namespace RM
                          select new System.Xml.Linq.XElement("ShopperMove",
                          new System.Xml.Linq.XAttribute("X", sm.X),
                          new System.Xml.Linq.XAttribute("Y", sm.Y),
-                         new System.Xml.Linq.XAttribute("Date", sm.Date.ToString("dd-MM-yyyy HH:mm"))));
+                         new System.Xml.Linq.XAttribute("Date", sm.Date.ToString(XmlReadExtensions.DateFormats[0], System.Globalization.CultureInfo.InvariantCulture))));
         }
 
         bool SCHasMove(ShopperMove a)

@@ -41,7 +41,7 @@ namespace RM
             // Flattens every row of the grid so that each place is reset exactly once.
             foreach (var place in Places.SelectMany(p => p))
             {
-                place.VisitCounter = 0;
+                place.VisitsCounter = 0;
             }
         }
     }
@@ -72,6 +72,7 @@ namespace RM
                 // This reverses the list in place and runs only after every aisle has been loaded.
                 Aisles.Reverse();
             }
+            MaxAisleLength = aisles.Count == 0 ? 0 : aisles.Max(a => a.Length);
         }
 
         public int MaxAisleLength
@@ -99,17 +100,18 @@ namespace RM
         }
 
         /// <summary>
+        /// The colours are named as WPF names them, so that a binding turns each into its brush.
         /// This palette is static, so it is shared by every shop, and a set replaces it for all of
         /// them.
         /// </summary>
-        static System.Windows.Media.Brush[] availableColors = new System.Windows.Media.Brush[]
+        static string[] availableColors = new string[]
         {
-            new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.DarkRed), 
-            new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.DarkGreen),
-            new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.DarkBlue)
+            "DarkRed",
+            "DarkGreen",
+            "DarkBlue"
         };
 
-        public static System.Windows.Media.Brush[] AvailableColors
+        public static string[] AvailableColors
         {
           get {
             return availableColors;
@@ -119,9 +121,9 @@ namespace RM
           }
         }
 
-        System.Windows.Media.Brush background;
+        string background;
 
-        public System.Windows.Media.Brush Background
+        public string Background
         {
             get { return background; }
             set { background = value; }
@@ -132,7 +134,7 @@ namespace RM
     {
         int length;
         string name;
-        System.Windows.Media.Brush background;
+        string background;
 
         public int Length
         {
@@ -140,8 +142,11 @@ namespace RM
             set { length = value; }
         }
 
-        public Aisle(XElement xAisle, System.Windows.Media.Brush background)
+        public Aisle(XElement xAisle, string background)
         {
+            xAisle.GetString("Name", "NoName", v => Name = v);
+            xAisle.GetInt("Length", 0, v => Length = v);
+            Background = background;
         }
 
         public string Name
@@ -150,7 +155,7 @@ namespace RM
             set { name = value; }
         }
 
-        public System.Windows.Media.Brush Background
+        public string Background
         {
             get { return background; }
             set { background = value; }
