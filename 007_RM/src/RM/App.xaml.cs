@@ -24,6 +24,9 @@ namespace RM
 
         public static readonly TrackUserActivity LogUser = new TrackUserActivity();
 
+        // The game parameter being set up (the VMall setup adds its store's scenarios to it)
+        public RM_GameParam GameParam { get; set; }
+
         // The main window, host of the manager's pages
         public Window1 manager
         {

@@ -1,5 +1,3 @@
-using RM.iParent;
-using RM.Xaml;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -10,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Input;
+using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Xml.Linq;
@@ -50,12 +49,15 @@ namespace RM
         public ParamVMallShoppingList()
         {
             InitializeComponent();
+            _strStoresFolder = Path.Combine(RM_Config.DataFolder, "Stores");
+            initData();
         }
 
         public ParamVMallShoppingList(RM_GameParam param)
             : this()
         {
             Param = param;
+            ((App)Application.Current).GameParam = param;
         }
 
         /// <summary>
@@ -81,9 +83,7 @@ namespace RM
             if (cmbi != null)
             {
                 string strStore = cmbi.Content.ToString();
-                string strIdStoreFilePath = strStore + ".xml";
-                // The exact-name file is looked up as a bare relative path, resolved against the
-                // current working directory rather than the stores folder.
+                string strIdStoreFilePath = Path.Combine(_strStoresFolder, strStore + ".xml");
                 if (Directory.Exists(_strStoresFolder))
                 {
                     if (!File.Exists(strIdStoreFilePath))
@@ -139,8 +139,22 @@ namespace RM
             }
         }
 
+        /// <summary>
+        /// The stores folder starts with the stores shipped in the program's Data/Stores; the combo
+        /// offers each store file of it.
+        /// </summary>
         void initData()
         {
+            if (!Directory.Exists(_strStoresFolder))
+            {
+                Directory.CreateDirectory(_strStoresFolder);
+                string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Stores");
+                if (Directory.Exists(shipped))
+                    foreach (string file in Directory.GetFiles(shipped, "*.xml"))
+                        File.Copy(file, Path.Combine(_strStoresFolder, Path.GetFileName(file)));
+            }
+            foreach (string file in Directory.GetFiles(_strStoresFolder, "*.xml"))
+                cmbStores.Items.Add(new ComboBoxItem { Content = Path.GetFileNameWithoutExtension(file) });
             _bCreated = true;
         }
 
@@ -206,6 +220,29 @@ namespace RM
             if (Directory.Exists(_strStoresFolder))
             {
                 spPromotions.Children.Clear();
+                lbShoppingList.Items.Clear();
+                // The chosen store's shopping list, promotions and shops; kept in the game's parameter
+                // when it holds the store's scenarios.
+                var cmbi = cmbStores.SelectedItem as ComboBoxItem;
+                string strStoreFilePath = cmbi == null ? null : Path.Combine(_strStoresFolder, cmbi.Content + ".xml");
+                if (strStoreFilePath != null && File.Exists(strStoreFilePath))
+                {
+                    XElement xScenarios = XDocument.Load(strStoreFilePath).Root.Element("UIScenariosVmall");
+                    XElement xData = (Param != null && Param.UICONFIGURATION != null) ? Param.UICONFIGURATION.Element("UIScenariosVmall") : null;
+                    if (xData != null)
+                    {
+                        xData.ReplaceAll(xScenarios.Elements());
+                        xScenarios = xData;
+                    }
+                    GlobalHelper.Managers.Product = new ProductManager(xScenarios);
+                    _simpleViewModel = new SimpleViewModel(GlobalHelper.Managers.Product);
+                    foreach (Product product in _simpleViewModel.ShoppingList)
+                        lbShoppingList.Items.Add(product);
+                    foreach (Promotion promotion in GlobalHelper.Managers.Product.manufacturer.Promotions)
+                        spPromotions.Children.Add(new CtrlPromotion(promotion.Name, promotion.Id) { MyAnnounceFrequency = promotion.AnnounceFrequency });
+                    foreach (XElement xShop in xScenarios.GetElements("Shops/Shop"))
+                        tabControlShops.Items.Add(new TabItem { Header = xShop.Element(GlobalConst.S_NODE_Name).Attribute(GlobalConst.S_PRAM_Zh).Value, Tag = xShop });
+                }
             }
 
             lbShoppingList.SelectedIndex = 0;
@@ -214,6 +251,10 @@ namespace RM
         private void OnSelectedShop(object sender, SelectionChangedEventArgs e)
         {
             ugridShops.Children.Clear();
+            // The map of the selected shop, else of the first
+            var tab = (tabControlShops.SelectedItem ?? (tabControlShops.Items.Count > 0 ? tabControlShops.Items[0] : null)) as TabItem;
+            if (tab != null && tab.Tag is XElement)
+                ugridShops.Children.Add(new CtrlVMallMapShop((XElement)tab.Tag, Colors.WhiteSmoke, Colors.LightSteelBlue, Colors.LightGray));
         }
 
         #region Helper Methods
@@ -269,6 +310,7 @@ namespace RM
                 lbShoppingList.Items.Remove(item);
                 lbShoppingList.Items.Insert(index + 1, item);
                 lbShoppingList.SelectedItem = item;
+                MoveInList(item, index + 1);
             }
         }
 
@@ -282,7 +324,22 @@ namespace RM
                 lbShoppingList.Items.Remove(item);
                 lbShoppingList.Items.Insert(index - 1, item);
                 lbShoppingList.SelectedItem = item;
+                MoveInList(item, index - 1);
             }
+        }
+
+        // The shopping list and the store's products take the list's new order.
+        void MoveInList(Product item, int index)
+        {
+            List<Product> list = _simpleViewModel.ShoppingList;
+            Product neighbour = list[index];
+            list.Remove(item);
+            list.Insert(index, item);
+            item.xe.Remove();
+            if (index > list.IndexOf(neighbour))
+                neighbour.xe.AddAfterSelf(item.xe);
+            else
+                neighbour.xe.AddBeforeSelf(item.xe);
         }
 
         #endregion
