@@ -174,10 +174,8 @@ namespace RM
                         string strMessage = (xeMessage != null && !String.IsNullOrEmpty(xeMessage.Value)) ? xeMessage.Value : "";
 
 
-                        // This parses VMall, the raw Demographics element, and not the already
-                        // parsed VMallIN. The element's child GameData must itself hold XML text
-                        // with Announcement children.
-                        XElement xeAnnouncements = XElement.Parse(VMall.Element("GameData").Value);
+                        // The announcements made, with their times, are VMallIN's GameData.
+                        XElement xeAnnouncements = VMallIN.Element("GameData");
                         IEnumerable<XElement> exAnnouncements =
                        from element in xeAnnouncements.Elements("Announcement")
                        where element.Element("Value").Value.Equals(strMessage)
@@ -226,11 +224,10 @@ namespace RM
                             string strName_PAnnouncement = myinfoServers;
 
 
-                            // Frequencies are looked up in VMall's "Data" child, which is parsed
-                            // again for every announcement name. A description with no
+                            // Frequencies are looked up in VMallIN's "Data" child. A description with no
                             // Announcement entry falls back to a GameParams Param of the same
                             // name.
-                            XElement xeAnnouncements = XElement.Parse(VMall.Element("Data").Value);
+                            XElement xeAnnouncements = VMallIN.Element("Data");
 
                             string strAtrributes = "";
 
@@ -448,10 +445,9 @@ namespace RM
                                 if (isNull(xmin) == false)
                                 {
                                     TimeSpan interval = xePair.Element("Time").Value.TimeSpanParse().Subtract(xmin.Element("Time").Value.TimeSpanParse());
-                                    // Only the Minutes and Seconds parts are used, so whole hours
-                                    // are dropped. For example, 1:02:30 shows as "2.5". A negative
+                                    // In minutes, whole hours included: 1:02:30 shows as "62.5". A negative
                                     // interval gives a negative figure.
-                                    actionList.Add(new Action(xePair.Element("Description").Value + ": ", (interval.Minutes + interval.Seconds / 60.0).ToString("0.#") + " min after coming into store", nameHelper));
+                                    actionList.Add(new Action(xePair.Element("Description").Value + ": ", interval.TotalMinutes.ToString("0.#") + " min after coming into store", nameHelper));
                                 }
                                 else
                                 {
