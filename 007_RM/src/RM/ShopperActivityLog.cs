@@ -38,6 +38,17 @@ namespace RM
             get { return shopperMoves; }
         }
 
+        public int ShoppingCenterID
+        {
+            get { return sc.Id; }
+        }
+
+        // Seconds from the first move to the last
+        public double SessionDuration
+        {
+            get { return shopperMoves.Any() ? (shopperMoves.Last().Date - shopperMoves.First().Date).TotalSeconds : 0; }
+        }
+
         public DateTime TimePositionCurrent
         {
             get { return timePositionCurrent; }

@@ -58,6 +58,7 @@ namespace RM
             aisles = new List<Aisle>();
             xShop.GetInt("Id", 0, v => Id = v);
             xShop.GetString("Name", "NoName", v => Name = v);
+            xShop.GetString("Category", "", v => Category = v);
             var elements = xShop.GetElements("Aisles/Aisle");
             foreach (XElement e in elements)
             {
@@ -86,6 +87,9 @@ namespace RM
             get { return aisles; }
             set { aisles = value; }
         }
+
+        // The kind of shop, by which the shopping replay lists the shops
+        public string Category { get; set; }
 
         public int Id
         {

@@ -1,6 +1,5 @@
 using Acme.Common.Containers;
 using Acme.Common.Infrastructure;
-using Acme.Common.IO;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -168,7 +167,7 @@ namespace RM
         {
             // ToList loads the shops once. The renaming below changes those same Shop objects, so
             // later sorts see the new names.
-            IEnumerable<Shop> source = from s in RM_Report.FillShops(this.shoppingCenter.CenterID).ToList<Shop>()
+            IEnumerable<Shop> source = from s in RM_Report.FillShops(this.shoppingCenter.Id).ToList<Shop>()
                                        orderby s.Category
                                        select s;
             TextInfo textInfo = CultureInfo.CurrentCulture.TextInfo;
@@ -187,12 +186,12 @@ namespace RM
             // Aisles are listed in shop-name order, ignoring category, with each shop's aisles
             // kept in their stored order.
             this.allAisles = new ObservableCollection<Aisle>((from s in this.Shops.OrderBy((Shop s) => s.Name)
-                                                              from a in s.Aisle
+                                                              from a in s.Aisles
                                                               select a).ToList<Aisle>());
             // This always equals AllAisles.Count, since both are taken from the same shops.
             this.aislesCount = (from s in this.Shops
-                                select s.Aisle.Count).Sum();
-            this.places = new ObservableCollection<PlaceInShoppingCenter>(RM_Report.FillPlaces(RM_Report.FillAreas(this.shoppingCenter.CenterID)));
+                                select s.Aisles.Count).Sum();
+            this.places = new ObservableCollection<PlaceInShoppingCenter>(RM_Report.FillPlaces(RM_Report.FillAreas(this.shoppingCenter.Id)));
         }
     }
 }
