@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using RM;
@@ -30,6 +31,19 @@ namespace Program.Tests
             Assert.Equal(new[] { "Tea", "Milk", "Fruit" }, centre.Shops[0].Aisles.Select(a => a.Name));
             Assert.Equal(new[] { "Bread", "Cakes" }, centre.Shops[1].Aisles.Select(a => a.Name));
             Assert.Equal(3, centre.Shops[1].MaxAisleLength);
+        }
+
+        [Fact]
+        public void ShippedStoreOffersItsShoppingListWithEachProductsShopAndItsPromotions()
+        {
+            XElement store = XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Stores", "Supermarket.xml"));
+
+            var products = new ProductManager(store.Element("UIScenariosVmall"));
+
+            Assert.Equal(new[] { "Apples", "Milk", "Bread" }, products.shopping_list.Select(p => p.OriginalProduct.shopping_list_text));
+            Assert.Equal("Bakery", (string)products.shopping_list[2].xe.Attribute("Location"));
+            Assert.Equal(10, products.manufacturer.GetPromotionById("1").AnnounceFrequency);
+            Assert.Null(products.manufacturer.GetPromotionById("2"));
         }
 
         [Fact]

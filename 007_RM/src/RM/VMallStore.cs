@@ -81,7 +81,6 @@ namespace RM
         public int AnnounceFrequency
         {
             get { return (int?)xe.Attribute("AnnounceFrequency") ?? 0; }
-            set { xe.SetAttributeValue("AnnounceFrequency", value); }
         }
     }
 
