@@ -30,6 +30,9 @@ namespace RM
         // The notes' tables in the manager's table store
         public static RM_DataContext MyContext = new RM_DataContext();
 
+        // The game parameter being set up (the VMall setup adds its store's scenarios to it)
+        public RM_GameParam GameParam { get; set; }
+
         // The main window, host of the manager's pages
         public Window1 manager
         {
