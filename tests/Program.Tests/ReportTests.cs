@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
+using GarvoRioManager.Model;
 using Ipc;
+using RehabManager.RMClasses;
 using RM;
 using Sylelor.RuleMaster.DataAccess;
 using Xunit;
@@ -17,6 +19,8 @@ namespace Program.Tests
         {
             RM_Config.DataFolder = Path.Combine(Path.GetTempPath(), "rm-" + Guid.NewGuid());
             RM_Config.GamesFolder = ManagerLink.Output(Path.Combine("..", "..", "..", "..", ".."));
+            DataDictionary.Load();
+            RM_Doctor.actualDoctor = null;
         }
 
         /// <summary>Runs the patient's training of the games to its end, as the training test does.</summary>
@@ -55,7 +59,10 @@ namespace Program.Tests
             patient.NameFirst = "Anna";
             patient.NameLast = "Nowak";
             patient.Commit();
-            ApplicationController.IdLoggedTherapist = 7;
+            RM_Doctor therapist = Singleton<RM.Settings>.Instance.User;
+            therapist.Givenname = "Eva";
+            therapist.Surname = "Berg";
+            Singleton<RM.Settings>.Instance.Commit();
             RunTraining(patient, 2, 3);
 
             RM_Report report = RM_Report.GetReports(patient).Single();
@@ -64,13 +71,30 @@ namespace Program.Tests
             Assert.Equal(new[] { 2, 3 }, report.Games.Select(g => g.IdGame));
             Assert.Equal(new[] { 0.0, 0.0 }, report.Biofeedbacks["Score"]);
             Assert.Equal(new[] { 1.0, 1.0 }, report.Biofeedbacks["Level"]);
-            Assert.Equal(7, report.Session.IdTherapist);
+            // The session's therapist is the one using the manager.
+            Assert.Equal(therapist.IdDoctor, report.Session.IdTherapist);
+            Assert.Equal("Eva Berg", report.Translate("#THERAPIST#", true));
             Assert.Equal(2, report.Session.IdGameGlobal);
             string games = string.Join(", ", report.Games.Select(g => g.Name));
             Assert.Equal("Anna Nowak played " + games, report.Translate("#PATIENT# played #GAME##HOSPITAL#", true));
             Assert.True(report.HasMemberOrSubClassMemberWithTag("#RESULTS#", RM_Report.ReportElementTags.DataDisplayed.ToString()));
             // The patient's Id is not kept, so the therapy's number stays hidden.
             Assert.True(report.HasMemberOrSubClassMemberWithTag("#TERAPIA#", RM_Report.ReportElementTags.DataHidden.ToString()));
+        }
+
+        [Fact]
+        public void HospitalDataSavedHeadTheReportAfterTheDataIsReadAnew()
+        {
+            RM_Doctor user = Singleton<RM.Settings>.Instance.User;
+            user.CommercialBrand = "St. Anna";
+            user.Department.Name = "Neurology";
+            user.Department.ZIP = "1010";
+            user.Department.City = "Vienna";
+            Singleton<RM.Settings>.Instance.Commit();
+
+            DataDictionary.Load();
+            RM_Doctor.actualDoctor = null;
+            Assert.Equal("St. Anna, Neurology, 1010 Vienna", new RM_Report(null).Translate("#HOSPITAL#, #DEPARTMENT#, #HOSPITAL_CITY#", true));
         }
 
         static XElement Operation(int idSession, int idGame, string date)

@@ -9,7 +9,7 @@ namespace RM
         public RM_Doctor GetTherapistForSession(int idSession)
         {
             int idTherapist = GetIdTherapistForSession(idSession);
-            return ShDataMapping.TherapistsById.FirstOrDefault(therapist => therapist.IdTherapist == idTherapist);
+            return ShDataMapping.TherapistsById.FirstOrDefault(therapist => therapist.IdDoctor == idTherapist);
         }
     }
 }

@@ -12,15 +12,12 @@ namespace RM
     /// </summary>
     public partial class ApplicationController
     {
-        /// <summary>The therapist logged in; the sessions stored meanwhile are theirs.</summary>
-        public static int IdLoggedTherapist;
-
-        /// <summary>Stores a session of the patient, run by the therapist logged in, and gives its id.</summary>
+        /// <summary>Stores a session of the patient, run by the therapist using the manager, and gives its id.</summary>
         public int AddSession(int idPatient, DateTime date)
         {
             Transaction dbAccess = new Transaction(new InsertData("TabSessions", new XElement("TabSessions",
                 new XElement("IdPatient", idPatient),
-                new XElement("IdTherapist", IdLoggedTherapist),
+                new XElement("IdTherapist", Singleton<Settings>.Instance.User.IdDoctor),
                 new XElement("Date", date.ToString(RM_PackageOperator.DateTimeFormat, CultureInfo.InvariantCulture)))));
             InsertDataUsingStorageProcedure dataInsertStored = new InsertDataUsingStorageProcedure();
             dbAccess.AddTransactionObject(dataInsertStored);

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Ipc.Coms;
 using Microsoft.Cui.Controls;
 
 using GalaSoft.MvvmLight;

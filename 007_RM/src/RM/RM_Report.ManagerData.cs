@@ -16,7 +16,7 @@ namespace RM
             if (therapist != null)
             {
                 elements["#THERAPIST#"] = therapist.FullName;
-                elements["#THERAPIST_ADDRESS#"] = (therapist.Address + " " + therapist.ZIP + " " + therapist.City).Trim();
+                elements["#THERAPIST_ADDRESS#"] = (therapist.Address + " " + therapist.Zip + " " + therapist.City).Trim();
             }
         }
     }

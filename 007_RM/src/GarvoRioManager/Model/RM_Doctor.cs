@@ -90,6 +90,16 @@ namespace GarvoRioManager.Model
 
         public string Country { get; set; }
 
+        public string FullName
+        {
+            get { return (this.Givenname + " " + this.Surname).Trim(); }
+        }
+
+        // The hospital and its department that head the reports, kept with the therapist.
+        public string CommercialBrand { get; set; }
+
+        public Department Department { get; set; } = new Department();
+
         // Whether the login has been created, and with which key.
         public bool Provisioned { get; set; }
 
@@ -236,6 +246,11 @@ namespace GarvoRioManager.Model
             doctor.SetElementValue("provisioned", this.Provisioned);
             doctor.SetElementValue("key", this.Key);
             doctor.SetElementValue("pass", this.Pass);
+            doctor.SetElementValue("commercialBrand", this.CommercialBrand);
+            doctor.SetElementValue("departmentName", this.Department.Name);
+            doctor.SetElementValue("departmentAddress", this.Department.Address);
+            doctor.SetElementValue("departmentZip", this.Department.ZIP);
+            doctor.SetElementValue("departmentCity", this.Department.City);
             DataDictionary.Save("doctors");
         }
 
@@ -278,6 +293,14 @@ namespace GarvoRioManager.Model
                 rmDoctor.Provisioned = xelement.Get("provisioned", false);
                 rmDoctor.Key = xelement.Get("key", string.Empty);
                 rmDoctor.Pass = xelement.Get("pass", string.Empty);
+                rmDoctor.CommercialBrand = xelement.Get("commercialBrand", string.Empty);
+                rmDoctor.Department = new Department
+                {
+                    Name = xelement.Get("departmentName", string.Empty),
+                    Address = xelement.Get("departmentAddress", string.Empty),
+                    ZIP = xelement.Get("departmentZip", string.Empty),
+                    City = xelement.Get("departmentCity", string.Empty)
+                };
                 rmDoctor.password = xelement.Get("password", "none") == RehabManager.RMProperties.Properties.Resources.PasswordNotFilled ? RehabManager.RMProperties.Properties.Resources.PasswordNotFilled : "ObfuscatedString.PasswordCannotBeSeen";
             }
             return rmDoctor;
