@@ -39,6 +39,38 @@ namespace RM
             this.gameBiofeedback = gameBiofeedback;
         }
 
+        private bool suspended;
+
+        /// <summary>
+        /// Shows the model's techniques, and again each time the model updates one; while the diagram is
+        /// suspended they are drawn only on ResumeDiagram.
+        /// </summary>
+        public void SetModel(RM_BiofeedbackGame model)
+        {
+            if (this.gameBiofeedback != null)
+                this.gameBiofeedback.TechniqueUpdated -= this.OnTechniqueUpdated;
+            this.gameBiofeedback = model;
+            model.TechniqueUpdated += this.OnTechniqueUpdated;
+            this.OnTechniqueUpdated(null);
+        }
+
+        public void SuspendDiagram()
+        {
+            this.suspended = true;
+        }
+
+        public void ResumeDiagram()
+        {
+            this.suspended = false;
+            this.OnTechniqueUpdated(null);
+        }
+
+        private void OnTechniqueUpdated(RM_Statistic technique)
+        {
+            if (!this.suspended && this.gameBiofeedback != null && this.gameBiofeedback.Techniques != null)
+                this.LoadStatistics(this.gameBiofeedback.Techniques);
+        }
+
         /// <summary>
         /// Shows a bar chart of each statistic's results, which grows with each result of a game
         /// played while it is shown.

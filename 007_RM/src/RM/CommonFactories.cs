@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace RM
 {
     // What a biofeedback presenter shows
@@ -9,11 +11,12 @@ namespace RM
     public static class CommonFactories
     {
         /// <summary>
-        /// The model of a biofeedback presenter showing the state; allowLottery shows the points won as a lottery.
+        /// The model of a biofeedback presenter showing the state, a game whose techniques are the measures
+        /// applied to it; allowLottery shows the points won as a lottery.
         /// </summary>
-        public static BiofeedbackPresenterModel CreateBiofeedbackPresenter(BiofeedbackPresenterState state, bool allowLottery)
+        public static RM_BiofeedbackGame CreateBiofeedbackPresenter(BiofeedbackPresenterState state, bool allowLottery)
         {
-            return new BiofeedbackPresenterModel(state) { AllowLottery = allowLottery };
+            return new RM_BiofeedbackGame(null) { Techniques = new List<RM_Statistic>(), AllowLottery = allowLottery };
         }
     }
 }

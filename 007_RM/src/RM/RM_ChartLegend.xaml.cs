@@ -34,6 +34,12 @@ namespace RM
             InitializeComponent();
         }
 
+        // The legend of the model's techniques
+        public ChartLegend(RM_BiofeedbackGame gameBiofeedback) : this()
+        {
+            this.GameBiofeedback = gameBiofeedback;
+        }
+
         /// <summary>
         /// Rebuilds the legend from scratch. It does nothing when the game or its technique list is
         /// null, so an earlier legend stays on screen in that case.

@@ -156,6 +156,35 @@ namespace RM
         // Discard game
         public bool DiscardSaving { get { return discardSaving; } set { discardSaving = value; } }
 
+        // Whether the points won are shown as a lottery
+        public bool AllowLottery { get; set; }
+
+        // The techniques applied by their measure's key
+        readonly Dictionary<string, RM_Statistic> techniquesByKey = new Dictionary<string, RM_Statistic>();
+
+        // Raised by Update with the technique whose results changed
+        public event Action<RM_Statistic> TechniqueUpdated;
+
+        // Sets the measure's result at the index; a measure not applied before becomes a technique.
+        public void Apply(string key, double value, int index)
+        {
+            RM_Statistic technique;
+            if (!techniquesByKey.TryGetValue(key, out technique))
+            {
+                techniquesByKey[key] = technique = new RM_Statistic();
+                Techniques.Add(technique);
+            }
+            while (technique.Results.Count <= index)
+                technique.Results.Add(0);
+            technique.Results[index] = value;
+        }
+
+        public void Update(string key)
+        {
+            if (TechniqueUpdated != null)
+                TechniqueUpdated(techniquesByKey[key]);
+        }
+
         // Create a new biofeedback element
         public RM_BiofeedbackElement CreateBiofeedbackElement(List<RM_GameParam> parametersUsed)
         {

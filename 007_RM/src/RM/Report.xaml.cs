@@ -77,7 +77,7 @@ namespace RM
                 this.tbPatientDiagnosis.Text = report.Patient.Diagnosis;
                 this.tbPatientReferencedBy.Text = report.Patient.ReferredByProvider;
                 var category = ShDataMapping.categoryById(report.Patient.IdCategory);
-                var patientCategory = category == null ? string.Empty : category.Title;
+                var patientCategory = category == null ? string.Empty : category.Name;
                 this.tbPatientCategory.Text = patientCategory;
             }
 
@@ -103,9 +103,9 @@ namespace RM
                 this.tbHospitalDepartment_Copy11.Visibility = Visibility.Hidden;
 
                 // Address.
-                if (!(therapist.Address.IsNullOrEmptyTrim() && therapist.City.IsNullOrEmptyTrim() && therapist.ZIP.IsNullOrEmptyTrim()))
+                if (!(therapist.Address.IsNullOrEmptyTrim() && therapist.City.IsNullOrEmptyTrim() && therapist.Zip.IsNullOrEmptyTrim()))
                 {
-                    this.tbHospitalDepartment_Copy11.Text = string.Concat(therapist.Address, Environment.NewLine, therapist.ZIP, " ", therapist.City);
+                    this.tbHospitalDepartment_Copy11.Text = string.Concat(therapist.Address, Environment.NewLine, therapist.Zip, " ", therapist.City);
                     this.tbHospitalDepartmentInfo_Copy11.Visibility = Visibility.Visible;
                     this.tbHospitalDepartment_Copy11.Visibility = Visibility.Visible;
                 }
