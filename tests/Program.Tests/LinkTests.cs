@@ -4,6 +4,8 @@ using System.IO;
 using System.Runtime.Remoting.Channels;
 using System.Threading;
 using Ipc;
+using RM;
+using Sylelor.RuleMaster.DataAccess;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -63,6 +65,35 @@ namespace Program.Tests
         {
             Wait(ready, "GameIsReady");
             Thread.Sleep(500);
+        }
+
+        /// <summary>Runs the patient's training of the games to its end, as the training test does.</summary>
+        public static void RunTraining(RM_Patient patient, params int[] games)
+        {
+            var training = new RM_Training(0, patient);
+            foreach (int game in games)
+                training.AddGame(new RM_Game(game));
+            Assert.True(training.Commit());
+            ManagerData manager = ManagerLink.Data;
+            var ready = new AutoResetEvent(false);
+            var gameEnded = new AutoResetEvent(false);
+            EventHandler onReady = (s, e) => ready.Set();
+            manager.GameIsReady += onReady;
+            try
+            {
+                training.Start();
+                foreach (RM_Game game in training.Games)
+                {
+                    ManagerLink.WaitReady(ready);
+                    game.EventGameEnded += (s, e) => gameEnded.Set();
+                    manager.RaiseForcedStop();
+                    ManagerLink.Wait(gameEnded, "EventGameEnded of game " + game.IdGame);
+                }
+            }
+            finally
+            {
+                manager.GameIsReady -= onReady;
+            }
         }
     }
 

@@ -23,34 +23,6 @@ namespace Program.Tests
             RM_Doctor.actualDoctor = null;
         }
 
-        /// <summary>Runs the patient's training of the games to its end, as the training test does.</summary>
-        static void RunTraining(RM_Patient patient, params int[] games)
-        {
-            var training = new RM_Training(0, patient);
-            foreach (int game in games)
-                training.AddGame(new RM_Game(game));
-            Assert.True(training.Commit());
-            ManagerData manager = ManagerLink.Data;
-            var ready = new AutoResetEvent(false);
-            var gameEnded = new AutoResetEvent(false);
-            EventHandler onReady = (s, e) => ready.Set();
-            manager.GameIsReady += onReady;
-            try
-            {
-                training.Start();
-                foreach (RM_Game game in training.Games)
-                {
-                    ManagerLink.WaitReady(ready);
-                    game.EventGameEnded += (s, e) => gameEnded.Set();
-                    manager.RaiseForcedStop();
-                    ManagerLink.Wait(gameEnded, "EventGameEnded of game " + game.IdGame);
-                }
-            }
-            finally
-            {
-                manager.GameIsReady -= onReady;
-            }
-        }
 
         [Fact]
         public void ReportOfATrainingHoldsItsGamesResultsPatientAndTherapist()
@@ -63,7 +35,7 @@ namespace Program.Tests
             therapist.Givenname = "Eva";
             therapist.Surname = "Berg";
             Singleton<RM.Settings>.Instance.Commit();
-            RunTraining(patient, 2, 3);
+            ManagerLink.RunTraining(patient, 2, 3);
 
             RM_Report report = RM_Report.GetReports(patient).Single();
             Assert.Same(patient, report.Patient);

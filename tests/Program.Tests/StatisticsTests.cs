@@ -33,35 +33,17 @@ namespace Program.Tests
         public void TrainingResultsRaiseGameResultAndFillTheListsToDisplay()
         {
             RM_Patient patient = NewPatient();
-            var training = new RM_Training(0, patient);
-            training.AddGame(new RM_Game(2));
-            training.AddGame(new RM_Game(3));
-            Assert.True(training.Commit());
-
-            ManagerData manager = ManagerLink.Data;
-            var ready = new AutoResetEvent(false);
-            var gameEnded = new AutoResetEvent(false);
             var arrived = new List<RM_BiofeedbackLevel>();
-            EventHandler onReady = (s, e) => ready.Set();
             ResultHandler onResult = level => arrived.Add(level);
             // The statistic of the second game hears its result only.
             var statistic = new RM_Statistic { IdGameGlobal = 3 };
-            manager.GameIsReady += onReady;
             statistic.GameResult += onResult;
             try
             {
-                training.Start();
-                foreach (RM_Game game in training.Games)
-                {
-                    ManagerLink.WaitReady(ready);
-                    game.EventGameEnded += (s, e) => gameEnded.Set();
-                    manager.RaiseForcedStop();
-                    ManagerLink.Wait(gameEnded, "EventGameEnded of game " + game.IdGame);
-                }
+                ManagerLink.RunTraining(patient, 2, 3);
             }
             finally
             {
-                manager.GameIsReady -= onReady;
                 statistic.GameResult -= onResult;
             }
             // The game reported <Result><Score>0</Score><Level>1</Level></Result> while it ran.
