@@ -10,6 +10,8 @@ namespace RM {
         public WindowReport(RM_Report report) {
             InitializeComponent();
             ctrlReport.Report = report;
+            ctrlReportStandard.Load(report);
+            reportCharts.Load(report);
             this.report = report;
             Loaded += new RoutedEventHandler(OnWindowLoaded);
         }
