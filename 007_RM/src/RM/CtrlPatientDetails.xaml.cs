@@ -49,6 +49,11 @@ namespace RM
             app.manager.goToPage(ManagerPage.eStatisticsView);
         }
 
+        private void Trainings_Click(object sender, RoutedEventArgs e)
+        {
+            ((App)Application.Current).manager.goToPage(ManagerPage.eTrainingsView);
+        }
+
         private void ExportToExcel_Click(object sender, RoutedEventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog { FileName = App.SelectedPatient.Name, DefaultExt = ".xls", Filter = "Excel (tab-separated)|*.xls" };
