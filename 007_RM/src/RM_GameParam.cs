@@ -225,6 +225,9 @@ public class RM_GameParam
     /// <summary>What an editor keeps with the parameter, such as a slider's position while it is off.</summary>
     public object Tag { get; set; }
 
+    /// <summary>The scene's nodes a bones selector includes (an ObservableCollection of CRY.TransformationNode); none here.</summary>
+    public object AxisToInclude { get; set; }
+
     public string Title { get { return Name; } }
 
     public string Caption { get { return Name; } }

@@ -25,6 +25,9 @@ namespace RM
             set { m_Param = value; }
         }
 
+        // 色見本のグラデーション (left to right)
+        private readonly RM_Gradient grbAlphaL = new RM_Gradient { aStops = new double[] { 0.0, 1.0 } };
+
         #endregion
 
         /// <summary>

@@ -41,6 +41,7 @@ namespace RM
                 case ParamRenderType.ChbSlider: editor = new ParamChbSlider(param); break;
                 case ParamRenderType.ChbInfo: editor = new ParamChbInfo(param); break;
                 case ParamRenderType.ChbTxt: editor = new ParamChbTxt(param); break;
+                case ParamRenderType.Color: editor = new ParamColor(param); break;
                 case ParamRenderType.MotionMode: editor = new ParamMotionMode(param); break;
                 case ParamRenderType.ChooseDevice: editor = new ParamChooseDevice(param); break;
                 case ParamRenderType.PlayingMode: editor = new ParamPlayingMode(param); break;
