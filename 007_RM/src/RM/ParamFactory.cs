@@ -25,7 +25,8 @@ namespace RM
         TargetsSelectorFoots,
         VerticalBalanceTarget,
         VerticalBoardBalanceTarget,
-        WalkerMap
+        WalkerMap,
+        BonesSelector
     }
 
     public static class ParamFactory
@@ -42,6 +43,7 @@ namespace RM
                 case ParamRenderType.ChbInfo: editor = new ParamChbInfo(param); break;
                 case ParamRenderType.ChbTxt: editor = new ParamChbTxt(param); break;
                 case ParamRenderType.Color: editor = new ParamColor(param); break;
+                case ParamRenderType.BonesSelector: editor = new ParamBonesSelector(param); break;
                 case ParamRenderType.MotionMode: editor = new ParamMotionMode(param); break;
                 case ParamRenderType.ChooseDevice: editor = new ParamChooseDevice(param); break;
                 case ParamRenderType.PlayingMode: editor = new ParamPlayingMode(param); break;
