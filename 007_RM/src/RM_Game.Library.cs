@@ -123,7 +123,16 @@ public partial class RM_Game
     {
         XElement text = new XElement(XmlData);
         foreach (RM_GameParam param in Params)
-            text.Elements("param").First(p => (int)p.Attribute("idParam") == param.IdParam).SetAttributeValue("value", param.ParamValue);
+        {
+            XElement element = text.Elements("param").First(p => (int)p.Attribute("idParam") == param.IdParam);
+            element.SetAttributeValue("value", param.ParamValue);
+            // An editor's configuration, such as the VMall's store, goes with its value.
+            if (param.UICONFIGURATION != null)
+            {
+                element.Elements("UICONFIGURATION").Remove();
+                element.Add(param.UICONFIGURATION);
+            }
+        }
         return text.ToString();
     }
 

@@ -6,11 +6,12 @@ using System.Xml.Linq;
 
 using System.Linq;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 /// <summary>
 /// ゲームのパラメーターを表します。
 /// </summary>
-public class RM_GameParam
+public class RM_GameParam : INotifyPropertyChanged
 {
     #region Fields
     private string _Description;
@@ -121,6 +122,17 @@ public class RM_GameParam
     {
     }
 
+    /// <summary>A parameter as a game's report lists it: its name and value as text.</summary>
+    public RM_GameParam(string name, string value, string dataType, string valueChanges)
+    {
+        Name = _name = name;
+        _value = value;
+    }
+
+    // The name and value of a parameter read from a report
+    public string _name;
+    public string _value;
+
     /// <summary>
     /// 指定したグローバル設定からパラメーターを読み込みます。
     /// </summary>
@@ -181,6 +193,12 @@ public class RM_GameParam
         string stored = param == null ? null : ManagerSettings.Default.getProperty(param.Key);
         if (stored != null)
             param.ParamValue = Convert.ToInt64(stored);
+        if (param != null)
+        {
+            string storedUi = ManagerSettings.Default.getProperty(param.Key + ".UICONFIGURATION");
+            XElement ui = param.XmlData.Element("UICONFIGURATION");
+            param.UICONFIGURATION = storedUi != null ? XElement.Parse(storedUi) : ui == null ? null : new XElement(ui);
+        }
         return param;
     }
 
@@ -190,6 +208,8 @@ public class RM_GameParam
     public bool Commit()
     {
         ManagerSettings.Default.setProperty(Key, ParamValue.ToString());
+        if (UICONFIGURATION != null)
+            ManagerSettings.Default.setProperty(Key + ".UICONFIGURATION", UICONFIGURATION.ToString(SaveOptions.DisableFormatting));
         HasChanged = false;
         return true;
     }
@@ -205,8 +225,29 @@ public class RM_GameParam
     public long nowVal
     {
         get { return ParamValue; }
-        set { ParamValue = value; HasChanged = true; }
+        set
+        {
+            ParamValue = value;
+            HasChanged = true;
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs("nowVal"));
+        }
     }
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    /// <summary>
+    /// The editor's own configuration (the param XML's UICONFIGURATION, such as the VMall's
+    /// UIScenariosVmall); stored with the value and sent to the game inside its param; null when the
+    /// parameter has none.
+    /// </summary>
+    public XElement UICONFIGURATION { get; set; }
+
+    /// <summary>Whether the clinician sets the parameter in the game (attribute clinicianActivity, else 0).</summary>
+    public int ClinicianActivity { get { return XmlData == null || XmlData.Attribute("clinicianActivity") == null ? 0 : (int)XmlData.Attribute("clinicianActivity"); } }
+
+    /// <summary>The id the value stands for, such as the shopping centre chosen.</summary>
+    public int IdValue { get { return (int)ParamValue; } }
 
     public double Value { get { return nowVal; } set { nowVal = (long)Math.Round(value); } }
 

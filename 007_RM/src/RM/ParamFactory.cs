@@ -25,7 +25,8 @@ namespace RM
         TargetsSelectorFoots,
         VerticalBalanceTarget,
         VerticalBoardBalanceTarget,
-        WalkerMap
+        WalkerMap,
+        VMallShoppingList
     }
 
     public static class ParamFactory
@@ -54,6 +55,7 @@ namespace RM
                 case ParamRenderType.VerticalBalanceTarget: editor = new ParamVerticalBalanceTarget(param); break;
                 case ParamRenderType.VerticalBoardBalanceTarget: editor = new ParamVerticalBoardBalanceTarget(param); break;
                 case ParamRenderType.WalkerMap: editor = new ParamWalkerMap(param); break;
+                case ParamRenderType.VMallShoppingList: editor = new ParamVMallShoppingList(param); break;
                 default: editor = new ParamSlider(param); break;
             }
             editor.Tag = param;

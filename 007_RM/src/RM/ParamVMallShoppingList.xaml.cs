@@ -61,8 +61,7 @@ namespace RM
         }
 
         /// <summary>
-        /// Runs the removal check first so a store without a matching tab leaves the combo before
-        /// the tabs are cleared and rebuilt for the new selection.
+        /// The tabs are cleared and rebuilt for the new selection.
         /// </summary>
         private void cmbStores_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -107,14 +106,14 @@ namespace RM
                         }
                     }
                     // Only an existing UIScenariosVmall element is overwritten. ReplaceAll drops
-                    // its previous children and attributes and copies in the file's root children.
+                    // its previous children and attributes and copies in the file's UIScenariosVmall children.
                     if ((Param != null) && (Param.UICONFIGURATION != null) && (File.Exists(strIdStoreFilePath)))
                     {
                         XDocument xDoc = XDocument.Load(strIdStoreFilePath);
                         XElement xData = Param.UICONFIGURATION.Element("UIScenariosVmall");
                         if ((xDoc != null) && (xData != null))
                         {
-                            xData.ReplaceAll(xDoc.Root.Elements());
+                            xData.ReplaceAll(xDoc.Root.Element("UIScenariosVmall").Elements());
                         }
                     }
                 }
@@ -122,14 +121,15 @@ namespace RM
         }
 
         /// <summary>
-        /// The sender and event args are ignored, so this is also called directly with nulls. The
-        /// selected store is removed from the combo when no tab header equals its text exactly.
+        /// A store choice calls this with nulls and only resets the category. When the parameter
+        /// itself changes, the selected store is removed from the combo when no tab header equals its
+        /// text exactly.
         /// </summary>
         void Param_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             _LastCategory = "";
             var item = cmbStores.SelectedItem as ComboBoxItem;
-            if (item != null)
+            if (item != null && sender != null)
             {
                 var header = item.Content.ToString();
                 if (tabControlShops.Items.Cast<TabItem>().All(tab => tab.Header.ToString() != header))

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace RM
+{
+    // The VMall's shopping replay: the shopping centres of the stores folder and the shopper's moves of the report
+    public partial class RM_Report
+    {
+        // The shopper's moves the game reported (ShopperMoves, on the centre of its ShoppingCenterID, else centre 3)
+        public ShopperActivityLog ShopperActivityLog
+        {
+            get
+            {
+                XElement moves = ReportContent.Descendants("ShopperMoves").FirstOrDefault() ?? new XElement("ShopperMoves");
+                return new ShopperActivityLog(FillShoppingCenter(moves.GetValue("ShopperMoves", "ShoppingCenterID", 3)), moves);
+            }
+        }
+
+        // The ShoppingCenter elements of the store files in RM_Config.DataFolder/Stores
+        static IEnumerable<XElement> ShoppingCenters()
+        {
+            string folder = Path.Combine(RM_Config.DataFolder, "Stores");
+            if (!Directory.Exists(folder))
+                return Enumerable.Empty<XElement>();
+            return Directory.GetFiles(folder, "*.xml").SelectMany(f => XDocument.Load(f).Descendants("ShoppingCenter"));
+        }
+
+        static XElement ShoppingCenterElement(int id)
+        {
+            return ShoppingCenters().FirstOrDefault(c => (int?)c.Element("Id") == id) ?? new XElement("ShoppingCenter", new XElement("Id", id));
+        }
+
+        public static ShoppingCenter FillShoppingCenter(int id)
+        {
+            return new ShoppingCenter(ShoppingCenterElement(id));
+        }
+
+        public static IEnumerable<Shop> FillShops(int centerId)
+        {
+            return FillShoppingCenter(centerId).Shops;
+        }
+
+        // The centre's areas (Areas/Area@X@Y), where the shopper's visits are counted
+        public static IEnumerable<XElement> FillAreas(int centerId)
+        {
+            return ShoppingCenterElement(centerId).GetElements("Areas/Area");
+        }
+
+        public static IEnumerable<PlaceInShoppingCenter> FillPlaces(IEnumerable<XElement> areas)
+        {
+            return areas.Select(a => new PlaceInShoppingCenter((int)a.Attribute("X"), (int)a.Attribute("Y"))).ToList();
+        }
+    }
+}
