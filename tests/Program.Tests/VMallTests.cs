@@ -1,15 +1,24 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using RM;
+using SEE_Manager;
 using Xunit;
 
 namespace Program.Tests
 {
+    [Collection("Link")]
     public class VMallTests
     {
         static readonly DateTime Start = new DateTime(2026, 5, 4, 10, 0, 0);
+
+        public VMallTests()
+        {
+            RM_Config.DataFolder = Path.Combine(Path.GetTempPath(), "rm-" + Guid.NewGuid());
+            RM_Game.CurrentFileData = null;
+        }
 
         static ShoppingCenter Centre()
         {
@@ -67,6 +76,52 @@ namespace Program.Tests
             var read = new ShopperActivityLog(Centre(), XElement.Parse(log.GetMovesXml().ToString()));
 
             Assert.Equal(log.ShopperMoves.Select(m => Tuple.Create(m.X, m.Y, m.Date)), read.ShopperMoves.Select(m => Tuple.Create(m.X, m.Y, m.Date)));
+        }
+    
+        [Fact]
+        public void StoreChosenInTheShoppingListEditorIsKeptInItsParameterAndSentToTheGame()
+        {
+            RM_Game.CurrentFileData = XDocument.Parse(
+                "<GameParameters><Globals idGameGlobal='4'><param idParam='1' idName='Store' name='Store' description='' minValue='0' maxValue='0' value='0' isDynamic='0' renderType='20'>" +
+                "<UICONFIGURATION><UIScenariosVmall /></UICONFIGURATION></param></Globals></GameParameters>");
+            RM_GameParam param = new RM_Game(4).Params.Single();
+            Assert.Equal((int)ParamRenderType.VMallShoppingList, param.RenderType);
+            // What the editor does on a store choice
+            XElement store = XElement.Load(Path.Combine(GlobalHelper.StoresFolder, "Supermarket.xml")).Element("UIScenariosVmall");
+            param.UICONFIGURATION.Element("UIScenariosVmall").ReplaceAll(store.Elements());
+            Assert.True(param.Commit());
+
+            RM_Game game = new RM_Game(4);
+            var sent = XElement.Parse((string)typeof(RM_Game).GetMethod("ParametersText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null));
+            Assert.Equal(new[] { "Apples", "Milk", "Bread" }, sent.Element("param").Elements("UICONFIGURATION").Single().Element("UIScenariosVmall").GetElements("Products/Product").Select(p => (string)p.Attribute("Name")));
+        }
+
+        [Fact]
+        public void VMallSessionShowsTheMallsReportAndReplaysTheShopperOnTheStoresCentre()
+        {
+            var session = new RM_Report(null)
+            {
+                ReportContent = XElement.Parse(
+                    "<Session><operation><GlobalId>9</GlobalId><GameDetails><ReportData><GameParams />" +
+                    "<ShopperMoves ShoppingCenterID='3'><ShopperMove X='1' Y='2' Date='04-05-2026 10:00:00' /><ShopperMove X='5' Y='2' Date='04-05-2026 10:00:04' /></ShopperMoves>" +
+                    "</ReportData></GameDetails></operation></Session>")
+            };
+            Assert.Null(new RM_Report(null).VMallReport);
+            RM_Report vmall = session.VMallReport;
+            Assert.NotNull(vmall.ReportContent.Element("ReportData").Element("GameParams"));
+
+            var replay = new ShoppingPresenterViewModel(vmall);
+            Assert.Equal(3, replay.ShoppingCenter.Id);
+            Assert.Equal(new[] { "Bakery", "Grocery" }, replay.Shops.Select(s => s.Name));
+            Assert.Equal(new[] { "Bread", "Fruit" }, replay.AllAisles.Select(a => a.Name));
+            Assert.Equal(new[] { 20, 80 }, replay.Places.Select(p => p.X));
+            Assert.Equal(4, replay.SessionDuration);
+        }
+
+        [Fact]
+        public void ReportTimesKeepTheirWholeHoursInMinutes()
+        {
+            Assert.Equal("65:30", MyF.SSMMulti(new TimeSpan(1, 5, 30)));
         }
     }
 }

@@ -49,7 +49,7 @@ namespace RM
         public ParamVMallShoppingList()
         {
             InitializeComponent();
-            _strStoresFolder = Path.Combine(RM_Config.DataFolder, "Stores");
+            _strStoresFolder = GlobalHelper.StoresFolder;
             initData();
         }
 
@@ -139,20 +139,9 @@ namespace RM
             }
         }
 
-        /// <summary>
-        /// The stores folder starts with the stores shipped in the program's Data/Stores; the combo
-        /// offers each store file of it.
-        /// </summary>
+        // The combo offers each store file of the stores folder.
         void initData()
         {
-            if (!Directory.Exists(_strStoresFolder))
-            {
-                Directory.CreateDirectory(_strStoresFolder);
-                string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Stores");
-                if (Directory.Exists(shipped))
-                    foreach (string file in Directory.GetFiles(shipped, "*.xml"))
-                        File.Copy(file, Path.Combine(_strStoresFolder, Path.GetFileName(file)));
-            }
             foreach (string file in Directory.GetFiles(_strStoresFolder, "*.xml"))
                 cmbStores.Items.Add(new ComboBoxItem { Content = Path.GetFileNameWithoutExtension(file) });
             _bCreated = true;

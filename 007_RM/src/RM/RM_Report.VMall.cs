@@ -18,13 +18,20 @@ namespace RM
             }
         }
 
-        // The ShoppingCenter elements of the store files in RM_Config.DataFolder/Stores
+        // The mall's own report of the session, when the game played is the VMall (its result is ReportData): what CtrlReportVMall shows; else null
+        public RM_Report VMallReport
+        {
+            get
+            {
+                XElement data = ReportContent.Descendants("ReportData").FirstOrDefault();
+                return data == null ? null : new RM_Report(Patient) { ReportContent = data.Parent, Session = Session, IdGameGlobal = IdGameGlobal };
+            }
+        }
+
+        // The ShoppingCenter elements of the store files
         static IEnumerable<XElement> ShoppingCenters()
         {
-            string folder = Path.Combine(RM_Config.DataFolder, "Stores");
-            if (!Directory.Exists(folder))
-                return Enumerable.Empty<XElement>();
-            return Directory.GetFiles(folder, "*.xml").SelectMany(f => XDocument.Load(f).Descendants("ShoppingCenter"));
+            return Directory.GetFiles(GlobalHelper.StoresFolder, "*.xml").SelectMany(f => XDocument.Load(f).Descendants("ShoppingCenter"));
         }
 
         static XElement ShoppingCenterElement(int id)

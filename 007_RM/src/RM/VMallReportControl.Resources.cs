@@ -13,11 +13,9 @@ namespace RM
         {
             foreach (string key in ResourceKeys)
                 Application.Current.Resources[key] = RM.Properties.Resources.GetString(key);
-            string stores = Path.Combine(RM_Config.DataFolder, "Stores");
-            if (Directory.Exists(stores))
-                foreach (string file in Directory.GetFiles(stores, "*.xml"))
-                    foreach (XElement name in XElement.Load(file).GetElements("UIScenariosVmall/Shops/Shop/" + GlobalConst.S_NODE_Name))
-                        Application.Current.Resources[name.Attribute(GlobalConst.S_PRAM_Zh).Value] = name.Attribute(GlobalConst.S_PRAM_Zh).Value;
+            foreach (string file in Directory.GetFiles(GlobalHelper.StoresFolder, "*.xml"))
+                foreach (XElement name in XElement.Load(file).GetElements("UIScenariosVmall/Shops/Shop/" + GlobalConst.S_NODE_Name))
+                    Application.Current.Resources[name.Attribute(GlobalConst.S_PRAM_Zh).Value] = name.Attribute(GlobalConst.S_PRAM_Zh).Value;
         }
 
         static bool isNull(object value)

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -125,6 +127,27 @@ namespace RM
     /// <summary>The store being set up, for the controls of the VMall setup.</summary>
     public static class GlobalHelper
     {
+        /// <summary>
+        /// The stores folder of the manager's data (RM_Config.DataFolder/Stores); it starts with the
+        /// stores shipped in the program's Data/Stores.
+        /// </summary>
+        public static string StoresFolder
+        {
+            get
+            {
+                string folder = Path.Combine(RM_Config.DataFolder, "Stores");
+                if (!Directory.Exists(folder))
+                {
+                    Directory.CreateDirectory(folder);
+                    string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Stores");
+                    if (Directory.Exists(shipped))
+                        foreach (string file in Directory.GetFiles(shipped, "*.xml"))
+                            File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+                }
+                return folder;
+            }
+        }
+
         public static class Managers
         {
             public static ProductManager Product { get; set; }

@@ -9,7 +9,14 @@ namespace RM {
         private RM_Report report;
         public WindowReport(RM_Report report) {
             InitializeComponent();
-            ctrlReport.Report = report;
+            // The VMall's own report, for a session of the mall
+            RM_Report vmall = report.VMallReport;
+            if (vmall != null) {
+                CtrlReportVMall ctrlReportVMall = new CtrlReportVMall();
+                ctrlReportVMall.Load(vmall);
+                vbReport.Child = ctrlReportVMall;
+            } else
+                ctrlReport.Report = report;
             this.report = report;
             Loaded += new RoutedEventHandler(OnWindowLoaded);
         }
