@@ -26,6 +26,7 @@ namespace RM
         VerticalBalanceTarget,
         VerticalBoardBalanceTarget,
         WalkerMap,
+        VMallShoppingList,
         BonesSelector
     }
 
@@ -57,6 +58,7 @@ namespace RM
                 case ParamRenderType.VerticalBalanceTarget: editor = new ParamVerticalBalanceTarget(param); break;
                 case ParamRenderType.VerticalBoardBalanceTarget: editor = new ParamVerticalBoardBalanceTarget(param); break;
                 case ParamRenderType.WalkerMap: editor = new ParamWalkerMap(param); break;
+                case ParamRenderType.VMallShoppingList: editor = new ParamVMallShoppingList(param); break;
                 default: editor = new ParamSlider(param); break;
             }
             editor.Tag = param;

@@ -9,7 +9,17 @@ namespace RM {
         private RM_Report report;
         public WindowReport(RM_Report report) {
             InitializeComponent();
-            ctrlReport.Report = report;
+            // The VMall's own report, for a session of the mall
+            RM_Report vmall = report.VMallReport;
+            if (vmall != null) {
+                CtrlReportVMall ctrlReportVMall = new CtrlReportVMall();
+                ctrlReportVMall.Load(vmall);
+                vbReport.Child = ctrlReportVMall;
+                // The shopper's path through the mall, replayed
+                tabShopping.Content = new CtrlShoppingPresenter(new ShoppingPresenterViewModel(vmall));
+                tabShopping.Visibility = Visibility.Visible;
+            } else
+                ctrlReport.Report = report;
             ctrlReportStandard.Load(report);
             reportCharts.Load(report);
             this.report = report;

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace RM
+{
+    // The VMall's shopping replay: the shopping centres of the stores folder and the shopper's moves of the report
+    public partial class RM_Report
+    {
+        // The shopper's moves the game reported (ShopperMoves, on the centre of its ShoppingCenterID, else centre 3)
+        public ShopperActivityLog ShopperActivityLog
+        {
+            get
+            {
+                XElement moves = ReportContent.Descendants("ShopperMoves").FirstOrDefault() ?? new XElement("ShopperMoves");
+                return new ShopperActivityLog(FillShoppingCenter(moves.GetValue("ShopperMoves", "ShoppingCenterID", 3)), moves);
+            }
+        }
+
+        // The mall's own report of the session, when the game played is the VMall (its result is ReportData): what CtrlReportVMall shows; else null
+        public RM_Report VMallReport
+        {
+            get
+            {
+                XElement data = ReportContent.Descendants("ReportData").FirstOrDefault();
+                return data == null ? null : new RM_Report(Patient) { ReportContent = data.Parent, Session = Session, IdGameGlobal = IdGameGlobal };
+            }
+        }
+
+        // The ShoppingCenter elements of the store files
+        static IEnumerable<XElement> ShoppingCenters()
+        {
+            return Directory.GetFiles(GlobalHelper.StoresFolder, "*.xml").SelectMany(f => XDocument.Load(f).Descendants("ShoppingCenter"));
+        }
+
+        static XElement ShoppingCenterElement(int id)
+        {
+            return ShoppingCenters().FirstOrDefault(c => (int?)c.Element("Id") == id) ?? new XElement("ShoppingCenter", new XElement("Id", id));
+        }
+
+        public static ShoppingCenter FillShoppingCenter(int id)
+        {
+            return new ShoppingCenter(ShoppingCenterElement(id));
+        }
+
+        public static IEnumerable<Shop> FillShops(int centerId)
+        {
+            return FillShoppingCenter(centerId).Shops;
+        }
+
+        // The centre's areas (Areas/Area@X@Y), where the shopper's visits are counted
+        public static IEnumerable<XElement> FillAreas(int centerId)
+        {
+            return ShoppingCenterElement(centerId).GetElements("Areas/Area");
+        }
+
+        public static IEnumerable<PlaceInShoppingCenter> FillPlaces(IEnumerable<XElement> areas)
+        {
+            return areas.Select(a => new PlaceInShoppingCenter((int)a.Attribute("X"), (int)a.Attribute("Y"))).ToList();
+        }
+    }
+}
