@@ -90,7 +90,7 @@ public partial class RM_Game
 
     private string Image(string kind)
     {
-        return Column("Image" + kind) == null ? null : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Images", Column("Image" + kind));
+        return Column("Image" + kind) == null ? null : Path.Combine(Util.PathlocationDefaultimages, Column("Image" + kind));
     }
 
     /// <summary>How far from the sensor the patient stands, in centimetres; 0 when it does not matter.</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
+using GarvoRioManager.Helper_classes;
 
 namespace RM
 {
@@ -17,15 +18,13 @@ namespace RM
         // Hands the child element's integer value, or the default, to set.
         public static void GetInt(this XElement element, string name, int defaultValue, Action<int> set)
         {
-            XElement child = element.Element(name);
-            set(child == null ? defaultValue : int.Parse(child.Value, CultureInfo.InvariantCulture));
+            set(element.Get(name, defaultValue));
         }
 
         // Hands the child element's text, or the default, to set.
         public static void GetString(this XElement element, string name, string defaultValue, Action<string> set)
         {
-            XElement child = element.Element(name);
-            set(child == null ? defaultValue : child.Value);
+            set(element.Get(name, defaultValue));
         }
 
         public static void GetElements(this XElement element, string name, Action<XElement> action)
