@@ -27,10 +27,7 @@ namespace Program.Tests
         [Fact]
         public void ReportOfATrainingHoldsItsGamesResultsPatientAndTherapist()
         {
-            RM_Patient patient = RM_Patient.AddPatient();
-            patient.NameFirst = "Anna";
-            patient.NameLast = "Nowak";
-            patient.Commit();
+            RM_Patient patient = TrainingTests.NewPatient();
             RM_Doctor therapist = Singleton<RM.Settings>.Instance.User;
             therapist.Givenname = "Eva";
             therapist.Surname = "Berg";

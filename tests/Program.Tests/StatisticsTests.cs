@@ -21,18 +21,10 @@ namespace Program.Tests
             RM_Config.GamesFolder = ManagerLink.Output(Path.Combine("..", "..", "..", "..", ".."));
         }
 
-        static RM_Patient NewPatient()
-        {
-            RM_Patient patient = RM_Patient.AddPatient();
-            patient.NameFirst = "Anna";
-            patient.Commit();
-            return patient;
-        }
-
         [Fact]
         public void TrainingResultsRaiseGameResultAndFillTheListsToDisplay()
         {
-            RM_Patient patient = NewPatient();
+            RM_Patient patient = TrainingTests.NewPatient();
             var arrived = new List<RM_BiofeedbackLevel>();
             ResultHandler onResult = level => arrived.Add(level);
             // The statistic of the second game hears its result only.
@@ -66,7 +58,7 @@ namespace Program.Tests
         [Fact]
         public void BiofeedbackEntriesAddedAndRemovedLandInTheirContainers()
         {
-            RM_Patient patient = NewPatient();
+            RM_Patient patient = TrainingTests.NewPatient();
             // One training run: game 2 played at level 1, then at level 2.
             RM_PackageOperator.AddPatient_operation(patient.IdPatient, new[] { 1, 2 }.Select(level => new XElement("operation",
                 new XElement("GlobalId", 2), new XElement("DateTime", "2026-01-02 10:00:00"), new XElement("EvaluationId", 0),

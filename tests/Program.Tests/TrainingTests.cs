@@ -20,7 +20,7 @@ namespace Program.Tests
             RM_Config.GamesFolder = ManagerLink.Output(Path.Combine("..", "..", "..", "..", ".."));
         }
 
-        static RM_Patient NewPatient()
+        internal static RM_Patient NewPatient()
         {
             RM_Patient patient = RM_Patient.AddPatient();
             patient.NameFirst = "Anna";
