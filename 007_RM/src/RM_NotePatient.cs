@@ -54,7 +54,7 @@ public class RM_NotePatient : RM_Note
 
     public static RM_NotePatient AddNotePatient(int idPatient, string body)
     {
-        RM_NotePatient note = new RM_NotePatient { IdPatient = idPatient, Body = body, LastModified = DateTime.Now };
+        RM_NotePatient note = new RM_NotePatient { IdPatient = idPatient, IdDoctor = Singleton<RM.Settings>.Instance.User.IdDoctor, Body = body, LastModified = DateTime.Now };
         RM_DataContext context = new RM_DataContext();
         context.RM_NotesPatient.InsertOnSubmit(note);
         context.SubmitChanges();

@@ -52,6 +52,7 @@ namespace Program.Tests
 
             // The patient's own calls write the same rows.
             RM_NotePatient added = patient.AddNote("sleeps well");
+            Assert.Equal(Singleton<Settings>.Instance.User.IdDoctor, new RM_DataContext().RM_NotesPatient.Single(n => n.Id == added.Id).IdDoctor);
             Assert.Equal(new[] { added.Id, first.Id }, new RM_DataContext().RM_NotesPatient.Where(n => n.IdPatient == patient.IdPatient).Select(n => n.Id).OrderByDescending(id => id));
             patient.RemoveNote(patient.Notes.Single(n => n.Id == first.Id));
             Assert.Equal(new[] { "sleeps well" }, new RM_DataContext().RM_NotesPatient.Where(n => n.IdPatient == patient.IdPatient).Select(n => n.Body));

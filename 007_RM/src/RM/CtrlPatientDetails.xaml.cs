@@ -29,12 +29,13 @@ namespace RM
         {
             ctrlPatientData.showData(p);
             ctrlNotesPatient.showData(p);
+            ctrlNotes.showData(p);
             if (p != null)
             {
                 // Once a patient is shown, the blocker stays collapsed and the buttons stay
                 // enabled; a later null patient, one removed, brings the blocker back over them.
                 blocker.Visibility = Visibility.Collapsed;
-                btnViewTrainings.IsEnabled = btnViewStatistics.IsEnabled = btnExportToExcel.IsEnabled = true;
+                btnViewTrainings.IsEnabled = btnViewStatistics.IsEnabled = btnExportToExcel.IsEnabled = btnExport.IsEnabled = btnImport.IsEnabled = true;
                 tbInfo.Text = "Ejercicios realizados para " + p.Name;
             }
             else blocker.Visibility = Visibility.Visible;
@@ -59,6 +60,18 @@ namespace RM
             SaveFileDialog dialog = new SaveFileDialog { FileName = App.SelectedPatient.Name, DefaultExt = ".xls", Filter = "Excel (tab-separated)|*.xls" };
             if (dialog.ShowDialog() == true)
                 App.SelectedPatient.ExportToExcel(dialog.FileName);
+        }
+
+        private void Export_Click(object sender, RoutedEventArgs e)
+        {
+            App.SelectedPatient.Export();
+        }
+
+        // The exported patient is taken into the selected one, which the list then shows as stored.
+        private void Import_Click(object sender, RoutedEventArgs e)
+        {
+            App.SelectedPatient.Import();
+            ((App)Application.Current).manager.ctrlPatients.reload(App.SelectedPatient.IdPatient);
         }
 
         private void OnPatientChanged(object sender, System.EventArgs e)
