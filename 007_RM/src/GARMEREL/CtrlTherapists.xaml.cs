@@ -49,6 +49,10 @@ namespace GARMEREL
                 itemTherapist.MouseDoubleClick += this.itemTherapist_MouseDoubleClick;
                 this.lbTherapists.Items.Add(itemTherapist);
             }
+
+            // Nothing is selected now, so the container drops the therapist it showed.
+            if (this.EventTherapistSelectionChanged != null)
+                this.EventTherapistSelectionChanged(this, new EventArgs());
         }
 
         //  Events

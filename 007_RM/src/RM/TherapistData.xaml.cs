@@ -141,6 +141,8 @@ namespace RM
         /// <param name="args">Such that of routed event args.</param>
         void OnLoaded(object sender, RoutedEventArgs args)
         {
+            // The mode's name gives the prefix the stored password was written with.
+            this.tabCtrlPasswordMode.Name = chbProtectWithPassword.IsChecked == false ? "ModeNormal" : "ModePassword";
             if (this.chbProtectWithPassword.IsChecked == true)
             {
                 this.passBoxPassword.Focus();

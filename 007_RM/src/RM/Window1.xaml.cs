@@ -299,7 +299,8 @@ namespace RM
         // Shows the selected therapist's details, and the login to create or the password to change of a stored one.
         private void ctrlTherapists_EventTherapistSelectionChanged(object sender, System.EventArgs e)
         {
-            therapistOnPage = ((GARMEREL.CtrlTherapist)((ListBoxItem)ctrlTherapists.lbTherapists.SelectedItem).Content).Therapist;
+            ListBoxItem selected = (ListBoxItem)ctrlTherapists.lbTherapists.SelectedItem;
+            therapistOnPage = selected == null ? null : ((GARMEREL.CtrlTherapist)selected.Content).Therapist;
             ctrlTherapistDetails.LoadDetails(therapistOnPage);
             ctrlPasswordCreator.Visibility = therapistOnPage != null && !therapistOnPage.Provisioned ? Visibility.Visible : Visibility.Collapsed;
             ctrlPasswordChanger.Visibility = therapistOnPage != null && therapistOnPage.Provisioned ? Visibility.Visible : Visibility.Collapsed;
@@ -313,7 +314,6 @@ namespace RM
         private void ctrlTherapistDetails_EventDataSaved(object sender, System.EventArgs e)
         {
             ctrlTherapists.LoadTherapistsList();
-            ctrlTherapistDetails.LoadDetails(null);
         }
 
         // A login created or a password changed is stored; after a changed password the manager returns home.
