@@ -111,6 +111,17 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void TrainingKeepsItsOtherGamesInOrderWhenOneIsRemovedFromTheLibrary()
+        {
+            var training = new RM_Training { RM_Patient = NewPatient(), Name = "Morning" };
+            foreach (int id in new[] { 3, 1, 2 })
+                training.AddGame(new RM_Game(id));
+            Assert.True(training.Commit());
+            RMSettingsLibWS.PassThroughCommandStatic(PassThrough_CommandEnum.Remove_Game, new RM_Game(1));
+            Assert.Equal(new[] { 3, 2 }, RM_Training.GetAllTrainings(training.RM_Patient).Single().Games.Select(g => g.IdGame));
+        }
+
+        [Fact]
         public void TrainingMadeFromTheChosenTemplateHasItsNameAndGames()
         {
             RM_Patient patient = NewPatient();

@@ -136,6 +136,9 @@ namespace GARMEREL
 		private void btnSave_Click(object sender, RoutedEventArgs e)
 		{
 			updateSelectedTraining();
+			// The list and the rows show the stored name.
+			cmbTrainings.Items.Refresh();
+			printDataUi(_selectedTraining);
 		}
 
 		private void cmbNameChanged(object sender, SelectionChangedEventArgs e)

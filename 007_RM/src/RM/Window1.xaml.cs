@@ -188,11 +188,25 @@ namespace RM
         private void btnStartTraining_Click(object sender, RoutedEventArgs e)
         {
             RM_Training training = ctrlTrainings.SelectedTraining;
+            string state = tbTrainingState.Text;
             training.EventTrainingEnded += OnTrainingEnded;
             btnStartTraining.IsEnabled = false;
             tbTrainingState.Text = RM.Properties.Resources.GetString("TrainingRunning");
             App.ParentViewModel.TraningStateChanged.Execute(true);
-            training.Start();
+            try
+            {
+                training.Start();
+            }
+            catch (NullReferenceException exception)
+            {
+                // A training without games is refused; the page is left as it was.
+                training.EventTrainingEnded -= OnTrainingEnded;
+                RM_Training.IsTrainingRunning = false;
+                btnStartTraining.IsEnabled = true;
+                tbTrainingState.Text = state;
+                App.ParentViewModel.TraningStateChanged.Execute(false);
+                Message.ShowMessageDialog(this, exception.Message);
+            }
         }
 
         // Raised on the thread that saw the last game end.

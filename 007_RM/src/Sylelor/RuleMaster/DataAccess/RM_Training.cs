@@ -299,7 +299,7 @@ namespace Sylelor.RuleMaster.DataAccess
                     XElement singleGame = ReadHelper.GetRecordsFromTable("TabSoftwareGames", new TransactionCondition("IdSoftwareGame", id.ToString()));
                     // An IdGame with no matching row in TabSoftwareGames is silently left out, so
                     // the result can be shorter than the number of links.
-                    if (singleGame != null)
+                    if (singleGame.Element("TabSoftwareGames") != null)
                         gamesListFrDB.Add(singleGame.Element("TabSoftwareGames"));
                 }
 
