@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Threading;
+using GarvoRioManager.Model;
 using Ipc;
+using RehabManager.RMClasses;
 using RM;
 using Xunit;
 
@@ -14,6 +16,8 @@ namespace Program.Tests
         {
             RM_Config.DataFolder = Path.Combine(Path.GetTempPath(), "rm-" + Guid.NewGuid());
             RM_Config.GamesFolder = ManagerLink.Output(Path.Combine("..", "..", "..", "..", ".."));
+            DataDictionary.Load();
+            RM_Doctor.actualDoctor = null;
         }
 
         [Fact]
@@ -55,6 +59,18 @@ namespace Program.Tests
             settings.MusicOnOff = false;
             settings.ColorBlindnessOnOff = true;
             settings.Save();
+            // As the window saves the display tab's choice and the front webcam's size: the current therapist's.
+            var display = new ResolutionSettingsViewModel { RunInWindow = true };
+            display.Init();
+            RM_Doctor user = Singleton<Settings>.Instance.User;
+            user.settings.runInWindow = display.RunInWindow;
+            user.settings.externalDisplayWidth = display.SelectedResolution.Width;
+            user.settings.externalDisplayHeight = display.SelectedResolution.Height;
+            user.settings.webcamPrimaryWidth = 1280;
+            user.settings.webcamPrimaryHeight = 960;
+            Singleton<Settings>.Instance.Commit();
+            DataDictionary.Load();
+            RM_Doctor.actualDoctor = null;
 
             ManagerData manager = ManagerLink.Data;
             var ready = new AutoResetEvent(false);
@@ -71,6 +87,11 @@ namespace Program.Tests
                 Assert.Equal(GraphicsDetails.Low, manager.GraphicsDetails);
                 Assert.False(manager.MusicEnable);
                 Assert.True(manager.EnforceColor);
+                Assert.False(manager.Fullscreen);
+                Assert.Equal(display.SelectedResolution.Width, manager.MonitorWidth);
+                Assert.Equal(display.SelectedResolution.Height, manager.MonitorHeight);
+                Assert.Equal(1280, manager.WebCamWidth);
+                Assert.Equal(960, manager.WebCamHeight);
                 manager.RaiseForcedStop();
                 ManagerLink.Wait(ended, "EventGameEnded");
             }

@@ -28,9 +28,13 @@ namespace ELVANIX.Charts
             }
             set
             {
-                // Unhook from the old collection first so a replaced collection no longer triggers
-                // redraws of this chart.
+                // Unhook from the old collection and its series' samples first so a replaced
+                // collection no longer triggers redraws of this chart.
                 series.CollectionChanged -= OnSeriesChanged;
+                foreach (TSeries oldSeries in series)
+                {
+                    oldSeries.Samples.CollectionChanged -= OnSamplesCollectionChanged;
+                }
                 // Null is replaced by an empty collection, so Series is never null.
                 if (value == null)
                 {
@@ -41,6 +45,11 @@ namespace ELVANIX.Charts
                     series = value;
                 }
                 series.CollectionChanged += OnSeriesChanged;
+                // The series already in it redraw when their samples change, as those added later do.
+                foreach (TSeries newSeries in series)
+                {
+                    newSeries.Samples.CollectionChanged += OnSamplesCollectionChanged;
+                }
                 // Any new collection means every series may differ, so the canvas is told about
                 // all of them.
                 chartCanvas.HintSeriesChanged();

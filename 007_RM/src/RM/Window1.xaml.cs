@@ -253,7 +253,8 @@ namespace RM
         private void menuSettings_Click(object sender, RoutedEventArgs e)
         {
             WindowSettings settings = new WindowSettings { Owner = this };
-            settings.Start(0, GarvoRioSettings.Default.WebcamFront, 640, 480);
+            var doctor = Singleton<Settings>.Instance.User.settings;
+            settings.Start(0, doctor.webcamPrimaryIndex, doctor.webcamPrimaryWidth, doctor.webcamPrimaryHeight);
             settings.ShowDialog();
         }
 

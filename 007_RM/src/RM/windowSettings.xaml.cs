@@ -53,9 +53,12 @@ namespace RM
         public void Start(int tabIndex, int WebCamIndex, int WebCamWidth, int WebCamHeight)
         {
             //initialize
+            // The display tab opens on the current therapist's display: run in window, the screen and its size.
+            GarvoRioManager.Model.RM_Doctor.StructSettings doctor = Singleton<Settings>.Instance.User.settings;
             // Enables detection in FrameCaptured; it must be set before frames are handled or they
             // return early.
-            resolutionSettings = new ResolutionSettingsViewModel();
+            resolutionSettings = new ResolutionSettingsViewModel(doctor.runInWindow, new ResolutionRow(doctor.externalDisplayWidth, doctor.externalDisplayHeight),
+                HardwareInformation.VideoScreenInfo.ToInfoClass().AR.ElementAtOrDefault(doctor.externalDisplayIndex)?.Name);
             ctrlResolutionSettingsView.DataContext = resolutionSettings;
             this.resolutionSettings.Init();
             this.resolutionSettings.DeterminingVideoResolution = true;
@@ -366,6 +369,18 @@ namespace RM
             }
             // Settings are persisted only here, after all fields and marker colours are set.
             GarvoRioSettings.Default.Save();
+
+            // The display and the front webcam's size are the current therapist's, kept in the
+            // doctors document; the next game gets them. The screen is the first of the size chosen.
+            GarvoRioManager.Model.RM_Doctor user = Singleton<Settings>.Instance.User;
+            user.settings.runInWindow = resolutionSettings.RunInWindow;
+            user.settings.externalDisplayIndex = Math.Max(0, HardwareInformation.VideoScreenInfo.ToInfoClass().AR.FindIndex(d => d.Width == resolutionSettings.SelectedResolution.Width));
+            user.settings.externalDisplayWidth = resolutionSettings.SelectedResolution.Width;
+            user.settings.externalDisplayHeight = resolutionSettings.SelectedResolution.Height;
+            user.settings.webcamPrimaryIndex = cmbWebcamFront.SelectedIndex;
+            user.settings.webcamPrimaryWidth = webcam.FrameSize.Width;
+            user.settings.webcamPrimaryHeight = webcam.FrameSize.Height;
+            Singleton<Settings>.Instance.Commit();
         }
 
         /// <summary>

@@ -162,7 +162,9 @@ namespace GarvoRioManager.Model
             return new RM_Doctor()
             {
                 idDoctor = doctors.Elements("doctor").Select(d => d.Get("id", 0)).DefaultIfEmpty(0).Max() + 1,
-                password = RehabManager.RMProperties.Properties.Resources.PasswordNotFilled
+                password = RehabManager.RMProperties.Properties.Resources.PasswordNotFilled,
+                // The front webcam's size until the settings window saves another.
+                settings = new RM_Doctor.StructSettings() { webcamPrimaryWidth = 640, webcamPrimaryHeight = 480 }
             };
         }
 
