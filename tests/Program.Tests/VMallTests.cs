@@ -79,7 +79,7 @@ namespace Program.Tests
         }
     
         [Fact]
-        public void StoreChosenInTheShoppingListEditorIsKeptInItsParameterAndSentToTheGame()
+        public void StoreChosenInTheShoppingListEditorIsKeptInItsParameterAndSentToTheGameWithThePromotionsFrequencyChosen()
         {
             RM_Game.CurrentFileData = XDocument.Parse(
                 "<GameParameters><Globals idGameGlobal='4'><param idParam='1' idName='Store' name='Store' description='' minValue='0' maxValue='0' value='0' isDynamic='0' renderType='20'>" +
@@ -89,32 +89,39 @@ namespace Program.Tests
             // What the editor does on a store choice
             XElement store = XElement.Load(Path.Combine(GlobalHelper.StoresFolder, "Supermarket.xml")).Element("UIScenariosVmall");
             param.UICONFIGURATION.Element("UIScenariosVmall").ReplaceAll(store.Elements());
+            // What a promotion's frequency choice (CtrlPromotion) does on the editor's products
+            new ProductManager(param.UICONFIGURATION.Element("UIScenariosVmall")).manufacturer.GetPromotionById("1").AnnounceFrequency = 20;
             Assert.True(param.Commit());
 
             RM_Game game = new RM_Game(4);
             var sent = XElement.Parse((string)typeof(RM_Game).GetMethod("ParametersText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null));
-            Assert.Equal(new[] { "Apples", "Milk", "Bread" }, sent.Element("param").Elements("UICONFIGURATION").Single().Element("UIScenariosVmall").GetElements("Products/Product").Select(p => (string)p.Attribute("Name")));
+            XElement sentStore = sent.Element("param").Elements("UICONFIGURATION").Single().Element("UIScenariosVmall");
+            Assert.Equal(new[] { "Apples", "Milk", "Bread" }, sentStore.GetElements("Products/Product").Select(p => (string)p.Attribute("Name")));
+            Assert.Equal("20", (string)sentStore.GetElements("Promotions/Promotion").Single().Attribute("AnnounceFrequency"));
         }
 
         [Fact]
-        public void VMallSessionShowsTheMallsReportAndReplaysTheShopperOnTheStoresCentre()
+        public void VMallSessionShowsTheMallsReportAndStoreMapAndReplaysTheShoppersVisitsOnTheStoresCentre()
         {
             var session = new RM_Report(null)
             {
                 ReportContent = XElement.Parse(
                     "<Session><operation><GlobalId>9</GlobalId><GameDetails><ReportData><GameParams />" +
-                    "<ShopperMoves ShoppingCenterID='3'><ShopperMove X='1' Y='2' Date='04-05-2026 10:00:00' /><ShopperMove X='5' Y='2' Date='04-05-2026 10:00:04' /></ShopperMoves>" +
+                    "<ShopperMoves ShoppingCenterID='3'><ShopperMove X='25' Y='25' Date='04-05-2026 10:00:00' /><ShopperMove X='30' Y='30' Date='04-05-2026 10:00:01' />" +
+                    "<ShopperMove X='85' Y='25' Date='04-05-2026 10:00:02' /><ShopperMove X='25' Y='25' Date='04-05-2026 10:00:04' /></ShopperMoves>" +
                     "</ReportData></GameDetails></operation></Session>")
             };
             Assert.Null(new RM_Report(null).VMallReport);
             RM_Report vmall = session.VMallReport;
             Assert.NotNull(vmall.ReportContent.Element("ReportData").Element("GameParams"));
+            Assert.Equal(new[] { "Grocery", "Bakery" }, vmall.StoreMap.Select(s => (string)s.Element("Name").Attribute("Zh")));
 
             var replay = new ShoppingPresenterViewModel(vmall);
             Assert.Equal(3, replay.ShoppingCenter.Id);
-            Assert.Equal(new[] { "Bakery", "Grocery" }, replay.Shops.Select(s => s.Name));
-            Assert.Equal(new[] { "Bread", "Fruit" }, replay.AllAisles.Select(a => a.Name));
-            Assert.Equal(new[] { 20, 80 }, replay.Places.Select(p => p.X));
+            Assert.Equal(new[] { Tuple.Create("Bakery", 60, 0), Tuple.Create("Grocery", 0, 0) }, replay.ShopNames.Select(s => Tuple.Create(s.Name, s.X, s.Y)));
+            Assert.Equal(new[] { Tuple.Create("Bread", 60, 20), Tuple.Create("Fruit", 0, 20) }, replay.AisleNames.Select(a => Tuple.Create(a.Name, a.X, a.Y)));
+            Assert.Equal(new[] { "DarkRed", "DarkGreen" }, replay.AislesColored.Select(a => a.Background));
+            Assert.Equal(new[] { Tuple.Create(20, 2), Tuple.Create(80, 1) }, replay.Places.Select(p => Tuple.Create(p.X, p.VisitsCounter)));
             Assert.Equal(4, replay.SessionDuration);
         }
 

@@ -65,5 +65,13 @@ namespace RM
             tbPromotionName.Text = name;
         }
         #endregion
+
+        // The frequency chosen is written to the store's promotion, which the parameter's UICONFIGURATION holds
+        private void cmbOptions_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Promotion p = GlobalHelper.Managers.Product == null ? null : GlobalHelper.Managers.Product.manufacturer.GetPromotionById(_id);
+            if (p != null)
+                p.AnnounceFrequency = MyAnnounceFrequency;
+        }
     }
 }

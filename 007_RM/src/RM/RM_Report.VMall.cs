@@ -28,6 +28,16 @@ namespace RM
             }
         }
 
+        // The map of the session's store, the store file that holds the report's centre: its shops (UIScenariosVmall/Shops/Shop)
+        public IEnumerable<XElement> StoreMap
+        {
+            get
+            {
+                XElement store = ShoppingCenterElement(ShopperActivityLog.ShoppingCenterID).Parent;
+                return store == null ? Enumerable.Empty<XElement>() : store.GetElements("UIScenariosVmall/Shops/Shop");
+            }
+        }
+
         // The ShoppingCenter elements of the store files
         static IEnumerable<XElement> ShoppingCenters()
         {

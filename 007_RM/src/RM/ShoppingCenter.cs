@@ -59,6 +59,8 @@ namespace RM
             xShop.GetInt("Id", 0, v => Id = v);
             xShop.GetString("Name", "NoName", v => Name = v);
             xShop.GetString("Category", "", v => Category = v);
+            xShop.GetInt("X", 0, v => X = v);
+            xShop.GetInt("Y", 0, v => Y = v);
             var elements = xShop.GetElements("Aisles/Aisle");
             foreach (XElement e in elements)
             {
@@ -90,6 +92,10 @@ namespace RM
 
         // The kind of shop, by which the shopping replay lists the shops
         public string Category { get; set; }
+
+        // Where the shopping replay writes the shop's name
+        public int X { get; set; }
+        public int Y { get; set; }
 
         public int Id
         {
@@ -150,6 +156,8 @@ namespace RM
         {
             xAisle.GetString("Name", "NoName", v => Name = v);
             xAisle.GetInt("Length", 0, v => Length = v);
+            xAisle.GetInt("X", 0, v => X = v);
+            xAisle.GetInt("Y", 0, v => Y = v);
             Background = background;
         }
 
@@ -158,6 +166,10 @@ namespace RM
             get { return name; }
             set { name = value; }
         }
+
+        // Where the shopping replay draws the aisle, from its top
+        public int X { get; set; }
+        public int Y { get; set; }
 
         public string Background
         {

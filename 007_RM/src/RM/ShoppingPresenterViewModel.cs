@@ -130,6 +130,13 @@ namespace RM
             }
         }
 
+        // What the view draws, each at its X and Y: the aisles in their shop's colour, the aisles' names, the shops' names
+        public ObservableCollection<Aisle> AislesColored { get; set; }
+
+        public ObservableCollection<Aisle> AisleNames { get; set; }
+
+        public ObservableCollection<Shop> ShopNames { get; set; }
+
         /// <summary>
         /// Builds the view from a saved report: the centre comes from the log's ShoppingCenterID,
         /// not from the current game parameters.
@@ -139,6 +146,7 @@ namespace RM
             this.shopperActivityLog = report.ShopperActivityLog;
             this.shoppingCenter = RM_Report.FillShoppingCenter(report.ShopperActivityLog.ShoppingCenterID);
             this.FillData();
+            this.CountVisits();
             // Math.Round uses banker's rounding by default, so 12.5 becomes 12 and 13.5 becomes
             // 14.
             this.sessionDuration = (int)Math.Round(this.shopperActivityLog.SessionDuration);
@@ -192,6 +200,32 @@ namespace RM
             this.aislesCount = (from s in this.Shops
                                 select s.Aisles.Count).Sum();
             this.places = new ObservableCollection<PlaceInShoppingCenter>(RM_Report.FillPlaces(RM_Report.FillAreas(this.shoppingCenter.Id)));
+            // Each shop takes the next of the available colours, and its aisles the colour of their shop.
+            int color = 0;
+            foreach (Shop s in this.shops)
+            {
+                s.Background = Shop.AvailableColors[color++ % Shop.AvailableColors.Length];
+                s.Aisles.ForEach(a => a.Background = s.Background);
+            }
+            this.AislesColored = new ObservableCollection<Aisle>(this.allAisles);
+            this.AisleNames = new ObservableCollection<Aisle>(this.allAisles);
+            this.ShopNames = new ObservableCollection<Shop>(this.shops);
+        }
+
+        /// <summary>
+        /// Counts each place's visits in the shopper's moves: a move into a place (the 20 x 20 box
+        /// the view draws at its X and Y) from outside it is one visit.
+        /// </summary>
+        private void CountVisits()
+        {
+            PlaceInShoppingCenter last = null;
+            foreach (ShopperMove move in this.shopperActivityLog.ShopperMoves)
+            {
+                PlaceInShoppingCenter place = this.places.FirstOrDefault(p => move.X >= p.X && move.X < p.X + 20 && move.Y >= p.Y && move.Y < p.Y + 20);
+                if (place != null && place != last)
+                    place.VisitsCounter++;
+                last = place;
+            }
         }
     }
 }

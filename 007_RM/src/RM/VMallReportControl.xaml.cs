@@ -485,6 +485,13 @@ namespace RM
                 gridMap.Children.Clear();
                 Frame frm = new Frame();
                 frm.NavigationUIVisibility = System.Windows.Navigation.NavigationUIVisibility.Hidden;
+                // Once loaded, the page shows each shop of the session's store as the setup draws it
+                frm.LoadCompleted += delegate
+                {
+                    var ugridMap = (System.Windows.Controls.Primitives.UniformGrid)LogicalTreeHelper.FindLogicalNode((Page)frm.Content, "ugridMap");
+                    foreach (XElement xShop in report.StoreMap)
+                        ugridMap.Children.Add(new CtrlVMallMapShop(xShop, Colors.WhiteSmoke, Colors.LightSteelBlue, Colors.LightGray));
+                };
                 frm.Source = new Uri("VMall/xeLoadVMallMap.xaml", UriKind.Relative);
                 gridMap.Children.Add(frm);
 

@@ -83,6 +83,8 @@ namespace RM
         public int AnnounceFrequency
         {
             get { return (int?)xe.Attribute("AnnounceFrequency") ?? 0; }
+            // Written into the store's element, so the frequency chosen in the setup goes with the parameter's UICONFIGURATION
+            set { xe.SetAttributeValue("AnnounceFrequency", value); }
         }
     }
 
