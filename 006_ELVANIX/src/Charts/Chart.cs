@@ -160,8 +160,8 @@ namespace ELVANIX.Charts
         /// </summary>
         private void OnSeriesChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // A Reset event carries no OldItems, so series cleared that way keep their sample
-            // handler attached.
+            // A Reset event carries no OldItems; series cleared that way are unhooked on their
+            // next sample change (see OnSamplesCollectionChanged).
             if (e.OldItems != null)
             {
                 foreach (TSeries removedSeries in e.OldItems)
@@ -197,6 +197,13 @@ namespace ELVANIX.Charts
                     seriesIndex = i;
                     break;
                 }
+            }
+
+            // Samples of a series cleared from the chart are unhooked and redraw nothing.
+            if (seriesIndex < 0)
+            {
+                ((ObservableCollection<TData>)sender).CollectionChanged -= OnSamplesCollectionChanged;
+                return;
             }
 
             // Uses the smaller of the new and old start indexes; a Move from 5 to 2 gives 2. For a

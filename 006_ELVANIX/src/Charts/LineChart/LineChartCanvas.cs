@@ -192,6 +192,7 @@ namespace ELVANIX.Charts.LineChart
         internal override void HintSeriesChanged()
         {
             cachedPoints = null;
+            cachedNoSeries = 0;
             InvalidateVisual();
             base.HintSeriesChanged();
         }

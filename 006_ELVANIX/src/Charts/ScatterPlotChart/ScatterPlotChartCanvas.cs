@@ -127,11 +127,12 @@ namespace ELVANIX.Charts.ScatterPlotChart
                             yEnd[i] = yMax;
                         }
 
-                        // The last batch may have been partial. It is dropped and rebuilt, so that
-                        // points added since then fill it.
+                        // The last batch may have been partial. It is dropped with its points and
+                        // rebuilt, so that points added since then fill it.
                         if (cachedGeometry[i].Count > 0)
                         {
                             cachedGeometry[i].RemoveAt(cachedGeometry[i].Count - 1);
+                            cachedPoints[i].RemoveRange(cachedGeometry[i].Count * binSize, cachedPoints[i].Count - cachedGeometry[i].Count * binSize);
                         }
 
                         for (Int32 j = 0; j < cachedGeometry[i].Count; j++)
@@ -181,7 +182,7 @@ namespace ELVANIX.Charts.ScatterPlotChart
                             {
                                 for (Int32 k = j; ( k < ( j + binSize ) ) && ( k < Chart.Series[i].Samples.Count ) && ( k <= cachedEndIndex[i] ); k++)
                                 {
-                                    System.Windows.Point p = cachedPoints[i][k];
+                                    System.Windows.Point p = cachedPoints[i][k - cachedStartIndex[i]];
                                     // Each point is drawn as a 4x4 pixel cross made of two
                                     // unfilled diagonal strokes.
                                     sgc.BeginFigure(new System.Windows.Point(p.X - 2, p.Y - 2), false, false);
@@ -213,14 +214,15 @@ namespace ELVANIX.Charts.ScatterPlotChart
         }
 
         /// <summary>
-        /// Only the cached data from the changed sample onward is discarded. For example, with a
-        /// start index of 0, a change at index 450 keeps points 0 to 449 and batches 0 and 1.
+        /// Only the cached data from the changed sample onward is discarded, floored at the start
+        /// index. For example, with a start index of 0, a change at index 450 keeps points 0 to
+        /// 449 and batches 0 and 1.
         /// </summary>
         internal override void HintSeriesChanged(Int32 series, Int32 index)
         {
             if (series < cachedNoSeries && cachedPoints != null)
             {
-                Int32 startFromIndex = index - cachedStartIndex[series];
+                Int32 startFromIndex = Math.Max(0, index - cachedStartIndex[series]);
                 Int32 removeCount = cachedPoints[series].Count - startFromIndex;
                 if (removeCount > 0)
                 {
@@ -230,7 +232,7 @@ namespace ELVANIX.Charts.ScatterPlotChart
 
             if (series < cachedNoSeries && cachedGeometry != null)
             {
-                Int32 startFromIndex = ( index - cachedStartIndex[series] ) / binSize;
+                Int32 startFromIndex = Math.Max(0, index - cachedStartIndex[series]) / binSize;
                 Int32 removeCount = cachedGeometry[series].Count - startFromIndex;
                 if (removeCount > 0)
                 {

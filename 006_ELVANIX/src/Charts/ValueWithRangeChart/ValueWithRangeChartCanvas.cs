@@ -135,7 +135,7 @@ namespace ELVANIX.Charts.ValueWithRangeChart
                         // sample cachedStartIndex + i. This holds only while the start index stays
                         // the same for unchanged bounds.
                         for (int sampleCount = cachedPoints[count].Count + cachedStartIndex[count]; 
-                            sampleCount < Chart.Series[count].Samples.Count && sampleCount < cachedEndIndex[count];
+                            sampleCount < Chart.Series[count].Samples.Count && sampleCount <= cachedEndIndex[count];
                             sampleCount++)
                         {
                             IDataType<TXType, TXSpanType> localX = Chart.Series[count].Samples[sampleCount].X;

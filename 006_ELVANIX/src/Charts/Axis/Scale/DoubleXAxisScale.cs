@@ -101,12 +101,12 @@ namespace ELVANIX.Charts.Axis.Scale
         }
 
         /// <summary>
-        /// Returns -1 when the canvas has no height or either bound is null.
+        /// Returns -1 when the canvas has no width or either bound is null.
         /// </summary>
         private double CalculateAxisSpacing(IDataType<double, double> minValue,
             IDataType<double, double> maxValue)
         {
-            if ((Chart.ChartCanvas.ActualHeight > 0) && (minValue != null) && (maxValue != null))
+            if ((Chart.ChartCanvas.ActualWidth > 0) && (minValue != null) && (maxValue != null))
             {
                 Typeface typeface = new Typeface(Chart.ChartCanvas.FontFamily, Chart.ChartCanvas.FontStyle,
                     Chart.ChartCanvas.FontWeight, Chart.ChartCanvas.FontStretch);
@@ -122,7 +122,7 @@ namespace ELVANIX.Charts.Axis.Scale
                 // Label width is padded by half for gaps. Example: a 40px label and a 300px extent
                 // allow floor(300/60)+2 = 7 labels.
                 double labelHeight = text.Width * 1.5;
-                int maxNumberOfLabels = (int)System.Math.Floor(Chart.ChartCanvas.ActualHeight / labelHeight) + 2;
+                int maxNumberOfLabels = (int)System.Math.Floor(Chart.ChartCanvas.ActualWidth / labelHeight) + 2;
 
                 return CalculateAxisSpacing(minValue, maxValue, maxNumberOfLabels);
             }

@@ -36,7 +36,7 @@ namespace ELVANIX.Charts.Axis.Scale
                 List<YAxisTick> yAxisTicks = new List<YAxisTick>();
                 if (data != null && data.ActualMinValue != null && data.ActualMaxValue != null)
                 {
-                    // Three labels (0, half the maximum and the maximum) unless the y axis sets
+                    // Three labels (the minimum, the middle and the maximum) unless the y axis sets
                     // its divisions. The computed spacing is not used here.
                     int noTicks = Chart.YAxis != null && Chart.YAxis.MajorDivisionNumber >= 0 ? Chart.YAxis.MajorDivisionNumber + 1 : 3;
 
@@ -44,7 +44,7 @@ namespace ELVANIX.Charts.Axis.Scale
                     {
                         // With 3 ticks, t takes the values 0, 0.5 and 1.
                         double t = i * (1.0 / (noTicks - 1));
-                        FormattedText formattedText = new FormattedText((data.ActualMaxValue.Value * t).ToString(), CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, typeFace, Chart.ChartCanvas.FontSize, Brush);
+                        FormattedText formattedText = new FormattedText((data.ActualMinValue.Value + (data.ActualMaxValue.Value - data.ActualMinValue.Value) * t).ToString(), CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, typeFace, Chart.ChartCanvas.FontSize, Brush);
 
                         // The position is flipped for WPF so that t = 0 sits on the bottom edge.
                         double y = Chart.ChartCanvas.ActualHeight - Chart.ChartCanvas.ActualHeight * t;

@@ -44,14 +44,14 @@ namespace ELVANIX.Charts.Axis.Scale
                 Chart.ChartCanvas.FontWeight, Chart.ChartCanvas.FontStretch);
 
             // Starts from the group count and shrinks to how many labels of 1.5x the widest name
-            // fit the chart width.
+            // fit the canvas width.
             int tempMaxGroups = maxGroups;
             foreach (TSeries series in Chart.Series)
             {
                 FormattedText text = new FormattedText(series.LargestDisplayXValue, CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, type,
                     Chart.ChartCanvas.FontSize, Brush);
 
-                tempMaxGroups = Math.Min(tempMaxGroups, (int)Math.Floor(Chart.ActualWidth / (text.Width * 1.5)));
+                tempMaxGroups = Math.Min(tempMaxGroups, (int)Math.Floor(Chart.ChartCanvas.ActualWidth / (text.Width * 1.5)));
             }
 
             // When zero labels fit, or there are no groups, no tick lists are returned at all.

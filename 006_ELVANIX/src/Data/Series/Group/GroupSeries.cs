@@ -149,7 +149,7 @@ namespace ELVANIX.Data.Series.Group
             get
             {
                 UpdateMinMax();
-                return DataTypeMethods<TType, TSpanType>.Max(actualMinimum.Abs(), actualMaximum.Abs());
+                return DataTypeMethods<TType, TSpanType>.Max(actualMinimum?.Abs(), actualMaximum?.Abs());
             }
         }
 

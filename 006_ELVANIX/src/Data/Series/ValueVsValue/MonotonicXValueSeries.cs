@@ -48,8 +48,8 @@ namespace ELVANIX.Data.Series.ValueVsValue
                 }
             }
 
-            // When every sample is less than or equal to value, from equals Count and -1 is
-            // returned rather than the last index.
+            // When every sample is less than or equal to value, from equals Count and the last
+            // index is returned; with no samples that is -1.
             if (from < Samples.Count)
             {
                 if (!Samples[from].X.LessThanOrEqual(value))
@@ -59,7 +59,7 @@ namespace ELVANIX.Data.Series.ValueVsValue
                 return from;
             }
 
-            return -1;
+            return from - 1;
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace ELVANIX.Data.Series.ValueVsValue
             get
             {
                 UpdateMinMax();
-                return DataTypeMethods<TXType, TXSpanType>.Max(actualXMinimum.Abs(), actualXMaximum.Abs());
+                return DataTypeMethods<TXType, TXSpanType>.Max(actualXMinimum?.Abs(), actualXMaximum?.Abs());
             }
         }
 
@@ -112,7 +112,7 @@ namespace ELVANIX.Data.Series.ValueVsValue
             get
             {
                 UpdateMinMax();
-                return DataTypeMethods<TYType, TYSpanType>.Max(actualYMinimum.Abs(), actualYMaximum.Abs());
+                return DataTypeMethods<TYType, TYSpanType>.Max(actualYMinimum?.Abs(), actualYMaximum?.Abs());
             }
         }
 

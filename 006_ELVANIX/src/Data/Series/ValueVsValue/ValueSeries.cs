@@ -32,9 +32,9 @@ namespace ELVANIX.Data.Series.ValueVsValue
             get
             {
                 UpdateMinMax();
-                // Throws if the bounds are still null, as they are with no samples and no fixed
+                // Null when both bounds are still null, as they are with no samples and no fixed
                 // limits.
-                return DataTypeMethods<TXType, TXSpanType>.Max(actualXMinimum.Abs(), actualXMaximum.Abs());
+                return DataTypeMethods<TXType, TXSpanType>.Max(actualXMinimum?.Abs(), actualXMaximum?.Abs());
             }
         }
 
@@ -43,7 +43,7 @@ namespace ELVANIX.Data.Series.ValueVsValue
             get
             {
                 UpdateMinMax();
-                return DataTypeMethods<TYType, TYSpanType>.Max(actualYMinimum.Abs(), actualYMaximum.Abs());
+                return DataTypeMethods<TYType, TYSpanType>.Max(actualYMinimum?.Abs(), actualYMaximum?.Abs());
             }
         }
 
