@@ -4,6 +4,7 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
+using System.Security.Principal;
 using System.Threading;
 
 
@@ -29,6 +30,8 @@ namespace Ipc
 
                 string port = "GarvoRioGame" + Guid.NewGuid().ToString();
                 properties["portName"] = port;
+                // Full filtering carries the link's event handlers; only this user's processes may connect.
+                properties["authorizedGroup"] = WindowsIdentity.GetCurrent().Name;
 
                 ipc = new IpcChannel(properties, client, provider);
                 ChannelServices.RegisterChannel(ipc, false);

@@ -4,6 +4,7 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting;
 using System.Runtime.Serialization.Formatters;
+using System.Security.Principal;
 using System.Threading;
 
 namespace Ipc
@@ -205,6 +206,8 @@ namespace Ipc
                 BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider();
                 Hashtable hashtable = new Hashtable();
                 hashtable["portName"] = "GarvoRioManager";
+                // Full filtering carries the link's event handlers; only this user's processes may connect.
+                hashtable["authorizedGroup"] = WindowsIdentity.GetCurrent().Name;
                 // Create and register the server channel that is capable of 
                 // returning information about itself to the client.
                 IpcChannel channel = new IpcChannel(hashtable, clientSinkProvider, serverSinkProvider);
