@@ -59,11 +59,11 @@ namespace Program.Tests
         public void ShopperStandingStillMoreThanTenSecondsGetsAStandstillTenSecondsAfterHisLastMove()
         {
             var log = new ShopperActivityLog(Centre());
-            foreach (int second in new[] { 0, 3, 25, 28, 50 })
+            foreach (int second in new[] { 0, 3, 25, 28, 50, 55, 65 })
                 log.AddMove(new ShopperMove(second, 1, Start.AddSeconds(second)));
 
-            Assert.Equal(new[] { 0, 3, 3, 25, 28, 28, 50 }, log.ShopperMoves.Select(m => m.X));
-            Assert.Equal(new[] { 0, 3, 13, 25, 28, 38, 50 }, log.ShopperMoves.Select(m => (int)(m.Date - Start).TotalSeconds));
+            Assert.Equal(new[] { 0, 3, 3, 25, 28, 28, 50, 55, 65 }, log.ShopperMoves.Select(m => m.X));
+            Assert.Equal(new[] { 0, 3, 13, 25, 28, 38, 50, 55, 65 }, log.ShopperMoves.Select(m => (int)(m.Date - Start).TotalSeconds));
         }
 
         [Fact]

@@ -134,13 +134,13 @@ namespace RM
                             }
                             else
                             {
-                                // This is the band's share of all uses. With band counts 2, 3 and
-                                // 5, the total is 10, and the band with 3 uses gives 30.
-                                decimal percentForBand = ((decimal)biofeedbackElement.NumBiofeedbackElementUses / modelTotal) * 100;
+                                // This is the share of all uses in the bands below this one, and
+                                // the share in the bands above it. With band counts 2, 3 and 5, the
+                                // total is 10, and the band with 3 uses gives 20 below and 50 above.
+                                decimal percentForBand = ((decimal)levels.Take(i + j).Sum(item => item.NumBiofeedbackElementUses) / modelTotal) * 100;
+                                decimal percentAbove = ((decimal)levels.Skip(i + j + 1).Sum(item => item.NumBiofeedbackElementUses) / modelTotal) * 100;
 
-                                // The value is rounded to two places, so 33.333 shows as 33.33.
-                                // The complement is then taken from this rounded value, so the two
-                                // shown figures add to exactly 100.
+                                // The values are rounded to two places, so 33.333 shows as 33.33.
                                 decimal roundedPercent = (decimal)Math.Round(percentForBand, 2);
 
                                 if (biofeedbackElement.NumBiofeedbackElementUses == 0) 
@@ -151,7 +151,7 @@ namespace RM
                                 {
                                     // i + j + 1 is the one-based position across all rows. For
                                     // example, row 1 (i = 10), column 2 gives bucket 13.
-                                    transparencyInfo.Append("I put you in the # " + (i + j + 1).ToString() + " participation bucket. " + (i + j + 1).ToString() + " participation means that " + roundedPercent.ToString() + "% of your peers did less than you in " + ShortenText(BiofeedbackGameUse.BiofeedbackLevel.Name) + " and " + (100-roundedPercent).ToString() + "% did more than you.");
+                                    transparencyInfo.Append("I put you in the # " + (i + j + 1).ToString() + " participation bucket. " + (i + j + 1).ToString() + " participation means that " + roundedPercent.ToString() + "% of your peers did less than you in " + ShortenText(BiofeedbackGameUse.BiofeedbackLevel.Name) + " and " + Math.Round(percentAbove, 2).ToString() + "% did more than you.");
                                 }
                             }
 

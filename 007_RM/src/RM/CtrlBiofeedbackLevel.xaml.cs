@@ -45,8 +45,8 @@ namespace RM
             // This must come before the label is touched, because lblBiofeedbackLevel is null
             // until the XAML loads.
             this.InitializeComponent();
-            // The constructor only shows the name. The BiofeedbackLevel property stays null unless
-            // it is assigned separately.
+            // The constructor keeps the level and shows its name.
+            this.BiofeedbackLevel = biofeedbackLevel;
             this.lblBiofeedbackLevel.Content = biofeedbackLevel.Name;
         }
         #endregion

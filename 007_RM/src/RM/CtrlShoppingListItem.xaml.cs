@@ -83,8 +83,9 @@ namespace RM
                     tbName.Text = p.OriginalProduct.shopping_list_text;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                throw;
             }
         }
         #endregion

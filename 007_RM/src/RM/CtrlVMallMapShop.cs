@@ -26,11 +26,11 @@ namespace RM
         {
             this.InitializeComponent();
 
-            this.Load(xData);
-
             this.clrBkg = bkg;
             this.clrHeader = header;
             this.clrAlley = alley;
+
+            this.Load(xData);
 
             this.borderBkg.Background = new SolidColorBrush(bkg);
             this.borderHeader.Background = new SolidColorBrush(header);

@@ -39,9 +39,9 @@ namespace RM
             // gameParam must not be null, since its Name and MarkerColor are read immediately.
             this.lblTitle.Content = param.Name;
             this.borderMarker.SetResourceReference(Border.BackgroundProperty, param.MarkerColor);
-            // A newly built editor counts as modified before the user touches anything. This goes
+            // A newly built editor counts as unmodified until the user changes a cell. This goes
             // through the Param property, which by this point refers to gameParam.
-            this.Param.HasChanged = true;
+            this.Param.HasChanged = false;
             this.filePath = GetFilePath();
         }
 

@@ -58,8 +58,9 @@ namespace RM
             // updating the label content
             this.lblTitle.Content = this.param.Name;
 
-            // subscribe to model changes
-            this.wView.PropertyChanged += this.OnSceneChanged;
+            // subscribe to model changes while shown, as the shared view outlives the selector
+            this.Loaded += (sender, e) => this.wView.PropertyChanged += this.OnSceneChanged;
+            this.Unloaded += (sender, e) => this.wView.PropertyChanged -= this.OnSceneChanged;
         }
         #endregion
 

@@ -109,9 +109,9 @@ namespace RM
         private void btnSelectAll_Click(object sender, RoutedEventArgs e)
         {
             // Clearing first keeps select-all from storing an angle twice when some were already
-            // selected.
+            // selected. Only the angles of the sectors the step shows are stored.
             MyParam.Angles.Clear();
-            foreach (ParamRangeAngleSector ctrl in gridSectors.Children.OfType<ParamRangeAngleSector>())
+            foreach (ParamRangeAngleSector ctrl in gridSectors.Children.OfType<ParamRangeAngleSector>().Where(sector => sector.Visibility == Visibility.Visible))
                 MyParam.Angles.Add(ctrl.AngleValue);
             MyParam.RaiseParamChangedEvent(-100, MyParam.Angles.Count, RM_GameParamChangedReason.AddAngle);
 
@@ -124,11 +124,12 @@ namespace RM
         private void btnDeselectAll_Click(object sender, RoutedEventArgs e)
         {
             // No remove event is raised when nothing was selected, so clearing an empty set stays
-            // silent.
-            if (MyParam.Angles.Count > 0)
+            // silent. The list is cleared first, so the value and the listeners see no angles.
+            bool anySelected = MyParam.Angles.Count > 0;
+            MyParam.Angles.Clear();
+            if (anySelected)
                 MyParam.RaiseParamChangedEvent(-100, 0, RM_GameParamChangedReason.RemoveAngle);
 
-            MyParam.Angles.Clear();
             foreach (ParamRangeAngleSector ctrl in gridSectors.Children.OfType<ParamRangeAngleSector>())
                 ctrl.IsSelected = false;
 

@@ -63,12 +63,12 @@ namespace RM
             if (currentParam != null && this.sliderValue.IsLoaded)
             {
                 double markerWidth = this.borderMarker.ActualWidth;
-                // A negative value puts the marker past the right edge of the slider; any other
-                // value puts it half its width left of the left edge.
+                // The marker is centred over the value's place on the slider: the minimum at the
+                // left edge, the maximum at the right edge.
                 ThicknessAnimation da = new ThicknessAnimation
                 {
                     From = this.borderMarker.Margin,
-                    To = new Thickness(this.sliderValue.Value < 0 ? this.sliderValue.ActualWidth + markerWidth / 2 : - markerWidth / 2, 0, 0, 0),
+                    To = new Thickness((this.sliderValue.Value - this.sliderValue.Minimum) / (this.sliderValue.Maximum - this.sliderValue.Minimum) * this.sliderValue.ActualWidth - markerWidth / 2, 0, 0, 0),
                     Duration = TimeSpan.FromSeconds(0.01)
                 };
 

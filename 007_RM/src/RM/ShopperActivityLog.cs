@@ -69,6 +69,7 @@ namespace RM
             if (!shopperMoves.Any())
             {
                 shopperMoves.Add( move);
+                lastMove = move.Date;
                 return;
             }
 
@@ -79,11 +80,12 @@ namespace RM
             if (numSecondsDiff < 10)
             {
                 shopperMoves.Add(move);
+                lastMove = move.Date;
                 return;
             }
-            // lastMove changes only on this path, not on either early return.
+            // lastMove is the date of the move added last.
             ts = move.Date - lastMove;
-            // Counted in a long: before the first gap lastMove is DateTime.MinValue, too far back for an int.
+            // Counted in a long, as a move read without a date is at DateTime.MinValue.
             // The comparison is strict, so a gap of exactly 10 s inserts no standstill.
             bool isTimeGapBetweenMoves = (long)ts.TotalSeconds > 10;
 

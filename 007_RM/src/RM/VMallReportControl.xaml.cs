@@ -52,9 +52,8 @@ namespace RM
 
             XElement VMall = xelem.Element("ReportData").Element("Demographics").Element("VMall");
             // The VMall demographic holds XML stored as text and is parsed here. When it is absent
-            // or empty, an empty VMall element stands in, so VMallIN is never null. The GameData
-            // reads below then fail on that empty element.
-            XElement VMallIN = (VMall != null && !String.IsNullOrEmpty(VMall.Value)) ? XElement.Parse(VMall.Value) : new XElement("VMall");
+            // or empty, VMallIN is null and the summary, activity and purchases below are skipped.
+            XElement VMallIN = (VMall != null && !String.IsNullOrEmpty(VMall.Value)) ? XElement.Parse(VMall.Value) : null;
 
 
             IEnumerable<XElement> xelementsShopsIn =
@@ -605,10 +604,10 @@ namespace RM
                                                           && Convert.ToInt32(xx.Element("OccuranceID").Value.Split(':')[0]) >= Convert.ToInt32(productGroup.Element("FirstPurchase").Value.Split(':')[0])
                                                       select xx;
 
-                            // FirstOrDefault can be null here, unlike the guarded loops, so a shop
-                            // with FirstPurchase but no matching event throws. FindResource also
-                            // throws if the shop name has no resource.
-                            XElement xTimeT = xelementsDirections.ToList().FirstOrDefault().Element("Time");
+                            // A shop with FirstPurchase but no matching event has no bought time,
+                            // as in the guarded loops. FindResource throws if the shop name has no
+                            // resource.
+                            XElement xTimeT = xelementsDirections.ToList().Select(xx => xx.Element("Time")).FirstOrDefault();
                             var xeTouchT = Convert.ToDateTime("0001-01-02 " + productGroup.Element("FirstTime").Value.Split('.')[0]);
 
 
@@ -638,7 +637,7 @@ namespace RM
                                     strType = "Mens Fashion";
 
 
-                                string time = MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
+                                string time = isNull(xTimeT) ? "" : MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
                                 string time2 = MyF.SSMMulti(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
                                 productListItems.Add(new Product(productGroup.Element("ShopName").Value, strType, time, (xOntoShelf == null) ? time2 : MyF.SSMMulti(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                             }
@@ -646,7 +645,7 @@ namespace RM
                             {
                                 XElement xOntoShelf = xelementsDirections.ToList().Where(element => element.Element("Name").Value.ToUpper().Equals(GAME_OBJECT.WALK_TOWARDS_PURCHASED_PRODUCT.ToUpper())).LastOrDefault();
 
-                                string time = MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
+                                string time = isNull(xTimeT) ? "" : MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
                                 string time2 = MyF.SSMMulti(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
                                 productListItems.Add(new Product(productGroup.Element("ShopName").Value, " ", time, (xOntoShelf == null) ? time2 : MyF.SSMMulti(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                             }
@@ -741,7 +740,7 @@ namespace RM
                             }
                             else
                             {
-                                productListNotRequested.Add(new Product(strName_AL, " ", "", ""));
+                                productListNotRequested.Add(new Product(strProductName, " ", "", ""));
                             }
                         }
                     }
