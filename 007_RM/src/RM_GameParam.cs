@@ -75,7 +75,12 @@ public class RM_GameParam : INotifyPropertyChanged
     public long ParamValue
     {
         get { return _ParamValue; }
-        set { _ParamValue = value; }
+        set
+        {
+            _ParamValue = value;
+            if (EventParamValueChanged != null)
+                EventParamValueChanged(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>
@@ -314,9 +319,8 @@ public class RM_GameParam : INotifyPropertyChanged
     /// <summary>Takes the changed angles into the value and tells the listeners; from and to are the counts before and after (-100: not known).</summary>
     public void RaiseParamChangedEvent(long from, long to, RM_GameParamChangedReason reason)
     {
+        // Setting the value tells the listeners.
         nowVal = Angles.Sum(a => 1L << (a / 30));
-        if (EventParamValueChanged != null)
-            EventParamValueChanged(this, EventArgs.Empty);
     }
 
     public bool IsSlider()

@@ -7,9 +7,9 @@ using System.Xml.Linq;
 public delegate void ResultHandler(RM_BiofeedbackLevel level);
 
 /// <summary>
-/// Statistic definition for one exercise level. Only the three ids and LongTherm are set by
-/// GetStatistic; every text and maximum property rereads and decrypts the content file on each
-/// access, so reading several properties repeats the full parse each time.
+/// Statistic definition for one exercise level. GetStatistic sets the ids, LongTherm,
+/// IdCalculation, Group and IncludeInReport; every text and maximum property rereads and decrypts
+/// the content file on each access, so reading several properties repeats the full parse each time.
 /// </summary>
 public class RM_Statistic {
     public bool LongTherm {
@@ -143,12 +143,14 @@ public class RM_Statistic {
         // the first ToList only serves as the emptiness check.
         var sub = statistics.ToList();
         if (sub.Count > 0) {
-            // All matches produce identical objects built from the arguments, so taking the first
-            // is equivalent to taking any.
+            // The first match gives the calculation, the group and whether the report shows it.
             var result = statistics.Select(n => (new RM_Statistic() {
                 LongTherm = longTherm,
                 IdGameGlobal = idGameGlobal,
-                IdStatistic = idStatistic
+                IdStatistic = idStatistic,
+                IdCalculation = n.Item2,
+                Group = n.Item4,
+                IncludeInReport = n.Item5 != 0
             })).ToList();
 
             return result[0];

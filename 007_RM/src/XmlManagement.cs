@@ -4,6 +4,7 @@ using System.Xml.XPath;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
 using System.Xml.Schema;
@@ -24,7 +25,11 @@ public partial class XmlManagement
 
         String exerciseNrBase0 = String.Format("{0:D2}", (Convert.ToInt32(exerciseNr) * 2));
             
-        String maxVal = XmlManagement.GetMaxValue(fileName, "Results/Exercise[@exerciseNr = " + exerciseNrBase0 + "]/TestResult/@test", true);
+        // The results file of the test type, as AddTestResult names it; a new one starts empty.
+        fileName = fileName.Replace("XXX", testType);
+        if (!File.Exists(fileName))
+            CreateEmptyXML(fileName, "TestResults");
+        String maxVal = XmlManagement.GetMaxValue(fileName, "TestResults/Exercise[@exerciseNr = " + exerciseNr + "]/TestResult/@test", true);
         switch (testType)
         {
             case "LessonTraining":
@@ -47,7 +52,8 @@ public partial class XmlManagement
         else
             fileName = fileName.Replace("XXX", "RandomTest");
 
-        CreateEmptyXML(fileName, "TestResults");
+        if (!File.Exists(fileName))
+            CreateEmptyXML(fileName, "TestResults");
         XmlDocument doc = new XmlDocument();
         doc.Load(fileName);
         XmlElement parentForResult = doc.CreateElement("Exercise");
@@ -215,7 +221,7 @@ public partial class XmlManagement
         XPathNodeIterator node = navigator.Select(expr);
         node.MoveNext();
         
-        if(node.Current != null)
+        if(node.CurrentPosition > 0)
             return node.Current.Value;
 
         return "";
@@ -287,8 +293,9 @@ public partial class XmlManagement
 
         XPathDocument xpath = new XPathDocument(reader);
         XPathNavigator navigator = xpath.CreateNavigator();
-        XPathExpression expression = navigator.Compile("max(" + command + ")");
-        double maxValue = (double)navigator.Evaluate(expression);
+        // XPath 1.0 has no max(), so the largest of the selected values is taken here.
+        XPathExpression expression = navigator.Compile(command);
+        double maxValue = navigator.Select(expression).Cast<XPathNavigator>().Select(n => n.ValueAsDouble).DefaultIfEmpty(double.NaN).Max();
         long id = double.IsNaN(maxValue) ? 0 : (long)maxValue;
 
         if (increment == true)

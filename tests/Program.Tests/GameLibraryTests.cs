@@ -102,12 +102,17 @@ namespace Program.Tests
         public void AnglesOfARangeAngleParameterAreBitsOfItsValue()
         {
             var param = new RM_GameParam { ParamValue = 5 };
+            int changes = 0;
+            param.EventParamValueChanged += (s, e) => changes++;
             Assert.Equal(new[] { 0, 60 }, param.Angles);
             param.Angles.Add(90);
             param.RaiseParamChangedEvent(-100, param.Angles.Count, RM_GameParamChangedReason.AddAngle);
             Assert.Equal(13, param.ParamValue);
             Assert.True(param.HasChanged);
             Assert.Equal("0, 60, 90", param.ValueAsString);
+            // Each new value is told once, however it is set.
+            param.ParamValue = 1;
+            Assert.Equal(2, changes);
         }
     }
 }

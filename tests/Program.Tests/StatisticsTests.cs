@@ -80,5 +80,19 @@ namespace Program.Tests
             Assert.Equal("3", uses.Elements("BiofeedbackUse").Single().Element("GameId").Value);
             Assert.Equal("4", uses.Descendants("BiofeedbackLevel").Single().Element("Level").Value);
         }
+
+        [Fact]
+        public void ExerciseResultsAreKeptInTheirTestTypesFileAndNumberedOn()
+        {
+            string file = Path.Combine(RM_Config.DataFolder, "XXX.xml");
+            XmlManagement.AddExerciseResult(file, "5", "12", true);
+            XmlManagement.AddExerciseResult(file, "5", "10", true);
+            string stored = file.Replace("XXX", "LessonTraining");
+            Assert.Equal(new[] { "01", "02" }, XDocument.Load(stored).Descendants("TestResult").Select(t => (string)t.Attribute("test")));
+
+            XmlManagement.AddNode(stored, "TestResults", "Note", "slow");
+            Assert.Equal("10", XmlManagement.GetXPathValue(stored, "TestResults/Exercise[2]/TestResult/@time"));
+            Assert.Equal("", XmlManagement.GetXPathValue(stored, "TestResults/Exercise[@exerciseNr = 6]"));
+        }
     }
 }

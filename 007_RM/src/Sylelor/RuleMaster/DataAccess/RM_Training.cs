@@ -441,7 +441,7 @@ namespace Sylelor.RuleMaster.DataAccess
             // Before a color learning game, learning is done in automatic mode and retried if it
             // fails. With count starting at 7, LearnTheColor.Start is called at most 8 times in
             // total.
-            if (_games[((RM_Game)a).Order + 1].IdGame == (int)Constants.RM_GameType.GameTypeColorLearning)
+            if (_games[((RM_Game)a).Order + 1].Gametype == (int)Constants.RM_GameType.GameTypeColorLearning)
             {
                 // change to auto color learning because the game does not show a screen for start. so this
                 // fixes this issue and we are doing a auto color learning.
