@@ -79,6 +79,16 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ParameterScreensBuiltReadOnlyAreNotEditable()
+        {
+            foreach (string name in new[] { "BalanceTargetViewModels.BalanceTargetViewModel", "SlideTrackViewModels.SlideTrackViewModel" })
+            {
+                object model = Activator.CreateInstance(typeof(RM_Game).Assembly.GetType(name), new XElement("Parameter"), false);
+                Assert.False((bool)model.GetType().GetProperty("IsEditable").GetValue(model));
+            }
+        }
+
+        [Fact]
         public void ParametersComeFromTheGlobalsOfTheirGame()
         {
             RM_Game.CurrentFileData = XDocument.Parse(

@@ -12,7 +12,7 @@ namespace BalanceTargetViewModels
     {
         #region DO
         BalanceTargetService _BalanceTargetService;
-        private bool _IsEditable;
+        private bool _IsEditable = true;
         #endregion
         #region properties
         internal BalanceTargetService BalanceTargetService
@@ -20,7 +20,7 @@ namespace BalanceTargetViewModels
             get { return _BalanceTargetService; }
             set { _BalanceTargetService = value; }
         }
-        public bool IsEditable { get { return true; } set { _IsEditable = value; } }
+        public bool IsEditable { get { return _IsEditable; } set { _IsEditable = value; } }
 
         public int Target { get { return 0; } set { } }
         public int TargetDisplay { get { return 0; } }

@@ -71,8 +71,8 @@ namespace GARMEREL
 
 		void EventTextChanged(object sender, EventArgs e)
 		{
-			// An empty name turns the field red and disables Save; any non-empty text re-enables
-			// Save, regardless of the combo boxes.
+			// An empty name turns the field red and disables Save; non-empty text re-enables Save
+			// once both combo boxes have a selection.
 			if (txtName.Text.Equals(""))
 			{
 				txtName.Background = Brushes.Red;
@@ -81,7 +81,7 @@ namespace GARMEREL
 			else
 			{
 				txtName.Background = Brushes.White;
-				btnSave.IsEnabled = true;
+				btnSave.IsEnabled = cmbTimeToTakePosition.SelectedIndex >= 0 && cmbColorLearning.SelectedIndex >= 0;
 			}
 		}
 

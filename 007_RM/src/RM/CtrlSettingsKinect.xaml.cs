@@ -68,7 +68,10 @@ namespace RM
 					// negative value becomes a very large unsigned number.
 					var output = KinectSensorHelper.KinectNative.NuiSetOverlayStatsEnabled((uint)Convert.ToInt32(slider.Value));
 				}
-				catch { ;}
+				catch (Exception exception)
+				{
+					new PopGlobalMessOk(exception).Show();
+				}
 			}
 		}
 	}

@@ -7,9 +7,8 @@ namespace RM {
     public partial class WindowHospitalData : Window {
         public WindowHospitalData() {
             InitializeComponent();
-			// The handler is registered for every Window in the application, not just this one,
-			// and each construction adds another registration.
-			EventManager.RegisterClassHandler(typeof(Window), MouseDownEvent, new MouseButtonEventHandler(MouseLeftButton_Down));
+			// The handler is this window's own, so it goes with the window.
+			AddHandler(MouseDownEvent, new MouseButtonEventHandler(MouseLeftButton_Down));
             Loaded += OnWindowLoaded;
         }
 

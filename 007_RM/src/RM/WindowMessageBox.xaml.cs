@@ -170,14 +170,15 @@ namespace RM
 
         }
 
+        // The answer is the dialog's result, which ShowDialog returns; setting it closes the box.
         private void MessageBox_Btn_Click_No1 ( object sender, RoutedEventArgs e )
         {
-            Close();
+            DialogResult = false;
         }
 
         private void MessageBox_Btn_Click_Yes ( object sender, RoutedEventArgs e )
         {
-            Close();
+            DialogResult = true;
         }
 
         private void MessageBox_Btn_Click_No2 ( object sender, RoutedEventArgs e )

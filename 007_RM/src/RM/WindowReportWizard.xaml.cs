@@ -7,9 +7,8 @@ namespace RM {
     public partial class WindowReportWizard : Window {
  		public WindowReportWizard() {
 			this.InitializeComponent();
-            // The handler is registered for every Window type, so it also runs on clicks in other
-            // windows, and each new wizard adds another registration.
-            EventManager.RegisterClassHandler(typeof(Window), MouseDownEvent, new MouseButtonEventHandler(MouseLeftButton_Down));
+            // The handler is this window's own, so it goes with the window.
+            AddHandler(MouseDownEvent, new MouseButtonEventHandler(MouseLeftButton_Down));
 		}
 
         /// <summary>

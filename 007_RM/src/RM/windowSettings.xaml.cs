@@ -96,24 +96,30 @@ namespace RM
             }
 
 
-            // Only the picture is needed: no audio device. This line runs even when the device list
-            // is empty.
-            webcam = new Capture(filters.VideoInputDevices[WebCamIndex], null);
-            // Requested capture size comes from the caller; cmbWebcamFrontResolutions can change
-            // it later.
-            webcam.FrameSize = new System.Drawing.Size(WebCamWidth, WebCamHeight);
-            webcam.FrameStepDeinterlace();
-            // Both handlers receive every frame: FrameCaptured2 writes the thumbnail first, then
-            // FrameCaptured stops the capture.
-            webcam.FrameEvent2 += FrameCaptured2;
-            webcam.FrameEvent2 += FrameCaptured;
-            webcam.Start();
-            isRunning = true;
+            // Only the picture is needed: no audio device. Without a device at the chosen index
+            // (no webcam, or fewer than before) there is no capture.
+            if (WebCamIndex >= 0 && WebCamIndex < filters.VideoInputDevices.Length)
+            {
+                webcam = new Capture(filters.VideoInputDevices[WebCamIndex], null);
+                // Requested capture size comes from the caller; cmbWebcamFrontResolutions can change
+                // it later.
+                webcam.FrameSize = new System.Drawing.Size(WebCamWidth, WebCamHeight);
+                webcam.FrameStepDeinterlace();
+                // Both handlers receive every frame: FrameCaptured2 writes the thumbnail first, then
+                // FrameCaptured stops the capture.
+                webcam.FrameEvent2 += FrameCaptured2;
+                webcam.FrameEvent2 += FrameCaptured;
+                webcam.Start();
+                isRunning = true;
+            }
 
-            // Shows the thumbnail file that the first frame (or an earlier one, or Stop) wrote; the
-            // file must already exist at this path.
-            System.Windows.Media.Imaging.BitmapImage bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg"));
-            imgFrontWeb.Source = bitmap;
+            // Shows the thumbnail file that the first frame (or an earlier one, or Stop) wrote, once
+            // there is one.
+            if (System.IO.File.Exists(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg"))
+            {
+                System.Windows.Media.Imaging.BitmapImage bitmap = new System.Windows.Media.Imaging.BitmapImage(new Uri(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg"));
+                imgFrontWeb.Source = bitmap;
+            }
 
             cmbWebcamFront.SelectedIndex = WebCamIndex;
 
@@ -150,8 +156,8 @@ namespace RM
         }
 
         /// <summary>
-        /// Takes a last snapshot as the thumbnail only while running, then stops the capture.
-        /// webcam must have been created by Start.
+        /// Takes a last snapshot as the thumbnail only while running, then stops the capture, if
+        /// Start made one.
         /// </summary>
         public void Stop()
         {
@@ -168,7 +174,7 @@ namespace RM
 
                 size.Save(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg");
             }
-            webcam.Stop();
+            webcam?.Stop();
             isRunning = false;
         }
 
@@ -185,6 +191,8 @@ namespace RM
             saveDrawing.DrawImage(i, 0, 0);
 
             size.Save(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg");
+            saveDrawing.Dispose();
+            size.Dispose();
         }
 
         /// <summary>
@@ -378,17 +386,23 @@ namespace RM
             user.settings.externalDisplayWidth = resolutionSettings.SelectedResolution.Width;
             user.settings.externalDisplayHeight = resolutionSettings.SelectedResolution.Height;
             user.settings.webcamPrimaryIndex = cmbWebcamFront.SelectedIndex;
-            user.settings.webcamPrimaryWidth = webcam.FrameSize.Width;
-            user.settings.webcamPrimaryHeight = webcam.FrameSize.Height;
+            // Without a webcam the size stays the therapist's.
+            if (webcam != null)
+            {
+                user.settings.webcamPrimaryWidth = webcam.FrameSize.Width;
+                user.settings.webcamPrimaryHeight = webcam.FrameSize.Height;
+            }
             Singleton<Settings>.Instance.Commit();
         }
 
         /// <summary>
         /// Index-to-size mapping must match the item order in the XAML list, largest first. The new
-        /// size applies to the webcam created in Start.
+        /// size applies to the webcam created in Start; without one there is nothing to size.
         /// </summary>
         private void cmbWebcamFrontResolutions_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (webcam == null)
+                return;
             switch (cmbWebcamFrontResolutions.SelectedIndex)
             {
                 case 4:

@@ -194,9 +194,10 @@ namespace RangeSlider
         {
             // The range is checked first, so the two checks after it compare against the adjusted
             // Minimum. When Maximum is below Minimum, Minimum is set to 0; for example, Minimum 5
-            // and Maximum 3 leave Minimum at 0 and Maximum at 3.
+            // and Maximum 3 leave Minimum at 0 and Maximum at 3. A lower bound below Minimum is
+            // pulled up onto it.
             if (Maximum - Minimum < 0) Minimum = 0;
-            if (LowerValue - Minimum < 0) LowerValue = 0;
+            if (LowerValue - Minimum < 0) LowerValue = Minimum;
             // An upper bound beyond Maximum is pulled back onto it; for example, Maximum 10 and
             // UpperValue 12 give UpperValue 10. A value that already fits is left alone.
             if (UpperValue - Maximum > 0) UpperValue = Maximum;

@@ -11,7 +11,7 @@ namespace SlideTrackViewModels
     {
         #region DO
         SlideTrackPositionCalculatorService _SlideTrackService;
-        private bool _IsEditable;
+        private bool _IsEditable = true;
         #endregion
         #region properties
         /// <summary>
@@ -22,7 +22,7 @@ namespace SlideTrackViewModels
             get { return _SlideTrackService; }
             set { _SlideTrackService = value; }
         }
-        public bool IsEditable { get { return true; } set { _IsEditable = value; } }
+        public bool IsEditable { get { return _IsEditable; } set { _IsEditable = value; } }
 
         public int LeftValueDisplayed { get { return 0; } }
         public int RightValueDisplayed { get { return 0; } }
