@@ -221,9 +221,9 @@ namespace Ipc
 
                 statsData = (StatsData)Activator.GetObject(typeof(StatsData), "ipc://GarvoRioManager/StatsData.rem");
                 statsData.GamePortChanged += new EventHandler(statsData_GamePortChanged);
-                statsData.PositionAccepted += new EventHandler(statsData_PositionFinished);
+                statsData.PositionAccepted += new EventHandler(statsData_PositionAccepted);
                 statsData.PositionAcceptRequest += new EventHandler(statsData_PositionAcceptRequest);
-                statsData.StatsAccepted += new EventHandler(statsData_StatsFinished);
+                statsData.StatsAccepted += new EventHandler(statsData_StatsAccepted);
                 statsData.StatsAcceptRequest += new EventHandler(statsData_StatsAcceptRequest);
                 statsData.ColorAccepted += new EventHandler(statsData_ColorAccepted);
                 statsData.ColorAcceptRequest += new EventHandler(statsData_ColorAcceptRequest);
@@ -273,7 +273,7 @@ namespace Ipc
             if (PositionAcceptRequest != null)
                 PositionAcceptRequest(sender, e);
         }
-        void statsData_PositionFinished(object sender, System.EventArgs e)
+        void statsData_PositionAccepted(object sender, System.EventArgs e)
         {
             if (PositionAccepted != null)
                 PositionAccepted(sender, e);
@@ -300,7 +300,7 @@ namespace Ipc
             if (StatsAcceptRequest != null)
                 StatsAcceptRequest(sender, e);
         }
-        void statsData_StatsFinished(object sender, System.EventArgs e)
+        void statsData_StatsAccepted(object sender, System.EventArgs e)
         {
             if (StatsAccepted != null)
                 StatsAccepted(sender, e);
