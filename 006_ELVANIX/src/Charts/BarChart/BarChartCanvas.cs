@@ -84,7 +84,7 @@ namespace ELVANIX.Charts.BarChart
                                 // left position of the bar
                                 double left = (size * (yy * Chart.Series.Count + xx)) + 1.0;
                                 // actual height of the bar
-                                double length = length = ActualHeight * gd.Value.GetRatio(min, max);
+                                double length = ActualHeight * gd.Value.GetRatio(min, max);
                                 // are graph starts from the top left so start the rectangle last height plus new height lower
                                 double top = ActualHeight - (length + start[yy]);
                                 // Zero or negative lengths draw no bar.

@@ -51,7 +51,6 @@ namespace ELVANIX.Charts.Axis.Area
         /// </summary>
         protected override Size MeasureOverride(Size constraint)
         {
-            new Typeface(FontFamily, FontStyle, FontWeight, FontStretch);
             List<List<XAxisTick>> ticks =  ChartCanvas.XAxisScale.TickMarks;
             double height = 0.0;
             for(int series = 0; series < ticks.Count; series++)

@@ -30,7 +30,7 @@ namespace ELVANIX.Charts.Axis.Area
             set
             {
                 base.ChartCanvas = value;
-                ((IYAxisTickMarks<AxisScale<TChart, Data.ValueAxisData<TValueType, TSpanType>, YAxisTick>>)base.ChartCanvas).YInvalidate += new EventHandler(OnYAxisDataInvalidate);
+                base.ChartCanvas.YInvalidate += new EventHandler(OnYAxisDataInvalidate);
             }
         } // internal override TChartCanvas ChartCanvas
 

@@ -58,7 +58,7 @@ namespace ELVANIX.Charts.Axis.Scale
                         else
                         {
                             // Example: 2500 becomes "2.5k" and 3000 becomes "3k".
-                            double roundVal = (double)value / 1000.0;
+                            double roundVal = value / 1000.0;
                             if (roundVal != (int)roundVal)
                                 valueStr = roundVal.ToString("0.0") + "k";
                             else
@@ -155,7 +155,7 @@ namespace ELVANIX.Charts.Axis.Scale
         {
             if (value.Value >= 1000)
             {
-                double kValue = (double)value.Value / 1000;
+                double kValue = value.Value / 1000;
                 return string.Format("{0:0}k", kValue);
             }
             else

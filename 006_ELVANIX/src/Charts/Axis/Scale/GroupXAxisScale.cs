@@ -119,7 +119,7 @@ namespace ELVANIX.Charts.Axis.Scale
         {
             UpdateAxisData();
             double barWidth = actualWidth / maxGroups;
-            return ((double)groupIndex + 0.5) * barWidth;
+            return (groupIndex + 0.5) * barWidth;
         }
     }
 }
