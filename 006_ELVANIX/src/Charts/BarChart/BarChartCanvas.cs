@@ -54,39 +54,39 @@ namespace ELVANIX.Charts.BarChart
                         DrawGrid(dc, new Pen(new SolidColorBrush(Color.FromArgb(255, 128, 128, 128)), 1.0));
                     }
                     // width of the graph
-                    int seriesCount = 0;
+                    int sampleCount = 0;
                     // The widest series sets the number of sample slots; shorter series leave
                     // their later slots empty.
-                    for (int xx = 0; xx < Chart.Series.Count; xx++)
+                    for (int series = 0; series < Chart.Series.Count; series++)
                     {
-                        seriesCount = Math.Max(Chart.Series[xx].Samples.Count, seriesCount);
+                        sampleCount = Math.Max(Chart.Series[series].Samples.Count, sampleCount);
                     }
                     // raw height of each series, which is the scale by value
-                    double[] start = new double[seriesCount];
+                    double[] start = new double[sampleCount];
                     // width of one bar, we draw bars for all the series per sample
-                    double size = ActualWidth / (seriesCount * Chart.Series.Count);
+                    double size = ActualWidth / (sampleCount * Chart.Series.Count);
                     List<ValueAxisData<TType, TSpanType>> values = YAxisScale.AxisData;
-                    // Axis data is indexed like the series, so entry xx supplies the min and max
-                    // that scale series xx; a null entry skips that series entirely.
-                    for (int xx = 0; xx < values.Count; xx++)
+                    // Axis data is indexed like the series, so each entry supplies the min and max
+                    // that scale its series; a null entry skips that series entirely.
+                    for (int series = 0; series < values.Count; series++)
                     {
-                        if (values[xx] != null)
+                        if (values[series] != null)
                         {
-                            IDataType<TType, TSpanType> min = values[xx].ActualMinValue;
-                            IDataType<TType, TSpanType> max = values[xx].ActualMaxValue;
-                            for (int yy = 0; yy < Chart.Series[xx].Samples.Count; yy++)
+                            IDataType<TType, TSpanType> min = values[series].ActualMinValue;
+                            IDataType<TType, TSpanType> max = values[series].ActualMaxValue;
+                            for (int sample = 0; sample < Chart.Series[series].Samples.Count; sample++)
                             {
-                                GroupData<TType, TSpanType> gd = Chart.Series[xx].Samples[yy];
+                                GroupData<TType, TSpanType> gd = Chart.Series[series].Samples[sample];
                                 // Only a change to Value triggers a redraw, through
                                 // OnDataPropertyChanged.
                                 gd.PropertyChanged += OnDataPropertyChanged;
                                 groupData.Add(gd);
                                 // left position of the bar
-                                double left = (size * (yy * Chart.Series.Count + xx)) + 1.0;
+                                double left = (size * (sample * Chart.Series.Count + series)) + 1.0;
                                 // actual height of the bar
                                 double length = ActualHeight * gd.Value.GetRatio(min, max);
                                 // are graph starts from the top left so start the rectangle last height plus new height lower
-                                double top = ActualHeight - (length + start[yy]);
+                                double top = ActualHeight - (length + start[sample]);
                                 // Zero or negative lengths draw no bar.
                                 if (length > 0.0)
                                 {
@@ -99,7 +99,7 @@ namespace ELVANIX.Charts.BarChart
                                     // Frozen geometry cannot change after being handed to the
                                     // drawing context.
                                     rg.Freeze();
-                                    dc.DrawGeometry(gd.Brush ?? Chart.SeriesBrush(xx), Chart.Series[xx].Pen, rg);
+                                    dc.DrawGeometry(gd.Brush ?? Chart.SeriesBrush(series), Chart.Series[series].Pen, rg);
                                 }
                             }
                         }
