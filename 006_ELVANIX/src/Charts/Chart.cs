@@ -91,15 +91,15 @@ namespace ELVANIX.Charts
                 Width = GridLength.Auto
             });
             ColumnDefinitions.Add(new ColumnDefinition());
-            // Row 0 is defined auto-height but added second, so it becomes grid row 1 (the x axis
-            // row); row1 becomes grid row 0 and takes the remaining height for the plot.
-            RowDefinition row0 = new RowDefinition()
+            // The auto-height axis row is defined first but added second, so it becomes grid row 1
+            // (the x axis row); the plot row becomes grid row 0 and takes the remaining height.
+            RowDefinition axisRow = new RowDefinition()
             {
                 Height = GridLength.Auto
             };
-            RowDefinition row1 = new RowDefinition();
-            RowDefinitions.Add(row1);
-            RowDefinitions.Add(row0);
+            RowDefinition plotRow = new RowDefinition();
+            RowDefinitions.Add(plotRow);
+            RowDefinitions.Add(axisRow);
 
             this.chartCanvas = chartCanvas;
             this.xAxisCanvas = xAxisCanvas;
