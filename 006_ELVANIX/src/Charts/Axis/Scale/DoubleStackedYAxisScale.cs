@@ -80,24 +80,24 @@ namespace ELVANIX.Charts.Axis.Scale
         {
             spacings.Clear();
             // Stays 0 when no series has a positive maximum, which leaves every axis null below.
-            double sum = 0;
+            double maximum = 0;
             List<ValueAxisData<double, double>> result = new List<ValueAxisData<double, double>>();
             for (int i = 0; i < this.Chart.Series.Count; i++)
             {
                 if (this.Chart.Series[i].ActualYMaximum != null)
                 {
                     if (this.Chart.Series[i].ActualYMaximum.Value > 0)
-                        sum = Math.Max(sum, this.Chart.Series[i].ActualYMaximum.Value);
+                        maximum = Math.Max(maximum, this.Chart.Series[i].ActualYMaximum.Value);
                 }
             }
 
             for (int i = 0; i < this.Chart.Series.Count; i++)
             {
                 // Every series gets the same spacing because all share one range.
-                double spacing = CalculateAxisSpacing(sum);
+                double spacing = CalculateAxisSpacing(maximum);
                 if (spacing > 0)
                 {
-                    result.Add(new ValueAxisData<double, double>(new DoubleDataType(0), new DoubleDataType(sum)));
+                    result.Add(new ValueAxisData<double, double>(new DoubleDataType(0), new DoubleDataType(maximum)));
                 }
                 else
                 {
