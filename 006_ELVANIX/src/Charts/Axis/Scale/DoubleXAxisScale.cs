@@ -44,23 +44,23 @@ namespace ELVANIX.Charts.Axis.Scale
                 if (data != null && data.ActualMinValue != null &&
                 data.ActualMaxValue != null)
                     {
-                        IDataType<double, double> i = data.ActualMinValue;
+                        IDataType<double, double> value = data.ActualMinValue;
 
                         // Ticks start exactly at the minimum and step by the rounded spacing, so
                         // the maximum gets a label only when it falls on a step.
-                        while (i.LessThanOrEqual(data.ActualMaxValue))
+                        while (value.LessThanOrEqual(data.ActualMaxValue))
                         {
                             FormattedText text =
-                                new FormattedText(FormatItem(i), CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, typeface,
+                                new FormattedText(FormatItem(value), CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, typeface,
                     Chart.ChartCanvas.FontSize, Brush);
 
                             // A ratio of 0..1 across the series range becomes a pixel X offset
                             // within the canvas width.
-                            double position = i.GetRatio(data.ActualMinValue, data.ActualMaxValue);
-                            double item = Chart.ChartCanvas.ActualWidth * position;
+                            double ratio = value.GetRatio(data.ActualMinValue, data.ActualMaxValue);
+                            double position = Chart.ChartCanvas.ActualWidth * ratio;
 
-                            seriesTicks.Add(new XAxisTick(text, item));
-                            i = i.Add(spacings[k]);
+                            seriesTicks.Add(new XAxisTick(text, position));
+                            value = value.Add(spacings[k]);
                         }
                     }
 
@@ -121,8 +121,8 @@ namespace ELVANIX.Charts.Axis.Scale
 
                 // Label width is padded by half for gaps. Example: a 40px label and a 300px extent
                 // allow floor(300/60)+2 = 7 labels.
-                double labelHeight = text.Width * 1.5;
-                int maxNumberOfLabels = (int)System.Math.Floor(Chart.ChartCanvas.ActualWidth / labelHeight) + 2;
+                double labelWidth = text.Width * 1.5;
+                int maxNumberOfLabels = (int)System.Math.Floor(Chart.ChartCanvas.ActualWidth / labelWidth) + 2;
 
                 return CalculateAxisSpacing(minValue, maxValue, maxNumberOfLabels);
             }
