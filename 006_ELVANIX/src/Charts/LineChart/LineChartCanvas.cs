@@ -152,12 +152,12 @@ namespace ELVANIX.Charts.LineChart
                             IDataType<TXType, TXSpanType> x = Chart.Series[k].Samples[i].X;
                             IDataType<TYType, TYSpanType> y = Chart.Series[k].Samples[i].Y;
 
-                            double xx = ActualWidth * x.GetRatio(xStart, xEnd);
+                            double xPos = ActualWidth * x.GetRatio(xStart, xEnd);
                             // Screen Y grows downward, so the ratio is flipped so larger values
                             // draw higher.
-                            double yy = ActualHeight - (ActualHeight * y.GetRatio(yStart, yEnd));
+                            double yPos = ActualHeight - (ActualHeight * y.GetRatio(yStart, yEnd));
 
-                            cachedPoints[k].Add(new Point(xx, yy));
+                            cachedPoints[k].Add(new Point(xPos, yPos));
                         }
 
                         StreamGeometry geo = new StreamGeometry();
