@@ -191,36 +191,36 @@ namespace ELVANIX.Charts
         /// </summary>
         private void DrawYGrid(DrawingContext dc, Pen pen)
         {
-            for (int seriesCount = 0; seriesCount < YAxisScale.TickMarks.Count; seriesCount++)
+            for (int series = 0; series < YAxisScale.TickMarks.Count; series++)
             {
-                if (seriesCount == Chart.ActiveSeries && YAxisScale.TickMarks[seriesCount] != null)
+                if (series == Chart.ActiveSeries && YAxisScale.TickMarks[series] != null)
                 {
-                    for (int count = 0; count < YAxisScale.TickMarks[seriesCount].Count; count++)
+                    for (int count = 0; count < YAxisScale.TickMarks[series].Count; count++)
                     {
-                        Point startPoint = new Point(0, YAxisScale.TickMarks[seriesCount][count].Location);
-                        Point endPoint = new Point(ActualWidth, YAxisScale.TickMarks[seriesCount][count].Location);
+                        Point startPoint = new Point(0, YAxisScale.TickMarks[series][count].Location);
+                        Point endPoint = new Point(ActualWidth, YAxisScale.TickMarks[series][count].Location);
 
                         dc.DrawLine(pen, startPoint, endPoint);
-                    } // for (int count = 0; count < YAxisScale.TickMarks[seriesCount].Count; count++)
-                } // if (seriesCount == Chart.ActiveSeries)
-            } // for (int seriesCount = 0; seriesCount < YAxisScale.TickMarks.Count; seriesCount++)
+                    } // for (int count = 0; count < YAxisScale.TickMarks[series].Count; count++)
+                } // if (series == Chart.ActiveSeries)
+            } // for (int series = 0; series < YAxisScale.TickMarks.Count; series++)
         } // private void DrawYGrid(DrawingContext dc, Pen pen)
 
         private void DrawXGrid(DrawingContext dc, Pen pen)
         {
-            for (int seriesCount = 0; seriesCount < XAxisScale.TickMarks.Count; seriesCount++)
+            for (int series = 0; series < XAxisScale.TickMarks.Count; series++)
             {
-                if (seriesCount == Chart.ActiveSeries && XAxisScale.TickMarks[seriesCount] != null)
+                if (series == Chart.ActiveSeries && XAxisScale.TickMarks[series] != null)
                 {
-                    for (int count = 0; count < XAxisScale.TickMarks[seriesCount].Count; count++)
+                    for (int count = 0; count < XAxisScale.TickMarks[series].Count; count++)
                     {
-                        Point startPoint = new Point(XAxisScale.TickMarks[seriesCount][count].Location, 0);
-                        Point endPoint = new Point(XAxisScale.TickMarks[seriesCount][count].Location, ActualHeight);
+                        Point startPoint = new Point(XAxisScale.TickMarks[series][count].Location, 0);
+                        Point endPoint = new Point(XAxisScale.TickMarks[series][count].Location, ActualHeight);
 
                         dc.DrawLine(pen, startPoint, endPoint);
-                    } // for (int count = 0; count < XAxisScale.TickMarks[seriesCount].Count; count++)
-                } // if (seriesCount == Chart.ActiveSeries)
-            } // for (int seriesCount = 0; seriesCount < XAxisScale.TickMarks.Count; seriesCount++)
+                    } // for (int count = 0; count < XAxisScale.TickMarks[series].Count; count++)
+                } // if (series == Chart.ActiveSeries)
+            } // for (int series = 0; series < XAxisScale.TickMarks.Count; series++)
         } // private void DrawXGrid(DrawingContext dc, Pen pen)                
 
         #endregion
