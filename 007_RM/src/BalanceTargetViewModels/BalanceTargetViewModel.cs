@@ -32,12 +32,12 @@ namespace BalanceTargetViewModels
             BalanceTargetService = new BalanceTargetService();
         }
         /// <summary>
-        /// p is handed to the service as its settings; e sets whether the sliders may be edited.
+        /// settings is handed to the service; isEditable sets whether the sliders may be edited.
         /// </summary>
-        public BalanceTargetViewModel(XElement p, bool e)
+        public BalanceTargetViewModel(XElement settings, bool isEditable)
         {
-            BalanceTargetService = new BalanceTargetService(p);
-            IsEditable = e;
+            BalanceTargetService = new BalanceTargetService(settings);
+            IsEditable = isEditable;
         }
         #endregion
     }

@@ -33,7 +33,7 @@ namespace RM
         /// Clearing all three buttons first means a mode outside the three cases leaves none
         /// checked, instead of keeping a stale choice.
         /// </summary>
-        private void OnSelected(object a, RoutedEventArgs b)
+        private void OnSelected(object sender, RoutedEventArgs e)
         {
             this.rbMotionMode1.IsChecked = false;
             this.rbMotionMode2.IsChecked = false;

@@ -44,13 +44,13 @@ namespace SlideTrackViewModels
             SlideTrackService = new SlideTrackPositionCalculatorService();
         } 
         /// <summary>
-        /// p is handed to the service as its program options; e sets whether the screen may be
-        /// edited.
+        /// xProgOptions is handed to the service as its program options; isEditable sets whether
+        /// the screen may be edited.
         /// </summary>
-        public SlideTrackViewModel(XElement p, bool e)
+        public SlideTrackViewModel(XElement xProgOptions, bool isEditable)
         {
-            SlideTrackService = new SlideTrackPositionCalculatorService(p);
-            IsEditable = e;
+            SlideTrackService = new SlideTrackPositionCalculatorService(xProgOptions);
+            IsEditable = isEditable;
         }
         #endregion
     }

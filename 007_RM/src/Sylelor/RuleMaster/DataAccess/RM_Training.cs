@@ -403,18 +403,18 @@ namespace Sylelor.RuleMaster.DataAccess
         /// <summary>
         /// This is the game handler. When called, the next game is showed
         /// </summary>
-        /// <param name="a"></param>
-        /// <param name="b"></param>
-        private void OnEventGameEnded(object a, EventArgs b)
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnEventGameEnded(object sender, EventArgs e)
         {
-            ((RM_Game)a).EventGameEnded -= OnEventGameEnded;
+            ((RM_Game)sender).EventGameEnded -= OnEventGameEnded;
 
             if (nextGameExecuted != null)
                 nextGameExecuted(null, EventArgs.Empty);
 
             #region When all the games have been played or the time has run out, we finish the training.
             // when all the games are finished.
-            if (((RM_Game)a).Order >= _games.Count - 1 || !CountDownWatch.Watch.childWatchRunning)
+            if (((RM_Game)sender).Order >= _games.Count - 1 || !CountDownWatch.Watch.childWatchRunning)
             {
                 if (!CountDownWatch.Watch.childWatchRunning)
                     Console.WriteLine("Ending training for out of time.");
@@ -441,7 +441,7 @@ namespace Sylelor.RuleMaster.DataAccess
             // Before a color learning game, learning is done in automatic mode and retried if it
             // fails. With count starting at 7, LearnTheColor.Start is called at most 8 times in
             // total.
-            if (_games[((RM_Game)a).Order + 1].Gametype == (int)Constants.RM_GameType.GameTypeColorLearning)
+            if (_games[((RM_Game)sender).Order + 1].Gametype == (int)Constants.RM_GameType.GameTypeColorLearning)
             {
                 // change to auto color learning because the game does not show a screen for start. so this
                 // fixes this issue and we are doing a auto color learning.
@@ -458,8 +458,8 @@ namespace Sylelor.RuleMaster.DataAccess
             }
 
             // The next game is taken by position, Order + 1.
-            _games[((RM_Game)a).Order + 1].EventGameEnded += OnEventGameEnded;
-            _games[((RM_Game)a).Order + 1].Run();
+            _games[((RM_Game)sender).Order + 1].EventGameEnded += OnEventGameEnded;
+            _games[((RM_Game)sender).Order + 1].Run();
         }
 
         /// <summary>
