@@ -141,7 +141,7 @@ namespace RM
                                 decimal percentAbove = ((decimal)levels.Skip(i + j + 1).Sum(item => item.NumBiofeedbackElementUses) / modelTotal) * 100;
 
                                 // The values are rounded to two places, so 33.333 shows as 33.33.
-                                decimal roundedPercent = (decimal)Math.Round(percentForBand, 2);
+                                decimal roundedPercent = Math.Round(percentForBand, 2);
 
                                 if (biofeedbackElement.NumBiofeedbackElementUses == 0) 
                                 {
@@ -202,15 +202,15 @@ namespace RM
             // The index must be 0 to 9, because any higher value throws IndexOutOfRangeException.
             brush.Color = colors[index];
 
-            Rectangle upa = new Rectangle();
-            upa.Height = 50;
-            upa.Stroke = new SolidColorBrush(colors[index]);
-            upa.StrokeThickness = 1.0;
-            upa.Fill = brush;
-			upa.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
-			upa.VerticalAlignment = System.Windows.VerticalAlignment.Top;
+            Rectangle rectangle = new Rectangle();
+            rectangle.Height = 50;
+            rectangle.Stroke = new SolidColorBrush(colors[index]);
+            rectangle.StrokeThickness = 1.0;
+            rectangle.Fill = brush;
+			rectangle.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
+			rectangle.VerticalAlignment = System.Windows.VerticalAlignment.Top;
 
-            return upa;
+            return rectangle;
         }
         #endregion
 
