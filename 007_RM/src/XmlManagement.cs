@@ -152,7 +152,7 @@ public partial class XmlManagement
 
         string deleeFileName = RootPath.GetAppRoot() + "\\" + DeleeConfig.DeleeFileName;
         DeleteFileIfExists(deleeFileName);
-        bool dirCreated = Directory.CreateDirectory(deleeFileName.Replace(DeleeConfig.DeleeFileName, "")) != null;
+        Directory.CreateDirectory(deleeFileName.Replace(DeleeConfig.DeleeFileName, ""));
         CreateEmptyXML(deleeFileName, "Words");
         fileName = deleeFileName;
         AddNode(fileName, ("Words"), "Word", "Test");
