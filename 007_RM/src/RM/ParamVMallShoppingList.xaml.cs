@@ -263,8 +263,7 @@ namespace RM
                 var location = product.xe.Attribute("Location").Value;
                 if (location != "None")
                 {
-                    string strOption = location.ToString();
-                    SelectTab(strOption);
+                    SelectTab(location);
                 }
             }
         }
