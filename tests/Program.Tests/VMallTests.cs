@@ -128,7 +128,7 @@ namespace Program.Tests
         [Fact]
         public void ReportTimesKeepTheirWholeHoursInMinutes()
         {
-            Assert.Equal("65:30", MyF.SSMMulti(new TimeSpan(1, 5, 30)));
+            Assert.Equal("65:30", ReportTime.MinutesSeconds(new TimeSpan(1, 5, 30)));
         }
     }
 }

@@ -53,7 +53,7 @@ namespace SEE_Manager
     }
 
     /// <summary>Times of the VMall report.</summary>
-    public static class MyF
+    public static class ReportTime
     {
         // The time in milliseconds, an order key.
         public static int Time2Int(TimeSpan time)
@@ -62,7 +62,7 @@ namespace SEE_Manager
         }
 
         // Minutes and seconds: 5:30.
-        public static string SSMMulti(TimeSpan time)
+        public static string MinutesSeconds(TimeSpan time)
         {
             return string.Format(CultureInfo.InvariantCulture, "{0}:{1:00}", (int)time.TotalMinutes, Math.Abs(time.Seconds));
         }

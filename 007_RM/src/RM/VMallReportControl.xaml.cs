@@ -35,7 +35,7 @@ namespace RM
             XElement xelem = report.ReportContent;
 
 
-            var parab = from xelementParams in xelem.Element("ReportData").Element("GameParams").Elements("Param")
+            var gameParams = from xelementParams in xelem.Element("ReportData").Element("GameParams").Elements("Param")
                         select new RM_GameParam(
                             xelementParams.Element("Name").Value,
                             xelementParams.Element("Value").Value,
@@ -44,11 +44,11 @@ namespace RM
 
             // VMALL_SHOPPER_THRESH is the shopping list size and serves as the denominator of
             // every percentage below. Only the integer part before '.' is kept, so "8.0" gives 8.
-            // If the Param is missing, ptthshold is null and this throws. A value of 0 makes the
+            // If the Param is missing, thresholdParam is null and this throws. A value of 0 makes the
             // ratios Infinity or NaN rather than throwing, because the divisions are done in
             // double.
-            RM_GameParam ptthshold = parab.ToList().Where(p => p._name.Equals("VMALL_SHOPPER_THRESH")).FirstOrDefault<RM_GameParam>();
-            int intPThreshold = Convert.ToInt32(ptthshold._value.Split('.')[0]);
+            RM_GameParam thresholdParam = gameParams.ToList().Where(p => p._name.Equals("VMALL_SHOPPER_THRESH")).FirstOrDefault<RM_GameParam>();
+            int intPThreshold = Convert.ToInt32(thresholdParam._value.Split('.')[0]);
 
             XElement VMall = xelem.Element("ReportData").Element("Demographics").Element("VMall");
             // The VMall demographic holds XML stored as text and is parsed here. When it is absent
@@ -99,7 +99,7 @@ namespace RM
                 // TimeFromLastSeen is converted to whole minutes, truncated, for the helper
                 // message. For example, 00:07:50 gives 7. It is parsed even when no helpers were
                 // used, so it must always be present.
-                int diff = (int)(((TimeSpan)tfSI.Value.TimeSpanParse()).TotalMinutes);
+                int diff = (int)tfSI.Value.TimeSpanParse().TotalMinutes;
 
                 if (hNumIN > 0)
                 {
@@ -218,9 +218,8 @@ namespace RM
 
 
 
-                        foreach (var myinfoServers in grpAnnouncementsNames)
+                        foreach (var strName_PAnnouncement in grpAnnouncementsNames)
                         {
-                            string strName_PAnnouncement = myinfoServers;
 
 
                             // Frequencies are looked up in VMallIN's "Data" child. A description with no
@@ -294,7 +293,7 @@ namespace RM
                 {
 
                     ActionsList actionList = new ActionsList();
-                    // The keys hold MyF.Time2Int of each visit time, so the Values come back in
+                    // The keys hold ReportTime.Time2Int of each visit time, so the Values come back in
                     // time order. This gives the "Entered" rows of the activity grid their
                     // chronological order.
                     SortedList<double, XElement> sortedList = new SortedList<double, XElement>();
@@ -308,14 +307,14 @@ namespace RM
                     foreach (XElement xeS in xelementsShopsIn)
                     {
                         if (isNull(xeS.Element("Time")) == false)
-                            sortedList.Add(MyF.Time2Int(xeS.Element("Time").Value.TimeSpanParse()), xeS);
+                            sortedList.Add(ReportTime.Time2Int(xeS.Element("Time").Value.TimeSpanParse()), xeS);
                         else
                             sortedList.Add(9999999.0 + sortedList.Count, xeS); // shop visits without a timestamp go to the end of the list
                     }
 
                     foreach (XElement xeSI in sortedList.Values.ToList())
                     {
-                        xeTime = (XElement)xeSI.Element("Time");
+                        xeTime = xeSI.Element("Time");
                         str = xeLoadShop.GetShopDisplayName(xeSI.Element("ShopName").Value);
 
                         // The purchase count is added only when it is present and positive. A
@@ -341,7 +340,7 @@ namespace RM
                             // events. A match needs AreaLeft equal to the shop name plus "_out",
                             // compared without case, and an OccuranceID whose number before the
                             // ':' is at least the visit's own. Only the first match is used.
-                            IEnumerable<XElement> xee =
+                            IEnumerable<XElement> exitEvents =
                           from xS in xelementsRE
                           where
                              (xS.Element("AreaLeft").Value.ToLower().Equals(xeSI.Element("ShopName").Value.ToLower() + "_" + "out"))
@@ -349,7 +348,7 @@ namespace RM
                             (Int32.Parse(xS.Element("OccuranceID").Value.Split(':')[0]) >= Int32.Parse(xeSI.Element("OccuranceID").Value.Split(':')[0]))
                           select xS;
 
-                            elementM = xee.ToList().FirstOrDefault();
+                            elementM = exitEvents.ToList().FirstOrDefault();
 
                             if (isNull(elementM) == false)
                             {
@@ -403,7 +402,7 @@ namespace RM
                             // lower. Without one, the row's time is left blank.
                             if (isNull(xePair.Element("Time")))
                             {
-                                IEnumerable<XElement> xed =
+                                IEnumerable<XElement> endFollowEvents =
                                   from xS in xelementsIME
                                   where xS.Element("Category").Value.Equals(xePair.Element("Category").Value)
                                       && xS.Element("Inhabitant").Value.Equals(xePair.Element("Inhabitant").Value)
@@ -412,9 +411,9 @@ namespace RM
                                   select xS;
 
 
-                                if (isNull(xed.ToList().FirstOrDefault()) == false)
+                                if (isNull(endFollowEvents.ToList().FirstOrDefault()) == false)
                                 {
-                                    actionList.Add(new Action(xePair.Element("Description").Value, xed.ToList().FirstOrDefault().Element("Time").Value.TimeSpanParse().ToString(), nameHelper));
+                                    actionList.Add(new Action(xePair.Element("Description").Value, endFollowEvents.ToList().FirstOrDefault().Element("Time").Value.TimeSpanParse().ToString(), nameHelper));
                                 }
                                 else
                                 {
@@ -429,7 +428,7 @@ namespace RM
                             }
                             else if (xePair.Element("Name").Value.Equals(GAME_OBJECT.SHOPPING_HELPER_INTERACTED_WITH_ME.Value))
                             {
-                                IEnumerable<XElement> xeee =
+                                IEnumerable<XElement> interactionEvents =
                                  from xS in xelementsIME
                                  where xS.Element("Category").Value.Equals(xePair.Element("Category").Value)
                                           && xS.Element("Inhabitant").Value.Equals(xePair.Element("Inhabitant").Value)
@@ -439,11 +438,11 @@ namespace RM
                                  select xS;
 
 
-                                XElement xmin = xeee.FirstOrDefault();
+                                XElement firstInteraction = interactionEvents.FirstOrDefault();
 
-                                if (isNull(xmin) == false)
+                                if (isNull(firstInteraction) == false)
                                 {
-                                    TimeSpan interval = xePair.Element("Time").Value.TimeSpanParse().Subtract(xmin.Element("Time").Value.TimeSpanParse());
+                                    TimeSpan interval = xePair.Element("Time").Value.TimeSpanParse().Subtract(firstInteraction.Element("Time").Value.TimeSpanParse());
                                     // In minutes, whole hours included: 1:02:30 shows as "62.5". A negative
                                     // interval gives a negative figure.
                                     actionList.Add(new Action(xePair.Element("Description").Value + ": ", interval.TotalMinutes.ToString("0.#") + " min after coming into store", nameHelper));
@@ -554,12 +553,12 @@ namespace RM
                                 // the purchase time with its fractional seconds dropped. For
                                 // example, a purchase at 10:05:30 in a session started at 10:00:00
                                 // gives 5:30.
-                                productList.Add(new Product(productGroup.G, strType, MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), isNull(xOntoShelf) ? MyF.SSMMulti(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())) : MyF.SSMMulti(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
+                                productList.Add(new Product(productGroup.G, strType, ReportTime.MinutesSeconds(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), isNull(xOntoShelf) ? ReportTime.MinutesSeconds(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())) : ReportTime.MinutesSeconds(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                             }
                             else
                             {
                                 XElement xOntoShelf = xelementsDirections.ToList().Where(element => element.Element("Name").Value.ToUpper().Equals(GAME_OBJECT.WALK_TOWARDS_PURCHASED_PRODUCT.ToUpper()) && element.Element("Inhabitant").Value.ToUpper().Equals(productGroup.G.ToUpper())).LastOrDefault();
-                                productList.Add(new Product(productGroup.G, " ", MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), isNull(xOntoShelf) ? MyF.SSMMulti(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())) : MyF.SSMMulti(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
+                                productList.Add(new Product(productGroup.G, " ", ReportTime.MinutesSeconds(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), isNull(xOntoShelf) ? ReportTime.MinutesSeconds(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())) : ReportTime.MinutesSeconds(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                             }
                         }
                         else
@@ -637,17 +636,17 @@ namespace RM
                                     strType = "Mens Fashion";
 
 
-                                string time = isNull(xTimeT) ? "" : MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
-                                string time2 = MyF.SSMMulti(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
-                                productListItems.Add(new Product(productGroup.Element("ShopName").Value, strType, time, (xOntoShelf == null) ? time2 : MyF.SSMMulti(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
+                                string time = isNull(xTimeT) ? "" : ReportTime.MinutesSeconds(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
+                                string time2 = ReportTime.MinutesSeconds(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
+                                productListItems.Add(new Product(productGroup.Element("ShopName").Value, strType, time, (xOntoShelf == null) ? time2 : ReportTime.MinutesSeconds(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                             }
                             else
                             {
                                 XElement xOntoShelf = xelementsDirections.ToList().Where(element => element.Element("Name").Value.ToUpper().Equals(GAME_OBJECT.WALK_TOWARDS_PURCHASED_PRODUCT.ToUpper())).LastOrDefault();
 
-                                string time = isNull(xTimeT) ? "" : MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
-                                string time2 = MyF.SSMMulti(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
-                                productListItems.Add(new Product(productGroup.Element("ShopName").Value, " ", time, (xOntoShelf == null) ? time2 : MyF.SSMMulti(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
+                                string time = isNull(xTimeT) ? "" : ReportTime.MinutesSeconds(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
+                                string time2 = ReportTime.MinutesSeconds(new TimeSpan(xeTouchT.TimeOfDay.Ticks).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()));
+                                productListItems.Add(new Product(productGroup.Element("ShopName").Value, " ", time, (xOntoShelf == null) ? time2 : ReportTime.MinutesSeconds(xOntoShelf.Element("Time").Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                             }
                         }
                         else
@@ -729,13 +728,13 @@ namespace RM
                                         strType = "Mens Fashion";
 
 
-                                    productListNotRequested.Add(new Product(strProductName, strType, MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), MyF.SSMMulti(((xOntoShelf == null) ? new TimeSpan(xeTouchT.TimeOfDay.Ticks) : xOntoShelf.Element("Time").Value.TimeSpanParse()).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
+                                    productListNotRequested.Add(new Product(strProductName, strType, ReportTime.MinutesSeconds(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), ReportTime.MinutesSeconds(((xOntoShelf == null) ? new TimeSpan(xeTouchT.TimeOfDay.Ticks) : xOntoShelf.Element("Time").Value.TimeSpanParse()).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                                 }
                                 else
                                 {
                                     var xOntoShelf = xelementsDirections.Where(element => element.Element("Name").Value.ToUpper().Equals(GAME_OBJECT.WALK_TOWARDS_PURCHASED_PRODUCT.ToUpper())).LastOrDefault();
 
-                                    productListNotRequested.Add(new Product(strProductName, " ", MyF.SSMMulti(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), MyF.SSMMulti(((xOntoShelf == null) ? new TimeSpan(xeTouchT.TimeOfDay.Ticks) : xOntoShelf.Element("Time").Value.TimeSpanParse()).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
+                                    productListNotRequested.Add(new Product(strProductName, " ", ReportTime.MinutesSeconds(xTimeT.Value.TimeSpanParse().Subtract(xelem.Element("SessionStart").Value.TimeSpanParse())), ReportTime.MinutesSeconds(((xOntoShelf == null) ? new TimeSpan(xeTouchT.TimeOfDay.Ticks) : xOntoShelf.Element("Time").Value.TimeSpanParse()).Subtract(xelem.Element("SessionStart").Value.TimeSpanParse()))));
                                 }
                             }
                             else
