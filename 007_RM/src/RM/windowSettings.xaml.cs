@@ -164,15 +164,15 @@ namespace RM
             if (isRunning)
             {
                 System.Drawing.Bitmap i = webcam.snapshot();
-                System.Drawing.Bitmap size = new System.Drawing.Bitmap((int)75, (int)75);
-                System.Drawing.Graphics saveDrawing = System.Drawing.Graphics.FromImage(size);
+                System.Drawing.Bitmap thumbnail = new System.Drawing.Bitmap(75, 75);
+                System.Drawing.Graphics saveDrawing = System.Drawing.Graphics.FromImage(thumbnail);
                 // Scale 0.1 into a 75x75 bitmap keeps up to 750x750 source pixels; a 640x480 frame
                 // becomes 64x48 with the rest left blank.
                 saveDrawing.ScaleTransform(0.1f, 0.1f);
 
                 saveDrawing.DrawImage(i, 0, 0);
 
-                size.Save(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg");
+                thumbnail.Save(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg");
             }
             webcam?.Stop();
             isRunning = false;
@@ -184,15 +184,15 @@ namespace RM
         /// </summary>
         private void FrameCaptured2(System.Drawing.Bitmap i)
         {
-            System.Drawing.Bitmap size = new System.Drawing.Bitmap((int)75, (int)75);
-            System.Drawing.Graphics saveDrawing = System.Drawing.Graphics.FromImage(size);
+            System.Drawing.Bitmap thumbnail = new System.Drawing.Bitmap(75, 75);
+            System.Drawing.Graphics saveDrawing = System.Drawing.Graphics.FromImage(thumbnail);
             saveDrawing.ScaleTransform(0.1f, 0.1f);
 
             saveDrawing.DrawImage(i, 0, 0);
 
-            size.Save(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg");
+            thumbnail.Save(GarvoRioSettings.Default.SaveFolderWebcam + "\\webcamImage_EXPORT.jpg");
             saveDrawing.Dispose();
-            size.Dispose();
+            thumbnail.Dispose();
         }
 
         /// <summary>
@@ -243,11 +243,8 @@ namespace RM
 
                     foreach (ResolutionMatch resolutionmatch in collection)
                     {
-                        double s1 = resolutionmatch.Score;
-                        double num2 = num;
-
                         // num starts at 0.0, so an empty or all-negative match list scores 0.
-                        num = (s1 > num2) ? s1 : num2;
+                        num = (resolutionmatch.Score > num) ? resolutionmatch.Score : num;
                     }
 
                     score.Add(key, num);
