@@ -112,9 +112,7 @@ namespace RM
 
         bool SCHasMove(ShopperMove a)
         {
-            var ab = a.X >= 0 && a.X <= 150;
-            var cd = a.Y >= 0 && a.Y <= 140;
-            return cd && ab;
+            return a.Y >= 0 && a.Y <= 140 && a.X >= 0 && a.X <= 150;
         }
     }
 }

@@ -124,7 +124,7 @@ namespace RM
         {
             Opacity = 1;
 
-            var slider = new DoubleAnimation
+            var animation = new DoubleAnimation
                              {
                                  From = progresBar.Value,
                                  To = progresBar.Value+1,
@@ -141,8 +141,8 @@ namespace RM
                                // Only the From assignment depends on this check; the animation
                                // starts either way.
                                if (timer.IsEnabled)
-                                    slider.From = progresBar.Value;
-                                  progresBar.BeginAnimation(RangeBase.ValueProperty, slider);
+                                    animation.From = progresBar.Value;
+                                  progresBar.BeginAnimation(RangeBase.ValueProperty, animation);
                                
                                };
 
