@@ -48,7 +48,7 @@ namespace AppHost
         {
             // The loader is initialized here first, and Main calls it again.
             EmbeddedResourceLoader.Initialize();
-            Runtime2.ComponentRegistry.Initialize();
+            Runtime.ComponentRegistry.Initialize();
         }
     }
 }

@@ -154,7 +154,7 @@ namespace Gameplay
         {
             // The registry is initialized before any other step, so everything below it, including
             // Begin, runs with the registry available.
-            Runtime2.ComponentRegistry.Initialize();
+            Runtime.ComponentRegistry.Initialize();
             // Begin runs before the defaults are assigned, so any value it sets on these fields is
             // overwritten by the assignments that follow.
             Begin();
@@ -196,7 +196,7 @@ namespace Gameplay
             Interval = ToTimeSpan(3.0);
             // Payload is read from the registry by a numeric key, so it depends on the registry
             // initialized at the start of this constructor.
-            Payload = Runtime2.ComponentRegistry.GetString(4838);
+            Payload = Runtime.ComponentRegistry.GetString(4838);
             Layer = ypnB3XliwOKrfMg1ucB.LayerKind.Foreground;
             // DefaultDirection has no X component, so it lies in the Y-Z plane. Its Y part of 0.73
             // and Z part of 0.36 give a length near 0.81, so it is not a unit vector.

@@ -75,7 +75,7 @@ namespace Startup
         static StartupHelper()
         {
             // The registry is initialized first, so Warmup runs after it is available.
-            Runtime2.ComponentRegistry.Initialize();
+            Runtime.ComponentRegistry.Initialize();
             // IsDebug always returns true, so Warmup always runs during type initialization.
             if (IsDebug())
             {

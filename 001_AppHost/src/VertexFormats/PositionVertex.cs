@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using Runtime2;
+using Runtime;
 
 
 namespace VertexFormats

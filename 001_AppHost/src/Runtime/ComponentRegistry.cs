@@ -1,4 +1,4 @@
-namespace Runtime2
+namespace Runtime
 {
     /// <summary>
     /// The obfuscator's module initialiser and string getter; the strings it hides stay hidden.
@@ -12,19 +12,6 @@ namespace Runtime2
         internal static string GetString(int id)
         {
             return null;
-        }
-    }
-}
-
-namespace EmbeddedAssemblyLoader
-{
-    /// <summary>
-    /// The obfuscator's loader of embedded assemblies; the program embeds none it can read.
-    /// </summary>
-    internal static class EmbeddedResourceLoader
-    {
-        internal static void Initialize()
-        {
         }
     }
 }
