@@ -33,15 +33,15 @@ namespace Gameplay
 
         public static bool IsMuted;
 
-        public static ypnB3XliwOKrfMg1ucB.LayerKind Layer;
+        public static LayerKind Layer;
 
-        public static y0f9fDR7qlB1RSntfCI.AnchorPoint Anchor;
+        public static AnchorPoint Anchor;
 
-        public static aQMnxMljARFDcEWMqdk.WindowMode DisplayMode;
+        public static WindowMode DisplayMode;
 
-        public static axmOsClGdgU2u73DXrJ.DifficultyLevel Difficulty;
+        public static DifficultyLevel Difficulty;
 
-        public static EbBrV5lFpIwHFT1KXdZ.QualityPreset QualityLevel;
+        public static QualityPreset QualityLevel;
 
         public static bool IsLoaded;
 
@@ -163,7 +163,7 @@ namespace Gameplay
             ScreenWidth = 1600;
             ScreenHeight = 900;
             IsMuted = false;
-            DisplayMode = aQMnxMljARFDcEWMqdk.WindowMode.Windowed;
+            DisplayMode = WindowMode.Windowed;
             IsLoaded = false;
             // 0.5 sits halfway through the 0 to 1 range that XNA uses for volume.
             MasterVolume = 0.5f;
@@ -179,8 +179,8 @@ namespace Gameplay
             Cursor = null;
             Context = null;
             OptionEnabled = true;
-            Difficulty = axmOsClGdgU2u73DXrJ.DifficultyLevel.Normal;
-            QualityLevel = EbBrV5lFpIwHFT1KXdZ.QualityPreset.Medium;
+            Difficulty = DifficultyLevel.Normal;
+            QualityLevel = QualityPreset.Medium;
             // The score starts at zero on every launch; the shown code does not restore it.
             Score = 0;
             // A 320 by 240 preview is 4:3, which differs from the 16:9 window, so drawing it at
@@ -197,13 +197,13 @@ namespace Gameplay
             // Payload is read from the registry by a numeric key, so it depends on the registry
             // initialized at the start of this constructor.
             Payload = Runtime.ComponentRegistry.GetString(4838);
-            Layer = ypnB3XliwOKrfMg1ucB.LayerKind.Foreground;
+            Layer = LayerKind.Foreground;
             // DefaultDirection has no X component, so it lies in the Y-Z plane. Its Y part of 0.73
             // and Z part of 0.36 give a length near 0.81, so it is not a unit vector.
             DefaultDirection = new Vector3(0f, 0.73f, 0.36f);
             // Anchor is assigned last; nothing in this constructor reads it, so the order of the
             // assignments does not matter here.
-            Anchor = y0f9fDR7qlB1RSntfCI.AnchorPoint.Center;
+            Anchor = AnchorPoint.Center;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -39,10 +39,10 @@ namespace Runner
         // Runs on a remoting thread: it only copies the manager's values into the settings.
         void OnParametersChanged(object sender, EventArgs e)
         {
-            GlobalState.DisplayMode = gameData.Fullscreen ? aQMnxMljARFDcEWMqdk.WindowMode.FullScreen : aQMnxMljARFDcEWMqdk.WindowMode.Windowed;
+            GlobalState.DisplayMode = gameData.Fullscreen ? WindowMode.FullScreen : WindowMode.Windowed;
             GlobalState.Level = gameData.Level;
             GlobalState.IsMuted = !gameData.MusicEnable;
-            GlobalState.QualityLevel = gameData.GraphicsDetails == Ipc.GraphicsDetails.Low ? EbBrV5lFpIwHFT1KXdZ.QualityPreset.Low : EbBrV5lFpIwHFT1KXdZ.QualityPreset.High;
+            GlobalState.QualityLevel = gameData.GraphicsDetails == Ipc.GraphicsDetails.Low ? QualityPreset.Low : QualityPreset.High;
             GlobalState.IsDemo = gameData.IsDemo;
             GlobalState.Cursor = gameData.FirstName + " " + gameData.LastName;
             GlobalState.Context = gameData.Parameters;
