@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Remoting;
 using Gameplay;
-using LGQuVC3IM0VbQiOZeU;
+using GameFramework;
 
 namespace Runner
 {

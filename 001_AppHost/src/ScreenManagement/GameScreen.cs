@@ -3,7 +3,7 @@ namespace ScreenManagement
     /// <summary>
     /// The screens' base under the name this program gives it.
     /// </summary>
-    internal class GameScreen : LGQuVC3IM0VbQiOZeU.ScreenComponent
+    internal class GameScreen : GameFramework.ScreenComponent
     {
     }
 }

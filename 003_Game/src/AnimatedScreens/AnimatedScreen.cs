@@ -1,6 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
-using LGQuVC3IM0VbQiOZeU;
+using GameFramework;
 
 namespace AnimatedScreens
 {

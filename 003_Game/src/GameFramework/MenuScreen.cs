@@ -1,5 +1,3 @@
-using LGQuVC3IM0VbQiOZeU;
-
 namespace GameFramework
 {
 	/// <summary>

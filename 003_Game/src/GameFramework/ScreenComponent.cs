@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 
-namespace LGQuVC3IM0VbQiOZeU
+namespace GameFramework
 {
 	/// <summary>
 	/// Base of the screens: a drawable component made without arguments, which joins the game
