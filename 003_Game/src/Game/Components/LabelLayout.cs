@@ -1,4 +1,4 @@
-namespace NQfFsLAfOTLlPUrl1D
+namespace Game.Components
 {
 	/// <summary>
 	/// Where a label is placed.
@@ -6,24 +6,11 @@ namespace NQfFsLAfOTLlPUrl1D
 	internal class Anchor
 	{
 	}
-}
 
-namespace uQ4SShV71LW6BLUPu6
-{
 	/// <summary>
 	/// The space kept around a label.
 	/// </summary>
 	internal class Margins
-	{
-	}
-}
-
-namespace SteropesPipelineRuntime
-{
-	/// <summary>
-	/// A font loaded through the content pipeline.
-	/// </summary>
-	internal class Font
 	{
 	}
 }

@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using NQfFsLAfOTLlPUrl1D;
 using SteropesPipelineRuntime;
-using uQ4SShV71LW6BLUPu6;
 
 namespace Game.Components
 {
