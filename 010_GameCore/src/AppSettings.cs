@@ -147,7 +147,7 @@ namespace Game.Core
 			// Runs before any other statement of the static constructor, so any setup it performs
 			// is in place before the gate check that follows and before any field below is
 			// assigned.
-			NativeHelpers.rg4dZNMXZC();
+			NativeHelpers.Initialize();
 			// When this check is false the constructor returns at once, so every field keeps its
 			// CLR default: zero widths and heights, a volume of 0, false for IsEnabled and
 			// IsActive, null references and the zero value of each enum. Code that reads these
@@ -194,7 +194,7 @@ namespace Game.Core
 			Timeout = ToTimeSpan(3.0);
 			// Resource is filled from a helper call rather than a literal, so its value is known
 			// only at run time.
-			Resource = NativeHelpers.qHFd23O37n(5278);
+			Resource = NativeHelpers.GetString(5278);
 			Layout = LayoutMode.Grid;
 			// Offset is an XNA Vector3 with no X component, so it shifts only along Y and Z.
 			Offset = new Vector3(0f, 0.73f, 0.36f);

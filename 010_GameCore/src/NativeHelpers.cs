@@ -8,7 +8,7 @@ namespace Game.Core
 		/// <summary>
 		/// Module initialisation; there is nothing to set up.
 		/// </summary>
-		internal static void rg4dZNMXZC()
+		internal static void Initialize()
 		{
 		}
 
@@ -23,7 +23,7 @@ namespace Game.Core
 		/// <summary>
 		/// String getter; the hidden string is not decoded.
 		/// </summary>
-		internal static string qHFd23O37n(int id)
+		internal static string GetString(int id)
 		{
 			return null;
 		}
