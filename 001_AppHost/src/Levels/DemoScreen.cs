@@ -18,7 +18,7 @@ namespace Levels
         {
             // Set before ShowIntro and base.LoadContent, so loads made from either resolve against
             // the Content folder.
-            Content.RootDirectory = ("Content");
+            Content.RootDirectory = "Content";
             ShowIntro();
 
             base.LoadContent();

@@ -14,20 +14,20 @@ namespace Physics
         private Microsoft.Xna.Framework.Vector3 gravity;
         private float timeStep;
 
-        public eyecm.PhysX.Scene ActiveScene() { return (scene); }
+        public eyecm.PhysX.Scene ActiveScene() { return scene; }
         // The PhysX scene
-        public eyecm.PhysX.Physics PhysicsSystem() { return (physics); }
+        public eyecm.PhysX.Physics PhysicsSystem() { return physics; }
         // The PhysX object
-        public Microsoft.Xna.Framework.Vector3 Gravity() { return (gravity); }
+        public Microsoft.Xna.Framework.Vector3 Gravity() { return gravity; }
         /// <summary>
         /// The gravity vector applied to all dynamic non-kinematic objects.
         /// </summary>
-        public void SetGravity(Microsoft.Xna.Framework.Vector3 value) { (gravity) = (value); }
-        public float TimeStep() { return (timeStep); }
+        public void SetGravity(Microsoft.Xna.Framework.Vector3 value) { gravity = value; }
+        public float TimeStep() { return timeStep; }
         /// <summary>
         /// The maximum simulation sub-step interval to use.
         /// </summary>
-        public void SetTimeStep(float value) { (timeStep) = (value); }
+        public void SetTimeStep(float value) { timeStep = value; }
 
         /// <summary>
         /// Runs the update logic based off input from the user.
@@ -36,15 +36,15 @@ namespace Physics
         {
             // Passing false polls without blocking, so a frame where the previous step has not
             // finished skips simulation rather than stalling.
-            if ((((this)).ActiveScene()).FetchResults(eyecm.PhysX.SimulationStatuses.RigidBodyFinished, false))
+            if (ActiveScene().FetchResults(eyecm.PhysX.SimulationStatuses.RigidBodyFinished, false))
             {
-                (((this)).PhysicsSystem()).SetCurrentContext();
+                PhysicsSystem().SetCurrentContext();
 
                 // Elapsed time since the last update, in seconds.
-                double dt = ((gameTime).ElapsedGameTime).TotalSeconds;
+                double dt = gameTime.ElapsedGameTime.TotalSeconds;
 
                 /// Limit the acceptable time step.
-                if ((((dt) > (1.0d))))
+                if (dt > 1.0d)
                 {
                     // Caps a single step at one second, so a long pause such as a breakpoint or
                     // window drag does not push bodies through a huge jump.
@@ -52,7 +52,7 @@ namespace Physics
                 }
 
                 /// Kick off the PhysX frame simulation.
-                (((this)).ActiveScene()).Simulate(((float)(dt)));
+                ActiveScene().Simulate((float)dt);
             }
         }
 
@@ -74,7 +74,7 @@ namespace Physics
         public TriangleMesh CreateTriangleMesh(Model model, Matrix transform)
         {
             // Always returns null; callers must handle a missing mesh.
-            return (null);
+            return null;
         }
 
         static PhysicsGame()
@@ -88,9 +88,9 @@ namespace Physics
         /// timestep stays at 0 until SetTimeStep is called.
         /// </summary>
         public PhysicsGame(Microsoft.Xna.Framework.Game game)
-            : base((game))
+            : base(game)
         {
-            (((this)).gravity) = (defaultGravity);
+            gravity = defaultGravity;
             physics = new eyecm.PhysX.Physics();
             scene = physics.CreateScene();
         }
