@@ -11,14 +11,14 @@ namespace AppHost
     internal static class Launcher
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void Main(string[] e)
+        private static void Main(string[] args)
         {
             // This call is outside the try block, so an exception here is not passed to
             // HandleException.
             EmbeddedResourceLoader.Initialize();
             try
             {
-                Gameplay.GlobalState.Initialize(e);
+                Gameplay.GlobalState.Initialize(args);
                 // The using block disposes the runner even when Run throws. An exception thrown by
                 // Dispose also reaches the catch below.
                 using (Runner.AppRunner appRunner = new Runner.AppRunner())
@@ -26,9 +26,9 @@ namespace AppHost
                     appRunner.Run();
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                Gameplay.GlobalState.HandleException(e2);
+                Gameplay.GlobalState.HandleException(ex);
             }
         }
 

@@ -15,8 +15,8 @@ namespace Screens
     /// </summary>
     internal class FadeScreen: GameScreen
     {
-        private int mIndex;
-        private int mNewIndex;
+        private int mProgress;
+        private int mDuration;
 
         protected override void LoadContent()
         {
@@ -46,7 +46,7 @@ namespace Screens
         /// </summary>
         public int Progress()
         {
-            return mIndex;
+            return mProgress;
         }
 
         public event System.EventHandler Finished;
@@ -56,14 +56,14 @@ namespace Screens
         #region Duration Members
 
         /// <summary>
-        /// Stores the index and sets the duration back to -1, so Duration reads -1 until
+        /// Stores the progress and sets the duration back to -1, so Duration reads -1 until
         /// SetDuration is called again.
         /// </summary>
         public void SetProgress(int value)
         {
-            mIndex = value;
-            mNewIndex = -1;
-            ((this)).NotifyFinished();
+            mProgress = value;
+            mDuration = -1;
+            NotifyFinished();
         }
 
         /// <summary>
@@ -71,12 +71,12 @@ namespace Screens
         /// </summary>
         public int Duration()
         {
-            return (mNewIndex);
+            return mDuration;
         }
 
         public void SetDuration(int i)
         {
-            mNewIndex = i;
+            mDuration = i;
         }
         #endregion
 
