@@ -36,7 +36,7 @@ namespace ColoredVertices
         {
             get
             {
-                return (vertexDeclaration);
+                return vertexDeclaration;
             }
         }
 
@@ -51,37 +51,24 @@ namespace ColoredVertices
         // Vertex declaration, which defines per-vertex data.
         static PositionNormalColorVertex()
         {
-            {
-                VertexDeclaration declaration;
-                {
-                    VertexElement[] elements = new VertexElement[3];
-                    {
-                        {
-                            // Offsets here must match the field order and sizes of the struct;
-                            // moving or resizing a field without updating them garbles the vertex
-                            // data.
-                            elements[0] = new VertexElement(
-                                0,
-                                VertexElementFormat.Vector3,
-                                VertexElementUsage.Position,
-                                0);
-                            {
-                                elements[1] = new VertexElement(
-                                    12, VertexElementFormat.Vector3,
-                                    VertexElementUsage.Normal, 0);
-                                // Color uses VertexElementFormat.Color, a packed 4-byte value, as
-                                // the last element.
-                                elements[2] = new VertexElement(
-                                    24, VertexElementFormat.Color,
-                                    VertexElementUsage.Color, 0);
-                                declaration = new VertexDeclaration(elements);
-                            }
-                        }
-                    }
-                }
-                vertexDeclaration = declaration;
-            }
-            return;
+            VertexElement[] elements = new VertexElement[3];
+            // Offsets here must match the field order and sizes of the struct;
+            // moving or resizing a field without updating them garbles the vertex
+            // data.
+            elements[0] = new VertexElement(
+                0,
+                VertexElementFormat.Vector3,
+                VertexElementUsage.Position,
+                0);
+            elements[1] = new VertexElement(
+                12, VertexElementFormat.Vector3,
+                VertexElementUsage.Normal, 0);
+            // Color uses VertexElementFormat.Color, a packed 4-byte value, as
+            // the last element.
+            elements[2] = new VertexElement(
+                24, VertexElementFormat.Color,
+                VertexElementUsage.Color, 0);
+            vertexDeclaration = new VertexDeclaration(elements);
         }
     }
 }

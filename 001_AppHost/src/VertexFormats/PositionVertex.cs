@@ -30,7 +30,7 @@ namespace VertexFormats
         {
             get
             {
-                return (vertexDeclaration);
+                return vertexDeclaration;
             }
         }
 
@@ -45,21 +45,10 @@ namespace VertexFormats
         /// </summary>
         static PositionVertex()
         {
-            {
-                VertexDeclaration declaration;
-                {
-                    // One element, at offset 0, read by the shader as POSITION0.
-                    VertexElement[] elements = new VertexElement[1];
-                    {
-                        {
-                            (elements)[0] = (new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0));
-                            declaration = new VertexDeclaration(elements);
-                        }
-                    }
-                }
-                vertexDeclaration = declaration;
-            }
-            return;
+            // One element, at offset 0, read by the shader as POSITION0.
+            VertexElement[] elements = new VertexElement[1];
+            elements[0] = new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0);
+            vertexDeclaration = new VertexDeclaration(elements);
         }
     }
     #endregion

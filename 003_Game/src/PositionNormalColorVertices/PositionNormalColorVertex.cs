@@ -18,8 +18,6 @@ namespace PositionNormalColorVertices
 
         static PositionNormalColorVertex()
         {
-            VertexDeclaration vertexDeclaration;
-
             VertexElement[] elements = new VertexElement[3];
 
             // Offsets accumulate from element sizes. The position Vector3 takes bytes 0 to 11.
@@ -39,9 +37,7 @@ namespace PositionNormalColorVertices
                 VertexElementFormat.Color,
                 VertexElementUsage.Color, 0);
 
-            vertexDeclaration = new VertexDeclaration(elements);
-            VertexDeclaration VertexDeclaration1 = vertexDeclaration;
-            _vertexDeclaration = VertexDeclaration1;
+            _vertexDeclaration = new VertexDeclaration(elements);
         }
 
         VertexDeclaration IVertexType.VertexDeclaration { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -29,8 +29,6 @@ namespace PositionVertices
         /// </summary>
         static PositionVertex()
         {
-            VertexDeclaration vertexDeclaration;
-
             VertexElement[] elements = new VertexElement[1];
 
             // A Vector3 is three 4-byte floats, so this single element spans bytes 0 to 11 and
@@ -39,9 +37,7 @@ namespace PositionVertices
                 VertexElementFormat.Vector3,
                 VertexElementUsage.Position, 0);
 
-            vertexDeclaration = new VertexDeclaration(elements);
-
-            _vertexDeclaration = vertexDeclaration;
+            _vertexDeclaration = new VertexDeclaration(elements);
         }
     }
 }
