@@ -1,4 +1,4 @@
-// The kinds GlobalState and StartupHelper hold; each settings default is the value 1.
+// The kinds GlobalState holds; each settings default is the value 1.
 
 namespace Gameplay
 {
@@ -28,13 +28,5 @@ namespace Gameplay
         Low = 0,
         Medium = 1,
         High = 2
-    }
-}
-
-namespace Startup
-{
-    internal enum StateHandle
-    {
-        Ready = 1
     }
 }

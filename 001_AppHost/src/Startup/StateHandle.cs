@@ -1,0 +1,9 @@
+// The state StartupHelper holds.
+
+namespace Startup
+{
+    internal enum StateHandle
+    {
+        Ready = 1
+    }
+}
