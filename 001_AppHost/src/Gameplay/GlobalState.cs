@@ -57,7 +57,7 @@ namespace Gameplay
 
         public static TimeSpan Interval;
 
-        public static object Cursor;
+        public static object PlayerName;
 
         public static object Context;
 
@@ -174,9 +174,9 @@ namespace Gameplay
             Level = 1;
             // SpawnInterval is a float, so fractional intervals such as 2.5 are allowed.
             SpawnInterval = 5f;
-            // Cursor and Context start as null, and code that reads them must handle that until
+            // PlayerName and Context start as null, and code that reads them must handle that until
             // they are set.
-            Cursor = null;
+            PlayerName = null;
             Context = null;
             OptionEnabled = true;
             Difficulty = DifficultyLevel.Normal;

@@ -44,7 +44,7 @@ namespace Runner
             GlobalState.IsMuted = !gameData.MusicEnable;
             GlobalState.QualityLevel = gameData.GraphicsDetails == Ipc.GraphicsDetails.Low ? QualityPreset.Low : QualityPreset.High;
             GlobalState.IsDemo = gameData.IsDemo;
-            GlobalState.Cursor = gameData.FirstName + " " + gameData.LastName;
+            GlobalState.PlayerName = gameData.FirstName + " " + gameData.LastName;
             GlobalState.Context = gameData.Parameters;
         }
 
