@@ -1,5 +1,5 @@
 using System.Runtime.Remoting;
-using aF6K7A4x7sCGjBGbFtn;
+using Display;
 using App.KinectInput;
 using EA1bgFJiC37nJbPuQ4q;
 using Game.Config;

@@ -2,13 +2,13 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using aF6K7A4x7sCGjBGbFtn;
-using BJWv0M49SSqpyJjB8yJ;
+using Display;
+using Graphics;
 using Bootstrapper;
 using Microsoft.Xna.Framework;
-using qshq3JwMRp6wecyTuqx;
-using UPmBw741HvPQh62TCYY;
-using UQaVF9w4GQ5qkIdgDxs;
+using Lighting;
+using Audio;
+using Controls;
 
 namespace Game.Config
 {
@@ -28,7 +28,7 @@ namespace Game.Config
 		public static object SavedProfile;
 		public static object LastSession;
 		public static bool AudioEnabled;
-		public static BJWv0M49SSqpyJjB8yJ.AntiAliasing AntiAliasing;
+		public static Graphics.AntiAliasing AntiAliasing;
 		public static ShadowLevel ShadowQuality;
 		public static object ActiveTheme;
 		public static int RetryCount;
@@ -141,7 +141,7 @@ namespace Game.Config
 			SavedProfile = null;
 			LastSession = null;
 			AudioEnabled = true;
-			AntiAliasing = BJWv0M49SSqpyJjB8yJ.AntiAliasing.Low;
+			AntiAliasing = Graphics.AntiAliasing.Low;
 			ShadowQuality = ShadowLevel.Low;
 			// RetryCount starts at zero, so the first attempt is not counted as a retry.
 			RetryCount = 0;

@@ -1,4 +1,4 @@
-namespace BJWv0M49SSqpyJjB8yJ
+namespace Graphics
 {
 	internal enum AntiAliasing
 	{

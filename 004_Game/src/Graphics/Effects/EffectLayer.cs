@@ -1,4 +1,4 @@
-namespace N8GcILKeMorZhPGEddI
+namespace Graphics.Effects
 {
 	/// <summary>
 	/// One layer of the image effects.

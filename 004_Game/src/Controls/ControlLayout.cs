@@ -1,4 +1,4 @@
-namespace UQaVF9w4GQ5qkIdgDxs
+namespace Controls
 {
 	internal enum ControlLayout
 	{

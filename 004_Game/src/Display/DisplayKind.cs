@@ -1,4 +1,4 @@
-namespace aF6K7A4x7sCGjBGbFtn
+namespace Display
 {
 	internal enum DisplayKind
 	{

@@ -1,4 +1,4 @@
-namespace qshq3JwMRp6wecyTuqx
+namespace Lighting
 {
 	internal enum ShadowLevel
 	{

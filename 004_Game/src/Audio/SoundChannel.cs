@@ -1,4 +1,4 @@
-namespace UPmBw741HvPQh62TCYY
+namespace Audio
 {
 	internal enum SoundChannel
 	{
