@@ -11,7 +11,7 @@ using ExtendedVertexLayouts;
 using Ipc;
 using Microsoft.Xna.Framework;
 using Scenes;
-using U4Ux9JwkuUKETubcyhh;
+using Game;
 using VertexLayouts;
 using Xunit;
 

@@ -6,11 +6,11 @@ namespace Bootstrapper
 	/// </summary>
 	internal static class Bootstrap
 	{
-		internal static void XOOImSm4q0()
+		internal static void Initialize()
 		{
 		}
 
-		internal static string dFVIGuiS86(int id)
+		internal static string GetString(int id)
 		{
 			return null;
 		}

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using Bootstrapper;
 using Game.Config;
-using masGoqPh70wMNhFPMQ7;
-using U4Ux9JwkuUKETubcyhh;
+using AssemblyLoader;
+using Game;
 
 namespace Launcher
 {
@@ -17,7 +17,7 @@ namespace Launcher
 		{
 			// StartupHelper is also called from the static constructor, which runs before Main, so
 			// by this line it has been called once already.
-			StartupHelper.OCvdlWBheEDoP();
+			StartupHelper.Initialize();
 			try
 			{
 				// Inside the try, so a failure while reading the arguments is logged like any
@@ -55,8 +55,8 @@ namespace Launcher
 		/// </summary>
 		static ProgramEntry()
 		{
-			StartupHelper.OCvdlWBheEDoP();
-			Bootstrap.XOOImSm4q0();
+			StartupHelper.Initialize();
+			Bootstrap.Initialize();
 		}
 	}
 }

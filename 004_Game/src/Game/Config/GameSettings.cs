@@ -115,7 +115,7 @@ namespace Game.Config
 		{
 			// Called before ResetState and before any default is assigned, so nothing set here is
 			// overwritten by the later steps.
-			Bootstrap.XOOImSm4q0();
+			Bootstrap.Initialize();
 			// Runs before the defaults below, so any field it sets that is also listed below ends
 			// up with the value below.
 			ResetState();
@@ -156,7 +156,7 @@ namespace Game.Config
 			CacheLifetime = ConvertToTimeSpan(3d);
 			// UserSettings is fetched from Bootstrap by numeric id, so it depends on Bootstrap
 			// having run on the first line of this constructor.
-			UserSettings = Bootstrap.dFVIGuiS86(5112);
+			UserSettings = Bootstrap.GetString(5112);
 			SoundMode = SoundChannel.Stereo;
 			// This light direction is not unit length: sqrt(0.73² + 0.36²) ≈ 0.81. Code that
 			// relies on a normalized direction gets about 81% of the intended intensity unless it

@@ -8,7 +8,7 @@ using RainEffects;
 using Scenes;
 using Screens;
 
-namespace U4Ux9JwkuUKETubcyhh
+namespace Game
 {
 	/// <summary>
 	/// The game of the launcher: runs the scenes, the rain and the Kinect input of RainEffects.

@@ -1,11 +1,11 @@
-namespace masGoqPh70wMNhFPMQ7
+namespace AssemblyLoader
 {
 	/// <summary>
 	/// The obfuscator's assembly loader: it loads no hidden resources here.
 	/// </summary>
 	internal static class StartupHelper
 	{
-		internal static void OCvdlWBheEDoP()
+		internal static void Initialize()
 		{
 		}
 	}
