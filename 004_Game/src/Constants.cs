@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// </summary>
 internal static class Constants
 {
-	internal static TimeSpan fieldimpl10 = TimeSpan.FromSeconds(3d);
-	internal static DateTime fieldimpl21;
-	internal static DialogResult fieldimpl25;
+	internal static TimeSpan ThreeSeconds = TimeSpan.FromSeconds(3d);
+	internal static DateTime BuildTime;
+	internal static DialogResult MessageResult;
 }

@@ -331,7 +331,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DateTime GetBuildTime()
 		{
-			return Constants.fieldimpl21;
+			return Constants.BuildTime;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,7 +358,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DialogResult ShowMessage(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon)
 		{
-			return Constants.fieldimpl25;
+			return Constants.MessageResult;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -558,7 +558,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static TimeSpan ConvertToTimeSpan(double value)
 		{
-			return Constants.fieldimpl10;
+			return Constants.ThreeSeconds;
 		}
 	}
 }
