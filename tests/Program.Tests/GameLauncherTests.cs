@@ -46,7 +46,7 @@ namespace Program.Tests
             public override void Update(GameTime gameTime)
             {
                 base.Update(gameTime);
-                Alphas.Add(HESefvsx07S.Alpha);
+                Alphas.Add(effect.Alpha);
                 if (Alphas.Count == Math.Max(CurrentFrame, 1) + 1) Game.Exit();
             }
         }

@@ -1,7 +1,6 @@
 using System.Runtime.Remoting;
 using Display;
 using App.KinectInput;
-using EA1bgFJiC37nJbPuQ4q;
 using Game.Config;
 using Ipc;
 using RainEffects;

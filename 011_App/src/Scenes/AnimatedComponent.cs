@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using EA1bgFJiC37nJbPuQ4q;
 using FbMsCcwyfuSxTtqqAhd;
 using ExtendedVertexLayouts;
 using Screens;
@@ -95,7 +94,7 @@ namespace Scenes
             }
             // Alpha falls linearly from 1 to 0. For example, CurrentFrame 30 and frameCount 15
             // give 0.5. It stays at 0 past the end, and at once when CurrentFrame is 0.
-            this.HESefvsx07S.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / ((float) this.CurrentFrame));
+            this.effect.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / ((float) this.CurrentFrame));
             base.Update(gameTime);
         }
 

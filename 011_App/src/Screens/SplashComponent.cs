@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using EA1bgFJiC37nJbPuQ4q;
 using FbMsCcwyfuSxTtqqAhd;
 using ExtendedVertexLayouts;
 using Screens;

@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-namespace EA1bgFJiC37nJbPuQ4q
+namespace Scenes
 {
     /// <summary>
     /// Base of the game's scenes: a component of the running game that draws through one BasicEffect.
@@ -13,7 +13,7 @@ namespace EA1bgFJiC37nJbPuQ4q
         /// </summary>
         internal static Game Host;
 
-        protected BasicEffect HESefvsx07S;
+        protected BasicEffect effect;
 
         protected SceneBase()
             : base(Host)
@@ -22,12 +22,12 @@ namespace EA1bgFJiC37nJbPuQ4q
 
         protected override void LoadContent()
         {
-            this.HESefvsx07S = new BasicEffect(this.GraphicsDevice);
+            this.effect = new BasicEffect(this.GraphicsDevice);
         }
 
         protected void Begin()
         {
-            foreach (EffectPass pass in this.HESefvsx07S.CurrentTechnique.Passes)
+            foreach (EffectPass pass in this.effect.CurrentTechnique.Passes)
             {
                 pass.Apply();
             }
