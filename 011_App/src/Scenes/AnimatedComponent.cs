@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using FbMsCcwyfuSxTtqqAhd;
 using ExtendedVertexLayouts;
 using Screens;
 using Scenes;
@@ -54,7 +53,7 @@ namespace Scenes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start()
         {
-            if (hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DeviceLost)
+            if (base.Game.GraphicsDevice.DeviceLost)
             {
                 this.LoadContent();
             }
@@ -81,7 +80,7 @@ namespace Scenes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Update(GameTime gameTime)
         {
-            if (hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DeviceLost)
+            if (base.Game.GraphicsDevice.DeviceLost)
             {
                 this.LoadContent();
             }
@@ -106,13 +105,13 @@ namespace Scenes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Draw(GameTime gameTime)
         {
-            if (hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DeviceLost)
+            if (base.Game.GraphicsDevice.DeviceLost)
             {
                 this.LoadContent();
             }
             this.Begin();
             // Draws 4 vertices as 2 triangles, forming one quad over the scene.
-            hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, 4, 0, 2);
+            base.Game.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, 4, 0, 2);
             this.End();
             base.Draw(gameTime);
         }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using FbMsCcwyfuSxTtqqAhd;
 using ExtendedVertexLayouts;
 using Screens;
 using Scenes;
