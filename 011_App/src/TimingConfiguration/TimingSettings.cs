@@ -12,7 +12,7 @@ namespace TimingConfiguration
 
 		public static float SpeedFactor;
 
-		public static Levels.LevelKind.NDotO3DXVWSCD6YhwbD YwHv0X5VeU;
+		public static Levels.LevelKind LevelKind;
 
 		public static void Apply(object settings)
 		{
@@ -28,7 +28,7 @@ namespace TimingConfiguration
 			MaxInterval = 4f;
 			SpawnRate = 1f;
 			MinInterval = 0.1f;
-			YwHv0X5VeU = (Levels.LevelKind.NDotO3DXVWSCD6YhwbD)0;
+			LevelKind = (Levels.LevelKind)0;
 			SpeedFactor = 1.2f;
 		}
 	}

@@ -1,0 +1,6 @@
+namespace Levels
+{
+	internal enum LevelKind
+	{
+	}
+}

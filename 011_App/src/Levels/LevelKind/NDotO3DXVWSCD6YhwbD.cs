@@ -1,6 +1,0 @@
-namespace Levels.LevelKind
-{
-	internal enum NDotO3DXVWSCD6YhwbD
-	{
-	}
-}
