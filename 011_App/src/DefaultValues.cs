@@ -7,11 +7,11 @@ using Microsoft.Xna.Framework;
 /// </summary>
 internal static class DefaultValues
 {
-	internal static Matrix fieldimpl1 = Matrix.Identity;
-	internal static Vector3 fieldimpl3;
-	internal static Vector2 fieldimpl4;
-	internal static TimeSpan fieldimpl10 = TimeSpan.FromSeconds(3d);
-	internal static DateTime fieldimpl21;
-	internal static IntPtr fieldimpl24;
-	internal static DialogResult fieldimpl25;
+	internal static Matrix Identity = Matrix.Identity;
+	internal static Vector3 DropletColor;
+	internal static Vector2 DropletPosition;
+	internal static TimeSpan ThreeSeconds = TimeSpan.FromSeconds(3d);
+	internal static DateTime BuildTime;
+	internal static IntPtr Stride;
+	internal static DialogResult MessageResult;
 }

@@ -15,7 +15,7 @@ namespace DropletEffects
 		{
 			get
 			{
-				return DefaultValues.fieldimpl4;
+				return DefaultValues.DropletPosition;
 			}
 			set
 			{
@@ -37,7 +37,7 @@ namespace DropletEffects
 		{
 			get
 			{
-				return DefaultValues.fieldimpl3;
+				return DefaultValues.DropletColor;
 			}
 			set
 			{

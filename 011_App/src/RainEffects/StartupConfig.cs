@@ -32,7 +32,7 @@ namespace RainEffects
 		public static TimeSpan Timeout;
 		public static object Resource;
 		public static InputLayer.InputBinding InputMap;
-		public static Vector3 rV1Z6xqiPL;
+		public static Vector3 LightDirection;
 		public static ScreenKit.ScreenKind ScreenMode;
 
 		/// <summary>
@@ -75,9 +75,9 @@ namespace RainEffects
 			// Timeout depends on FromSeconds, which returns a stored TimeSpan and ignores its
 			// argument, so the 3 here has no effect on the result.
 			Timeout = FromSeconds(3d);
-			Resource = Bootstrap.Bootstrap.KiaCZJfDv5(5112);
+			Resource = Bootstrap.Bootstrap.GetString(5112);
 			InputMap = (InputLayer.InputBinding)1;
-			rV1Z6xqiPL = new Vector3(0f, 0.73f, 0.36f);
+			LightDirection = new Vector3(0f, 0.73f, 0.36f);
 			ScreenMode = (ScreenKit.ScreenKind)1;
 		}
 
@@ -259,7 +259,7 @@ namespace RainEffects
 		/// </summary>
 		internal static DateTime GetBuildTimestamp()
 		{
-			return DefaultValues.fieldimpl21;
+			return DefaultValues.BuildTime;
 		}
 
 		internal static object Subtract(object left, object right)
@@ -282,7 +282,7 @@ namespace RainEffects
 		/// </summary>
 		internal static DialogResult ShowMessage(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon)
 		{
-			return DefaultValues.fieldimpl25;
+			return DefaultValues.MessageResult;
 		}
 
 		internal static object GetTitle(object source)
@@ -455,7 +455,7 @@ namespace RainEffects
 		/// </summary>
 		internal static TimeSpan FromSeconds(double seconds)
 		{
-			return DefaultValues.fieldimpl10;
+			return DefaultValues.ThreeSeconds;
 		}
 	}
 }

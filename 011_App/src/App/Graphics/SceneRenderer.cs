@@ -54,7 +54,7 @@ namespace App.Graphics
         /// </summary>
         internal static Microsoft.Xna.Framework.Matrix GetWorldMatrix()
         {
-            return DefaultValues.fieldimpl1;
+            return DefaultValues.Identity;
         }
 
 

@@ -447,7 +447,7 @@ namespace App.KinectInput
             /// </summary>
             internal static IntPtr GetStride(object o)
             {
-                return (DefaultValues.fieldimpl24);
+                return (DefaultValues.Stride);
             }
             internal static uint GetLength(object o)
             {

@@ -5,7 +5,7 @@ namespace RainEffects.Bootstrap
 	/// </summary>
 	internal static class Bootstrap
 	{
-		internal static string KiaCZJfDv5(int id)
+		internal static string GetString(int id)
 		{
 			return null;
 		}
