@@ -45,8 +45,7 @@ namespace ColoredVertexLayouts
             // bytes (12 to 24), and the 4-byte color starts at 24, giving a 28-byte stride.
             // Reordering the fields means recomputing these offsets.
             VertexElement[] array = new VertexElement[] { new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0), new VertexElement(12, VertexElementFormat.Vector3, VertexElementUsage.Normal, 0), new VertexElement(24, VertexElementFormat.Color, VertexElementUsage.Color, 0) };
-            VertexDeclaration declaration = new VertexDeclaration(array);
-            VertexDeclaration = declaration;
+            VertexDeclaration = new VertexDeclaration(array);
         }
     }
 }

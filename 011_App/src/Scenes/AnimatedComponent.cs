@@ -93,7 +93,7 @@ namespace Scenes
             }
             // Alpha falls linearly from 1 to 0. For example, CurrentFrame 30 and frameCount 15
             // give 0.5. It stays at 0 past the end, and at once when CurrentFrame is 0.
-            this.effect.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / ((float) this.CurrentFrame));
+            this.effect.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / this.CurrentFrame);
             base.Update(gameTime);
         }
 

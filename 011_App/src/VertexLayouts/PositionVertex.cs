@@ -40,8 +40,7 @@ namespace VertexLayouts
         {
             // One Vector3 at offset 0, so each vertex is 12 bytes.
             VertexElement[] array = new VertexElement[] { new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0) };
-            VertexDeclaration declaration = new VertexDeclaration(array);
-            VertexDeclaration = declaration;
+            VertexDeclaration = new VertexDeclaration(array);
         }
     }
 }
