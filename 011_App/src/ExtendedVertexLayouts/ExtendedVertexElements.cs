@@ -1,9 +1,5 @@
-using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using System;
 using System.Runtime.CompilerServices;
-using System.Linq;
-using System.Windows.Forms;
 namespace ExtendedVertexLayouts
 {
     internal struct ExtendedVertexElements

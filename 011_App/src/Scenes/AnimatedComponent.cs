@@ -1,9 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-using ExtendedVertexLayouts;
-using Screens;
-using Scenes;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 namespace Scenes

@@ -1,10 +1,4 @@
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-using ExtendedVertexLayouts;
-using Screens;
 using Scenes;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
 namespace Screens
 {
     /// <summary>

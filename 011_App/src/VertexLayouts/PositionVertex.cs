@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.Runtime.CompilerServices;
-using System.Windows.Forms;
 namespace VertexLayouts
 {
     /// <summary>
