@@ -11,7 +11,7 @@ using ExtendedVertexLayouts;
 using Ipc;
 using Microsoft.Xna.Framework;
 using Scenes;
-using U4Ux9JwkuUKETubcyhh;
+using Game;
 using VertexLayouts;
 using Xunit;
 
@@ -46,7 +46,7 @@ namespace Program.Tests
             public override void Update(GameTime gameTime)
             {
                 base.Update(gameTime);
-                Alphas.Add(HESefvsx07S.Alpha);
+                Alphas.Add(effect.Alpha);
                 if (Alphas.Count == Math.Max(CurrentFrame, 1) + 1) Game.Exit();
             }
         }

@@ -1,11 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-using EA1bgFJiC37nJbPuQ4q;
-using FbMsCcwyfuSxTtqqAhd;
-using ExtendedVertexLayouts;
-using Screens;
-using Scenes;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 namespace Scenes
@@ -55,7 +49,7 @@ namespace Scenes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start()
         {
-            if (hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DeviceLost)
+            if (base.Game.GraphicsDevice.DeviceLost)
             {
                 this.LoadContent();
             }
@@ -82,7 +76,7 @@ namespace Scenes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Update(GameTime gameTime)
         {
-            if (hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DeviceLost)
+            if (base.Game.GraphicsDevice.DeviceLost)
             {
                 this.LoadContent();
             }
@@ -95,7 +89,7 @@ namespace Scenes
             }
             // Alpha falls linearly from 1 to 0. For example, CurrentFrame 30 and frameCount 15
             // give 0.5. It stays at 0 past the end, and at once when CurrentFrame is 0.
-            this.HESefvsx07S.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / ((float) this.CurrentFrame));
+            this.effect.Alpha = Math.Max(0f, ((float) (this.CurrentFrame - this.frameCount)) / this.CurrentFrame);
             base.Update(gameTime);
         }
 
@@ -107,13 +101,13 @@ namespace Scenes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Draw(GameTime gameTime)
         {
-            if (hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DeviceLost)
+            if (base.Game.GraphicsDevice.DeviceLost)
             {
                 this.LoadContent();
             }
             this.Begin();
             // Draws 4 vertices as 2 triangles, forming one quad over the scene.
-            hfrC2beF7vlggrRV4ZP.ApvLdxeDQL(base.Game).DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, 4, 0, 2);
+            base.Game.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, 4, 0, 2);
             this.End();
             base.Draw(gameTime);
         }

@@ -1,12 +1,4 @@
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-using EA1bgFJiC37nJbPuQ4q;
-using FbMsCcwyfuSxTtqqAhd;
-using ExtendedVertexLayouts;
-using Screens;
 using Scenes;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
 namespace Screens
 {
     /// <summary>

@@ -2,13 +2,13 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using aF6K7A4x7sCGjBGbFtn;
-using BJWv0M49SSqpyJjB8yJ;
+using Display;
+using Graphics;
 using Bootstrapper;
 using Microsoft.Xna.Framework;
-using qshq3JwMRp6wecyTuqx;
-using UPmBw741HvPQh62TCYY;
-using UQaVF9w4GQ5qkIdgDxs;
+using Lighting;
+using Audio;
+using Controls;
 
 namespace Game.Config
 {
@@ -28,7 +28,7 @@ namespace Game.Config
 		public static object SavedProfile;
 		public static object LastSession;
 		public static bool AudioEnabled;
-		public static BJWv0M49SSqpyJjB8yJ.AntiAliasing AntiAliasing;
+		public static Graphics.AntiAliasing AntiAliasing;
 		public static ShadowLevel ShadowQuality;
 		public static object ActiveTheme;
 		public static int RetryCount;
@@ -115,7 +115,7 @@ namespace Game.Config
 		{
 			// Called before ResetState and before any default is assigned, so nothing set here is
 			// overwritten by the later steps.
-			Bootstrap.XOOImSm4q0();
+			Bootstrap.Initialize();
 			// Runs before the defaults below, so any field it sets that is also listed below ends
 			// up with the value below.
 			ResetState();
@@ -141,7 +141,7 @@ namespace Game.Config
 			SavedProfile = null;
 			LastSession = null;
 			AudioEnabled = true;
-			AntiAliasing = BJWv0M49SSqpyJjB8yJ.AntiAliasing.Low;
+			AntiAliasing = Graphics.AntiAliasing.Low;
 			ShadowQuality = ShadowLevel.Low;
 			// RetryCount starts at zero, so the first attempt is not counted as a retry.
 			RetryCount = 0;
@@ -156,7 +156,7 @@ namespace Game.Config
 			CacheLifetime = ConvertToTimeSpan(3d);
 			// UserSettings is fetched from Bootstrap by numeric id, so it depends on Bootstrap
 			// having run on the first line of this constructor.
-			UserSettings = Bootstrap.dFVIGuiS86(5112);
+			UserSettings = Bootstrap.GetString(5112);
 			SoundMode = SoundChannel.Stereo;
 			// This light direction is not unit length: sqrt(0.73² + 0.36²) ≈ 0.81. Code that
 			// relies on a normalized direction gets about 81% of the intended intensity unless it
@@ -331,7 +331,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DateTime GetBuildTime()
 		{
-			return Constants.fieldimpl21;
+			return Constants.BuildTime;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,7 +358,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DialogResult ShowMessage(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon)
 		{
-			return Constants.fieldimpl25;
+			return Constants.MessageResult;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -558,7 +558,7 @@ namespace Game.Config
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static TimeSpan ConvertToTimeSpan(double value)
 		{
-			return Constants.fieldimpl10;
+			return Constants.ThreeSeconds;
 		}
 	}
 }

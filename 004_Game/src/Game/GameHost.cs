@@ -1,14 +1,13 @@
 using System.Runtime.Remoting;
-using aF6K7A4x7sCGjBGbFtn;
+using Display;
 using App.KinectInput;
-using EA1bgFJiC37nJbPuQ4q;
 using Game.Config;
 using Ipc;
 using RainEffects;
 using Scenes;
 using Screens;
 
-namespace U4Ux9JwkuUKETubcyhh
+namespace Game
 {
 	/// <summary>
 	/// The game of the launcher: runs the scenes, the rain and the Kinect input of RainEffects.
