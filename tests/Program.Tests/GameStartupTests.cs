@@ -91,11 +91,11 @@ namespace Program.Tests
         public void SettingsHoldTheirDefaultsAndReportErrors()
         {
             var args = new[] { "-level", "2" };
-            GameSetup.GameConfig.MZIHExTaqx(args);
+            GameSetup.GameConfig.ProcessCommandLine(args);
             Assert.Same(args, GameSetup.GameConfig.Arguments);
             Assert.Equal(TimeSpan.FromSeconds(3), GameRuntime.GameState.RetryDelay);
             Assert.NotNull(Setup.Bootstrap.Entities);
-            Assert.Contains("no device", Checks.StandardError(() => GameSetup.GameConfig.abcHkoJK3i(new InvalidOperationException("no device"))));
+            Assert.Contains("no device", Checks.StandardError(() => GameSetup.GameConfig.HandleException(new InvalidOperationException("no device"))));
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace Behaviors
         /// </summary>
         static Actor()
         {
-            Bootstrapper.cXUNL8uwDx();
+            Bootstrapper.Initialize();
         }
 
         public int ReadScore()

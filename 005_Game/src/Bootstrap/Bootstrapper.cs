@@ -3,11 +3,11 @@ namespace Bootstrap
 {
     internal static class Bootstrapper
     {
-        public static void cXUNL8uwDx()
+        public static void Initialize()
         {
         }
 
-        public static object Ll9aY8UZV4(int id)
+        public static object GetString(int id)
         {
             return null;
         }

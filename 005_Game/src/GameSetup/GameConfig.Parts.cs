@@ -6,13 +6,13 @@ namespace GameSetup
 internal static partial class GameConfig
 {
 public static string[] Arguments;
-public static Vector3 a1kAMgXI82;
+public static Vector3 DefaultDirection;
 public static bool IsDemo;
 
 /// <summary>
 /// Keeps the command-line arguments for the game.
 /// </summary>
-public static void MZIHExTaqx(string[] args)
+public static void ProcessCommandLine(string[] args)
 {
 Arguments = args;
 }
@@ -20,7 +20,7 @@ Arguments = args;
 /// <summary>
 /// Reports an exception that ended the game on standard error.
 /// </summary>
-public static void abcHkoJK3i(Exception ex)
+public static void HandleException(Exception ex)
 {
 Console.Error.WriteLine(ex);
 }

@@ -63,9 +63,9 @@ ThumbnailWidth = 160;
 ThumbnailHeight = 120;
 // A message stays on screen for three seconds.
 MessageDuration = TimeSpan.FromSeconds(3.0D);
-Title = Bootstrapper.Ll9aY8UZV4(4672);
+Title = Bootstrapper.GetString(4672);
 Menu = MenuState.MainMenu;
-a1kAMgXI82 = new Vector3(0.0F, 0.73F, 0.36F);
+DefaultDirection = new Vector3(0.0F, 0.73F, 0.36F);
 GameDifficulty = Difficulty.Medium;
 }
 }

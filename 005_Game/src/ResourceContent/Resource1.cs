@@ -18,7 +18,7 @@ namespace ResourceContent
 
         static Resource1()
         {
-            Bootstrapper.cXUNL8uwDx();
+            Bootstrapper.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

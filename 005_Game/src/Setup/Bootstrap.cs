@@ -22,7 +22,7 @@ namespace Setup
         {
             // Runs before anything else here, so the bootstrapper is ready before assets or
             // resources are touched.
-            Bootstrapper.cXUNL8uwDx();
+            Bootstrapper.Initialize();
             PrepareAssets();
             baseFactor = 2f;
             // The result is discarded; only the call itself matters at this point.
@@ -42,7 +42,7 @@ namespace Setup
             // Set outside the check, so the game always starts paused, whichever branch ran.
             IsPaused = true;
             // A null from LoadResource passes this cast and reaches ConnectNodes as null.
-            XElement element = (XElement)LoadResource(Bootstrapper.Ll9aY8UZV4(6584));
+            XElement element = (XElement)LoadResource(Bootstrapper.GetString(6584));
             // The same element is passed as both arguments.
             ConnectNodes(element, element);
         }

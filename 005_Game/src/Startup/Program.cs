@@ -15,7 +15,7 @@ namespace Startup
         static Program()
         {
             ResourceAssemblyLoader.EnsureInitialized();
-            Bootstrapper.cXUNL8uwDx();
+            Bootstrapper.Initialize();
         }
 
         private static void Main(string[] args)
@@ -26,13 +26,13 @@ namespace Startup
             try {
                 // Arguments reach the configuration before the game is built, so the game sees
                 // them from its first frame.
-                GameConfig.MZIHExTaqx(args);
+                GameConfig.ProcessCommandLine(args);
                 // The using block disposes the game even when Run throws, before the catch reports
                 // the error.
                 using (var game = new MainGame())
                     game.Run();
             }
-            catch (Exception ex) { GameConfig.abcHkoJK3i(ex);  }
+            catch (Exception ex) { GameConfig.HandleException(ex);  }
         }
         internal static bool IsSupported()
         {
