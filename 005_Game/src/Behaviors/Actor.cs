@@ -7,7 +7,7 @@ using Bootstrap;
 
 namespace Behaviors
 {
-    internal class Actor : Framework2.ActorBase
+    internal class Actor : Framework.ActorBase
     {
         int primaryIndex;
         int secondaryIndex;

@@ -1,4 +1,4 @@
-using Framework2;
+using Framework;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;

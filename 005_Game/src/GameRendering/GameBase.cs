@@ -14,7 +14,7 @@ using Loading;
 using MatrixComponents;
 using Microsoft.Xna.Framework;
 using Oarsman;
-using QweqgZ64WLTTfGfRIeY;
+using GameContent;
 using Rendering3;
 
 namespace GameRendering

@@ -1,12 +1,12 @@
 using System;
 
-using GmSrpEPL9fA5GyaOltp;
+using AnimatedModels;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using QweqgZ64WLTTfGfRIeY;
-using Y7C7GQzKnYimAyCdH3;
+using GameContent;
+using ModelScenes;
 
 
 namespace Game.Animation

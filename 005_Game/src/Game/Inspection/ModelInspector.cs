@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using Y7C7GQzKnYimAyCdH3;
+using ModelScenes;
 
 
 namespace Game.Inspection

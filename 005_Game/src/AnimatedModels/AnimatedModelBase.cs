@@ -1,8 +1,8 @@
 using System;
 using Microsoft.Xna.Framework.Graphics;
-using Y7C7GQzKnYimAyCdH3;
+using ModelScenes;
 
-namespace GmSrpEPL9fA5GyaOltp
+namespace AnimatedModels
 {
     /// <summary>
     /// Model screen whose model plays animations. Subclasses hear when an animation finishes and

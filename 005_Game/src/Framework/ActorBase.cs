@@ -1,4 +1,4 @@
-namespace Framework2
+namespace Framework
 {
     /// <summary>
     /// An actor of the game, started and stopped with it.

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 
-namespace Y7C7GQzKnYimAyCdH3
+namespace ModelScenes
 {
     /// <summary>
     /// Screen that shows a model.

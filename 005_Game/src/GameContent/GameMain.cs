@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework.Content;
 
-namespace QweqgZ64WLTTfGfRIeY
+namespace GameContent
 {
     /// <summary>
     /// The running game's content, set by the game when it is created.
