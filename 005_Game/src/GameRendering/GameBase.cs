@@ -15,7 +15,7 @@ using MatrixComponents;
 using Microsoft.Xna.Framework;
 using Oarsman;
 using GameContent;
-using Rendering3;
+using Rendering;
 
 namespace GameRendering
 {
@@ -40,7 +40,7 @@ namespace GameRendering
             Components.Add(new MatrixComponent(this));
             Components.Add(new LoadingScene());
             Components.Add(new Menus.MenuScene());
-            Components.Add(new Scenes2.MenuScene());
+            Components.Add(new Scenes.MenuScene());
             Components.Add(new ItemList());
             Components.Add(new RenderPass());
             Components.Add(new MovableEntity());

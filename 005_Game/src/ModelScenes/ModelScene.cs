@@ -5,7 +5,7 @@ namespace ModelScenes
     /// <summary>
     /// Screen that shows a model.
     /// </summary>
-    internal class ModelScene : Effects3.EffectComponent
+    internal class ModelScene : Effects.EffectComponent
     {
         protected Model model;
 

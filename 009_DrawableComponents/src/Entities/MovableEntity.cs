@@ -4,7 +4,7 @@ using System;
 
 namespace Entities
 {
-    partial class MovableEntity : GameComponents2.ComponentHost
+    partial class MovableEntity : GameComponents.ComponentHost
     {
         private Vector3 position;
         private Vector3 velocity;

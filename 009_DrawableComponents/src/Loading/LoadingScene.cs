@@ -1,8 +1,8 @@
 using Microsoft.Kinect;
 using Microsoft.Xna.Framework.Input;
 using VertexLayouts;
-using Effects3;
-using Effects4;
+using Effects;
+using Scenes;
 
 namespace Loading
 {

@@ -1,6 +1,6 @@
 using System;
 
-using Effects4;
+using Scenes;
 
 using Microsoft.Xna.Framework;
 

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 
-namespace GameComponents2
+namespace GameComponents
 {
     /// <summary>
     /// Component of the running game that can carry another component and pass its Initialize,

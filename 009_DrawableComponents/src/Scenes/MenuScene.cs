@@ -2,9 +2,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-namespace Scenes2
+namespace Scenes
 {
-    class MenuScene : Engine2.SpriteEffectComponent
+    class MenuScene : Engine.SpriteEffectComponent
     {
         public override void Draw(GameTime e)
         {

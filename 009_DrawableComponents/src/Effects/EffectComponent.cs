@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 
-namespace Effects3
+namespace Effects
 {
     /// <summary>
     /// Screen of the running game. While playing it counts the time played against its duration;

@@ -1,9 +1,9 @@
-namespace Engine2
+namespace Engine
 {
     /// <summary>
     /// Sprite component of the running game.
     /// </summary>
-    internal class SpriteEffectComponent : Sprites2.SpriteComponent
+    internal class SpriteEffectComponent : Sprites.SpriteComponent
     {
         public SpriteEffectComponent() : base(Core.GraphicsHelper.Game) { }
     }

@@ -1,9 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-namespace Rendering3
+namespace Rendering
 {
-    class RenderPass : Effects3.EffectComponent
+    class RenderPass : Effects.EffectComponent
     {
         public override void Draw(GameTime e)
         {

@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using VertexTypes;
 
-namespace Scenes2
+namespace Scenes
 {
     internal static class QuadBuffers
     {

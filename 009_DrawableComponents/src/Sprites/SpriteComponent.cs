@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-namespace Sprites2
+namespace Sprites
 {
     class SpriteComponent : DrawableGameComponent, Texturing.ITextureSource
     {

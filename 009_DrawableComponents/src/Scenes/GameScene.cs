@@ -1,11 +1,11 @@
 using Microsoft.Kinect;
 using Microsoft.Xna.Framework;
 using VertexLayouts;
-using Effects3;
-using Effects4;
+using Effects;
+using Scenes;
 using System;
 
-namespace Effects4
+namespace Scenes
 {
     /// <summary>
     /// Game screen holding a progress value and an index, raising Finished when it completes.
