@@ -59,7 +59,7 @@ namespace Program.Tests
                 var entity = game.Components.OfType<Entities.MovableEntity>().Single();
                 entity.PrimaryTexture = new Texture2D(null, 960, 540);
                 entity.SecondaryTexture = new Texture2D(null, 960, 960);
-                game.Components.Add(new Frames(game, () => { entity.ResetState2(); entity.ApplyTransform(); game.Exit(); }));
+                game.Components.Add(new Frames(game, () => { entity.ResetState(); entity.ApplyTransform(); game.Exit(); }));
                 game.Run();
                 // Both ratios are divided by the second one, which exceeds 1.
                 Assert.Equal(0.5625f, entity.aspectScale.X, 4);

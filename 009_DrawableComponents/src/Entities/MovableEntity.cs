@@ -158,7 +158,7 @@ namespace Entities
             }
         }
 
-        public void ResetState2()
+        public void ResetState()
         {
             // Axes are reset to the unit basis first, then the aspect is recomputed from the
             // current textures.

@@ -31,7 +31,7 @@ namespace GameScreens {
 		public override void Initialize() {
 			base.Initialize();
 		}
-		protected virtual void OnEnabledChanged2(bool e) { }
+		protected virtual void OnEnabledChanged(bool e) { }
 		protected override void LoadContent() { }
 		protected override void UnloadContent() { }
 

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace MatrixComponents {
-	class MatrixComponent : GameComponents.ComponentBase2 {
+	class MatrixComponent : GameComponents.ComponentBase {
 		private Viewport? _ViewportOverride = null;
 		private Viewport _Viewport;
 		private float _Scale;

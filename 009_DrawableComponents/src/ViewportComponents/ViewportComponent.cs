@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace ViewportComponents {
-	class ViewportComponent : GameComponents.ComponentBase2 {
+	class ViewportComponent : GameComponents.ComponentBase {
 		private Viewport? _ScissorRect = null;
 		private Viewport _Viewport;
 

@@ -4,7 +4,7 @@ namespace GameComponents {
 	/// <summary>
 	/// Plain game component used as the shared base for viewport and matrix components.
 	/// </summary>
-	class ComponentBase2 : GameComponent {
-		public ComponentBase2(Game game) : base(game) { }
+	class ComponentBase : GameComponent {
+		public ComponentBase(Game game) : base(game) { }
 	}
 }
