@@ -59,7 +59,7 @@ namespace Program.Tests
                 var entity = game.Components.OfType<Entities.MovableEntity>().Single();
                 entity.PrimaryTexture = new Texture2D(null, 960, 540);
                 entity.SecondaryTexture = new Texture2D(null, 960, 960);
-                game.Components.Add(new Frames(game, () => { entity.ResetState2(); entity.ApplyTransform(); game.Exit(); }));
+                game.Components.Add(new Frames(game, () => { entity.ResetState(); entity.ApplyTransform(); game.Exit(); }));
                 game.Run();
                 // Both ratios are divided by the second one, which exceeds 1.
                 Assert.Equal(0.5625f, entity.aspectScale.X, 4);
@@ -91,11 +91,11 @@ namespace Program.Tests
         public void SettingsHoldTheirDefaultsAndReportErrors()
         {
             var args = new[] { "-level", "2" };
-            GameSetup.GameConfig.MZIHExTaqx(args);
+            GameSetup.GameConfig.ProcessCommandLine(args);
             Assert.Same(args, GameSetup.GameConfig.Arguments);
             Assert.Equal(TimeSpan.FromSeconds(3), GameRuntime.GameState.RetryDelay);
             Assert.NotNull(Setup.Bootstrap.Entities);
-            Assert.Contains("no device", Checks.StandardError(() => GameSetup.GameConfig.abcHkoJK3i(new InvalidOperationException("no device"))));
+            Assert.Contains("no device", Checks.StandardError(() => GameSetup.GameConfig.HandleException(new InvalidOperationException("no device"))));
         }
 
         [Fact]

@@ -7,7 +7,7 @@ using Bootstrap;
 
 namespace Behaviors
 {
-    internal class Actor : Framework2.ActorBase
+    internal class Actor : Framework.ActorBase
     {
         int primaryIndex;
         int secondaryIndex;
@@ -23,7 +23,7 @@ namespace Behaviors
         /// </summary>
         static Actor()
         {
-            Bootstrapper.cXUNL8uwDx();
+            Bootstrapper.Initialize();
         }
 
         public int ReadScore()

@@ -4,7 +4,7 @@ using System;
 
 namespace Entities
 {
-    partial class MovableEntity : GameComponents2.ComponentHost
+    partial class MovableEntity : GameComponents.ComponentHost
     {
         private Vector3 position;
         private Vector3 velocity;
@@ -158,7 +158,7 @@ namespace Entities
             }
         }
 
-        public void ResetState2()
+        public void ResetState()
         {
             // Axes are reset to the unit basis first, then the aspect is recomputed from the
             // current textures.

@@ -1,11 +1,11 @@
 using Microsoft.Xna.Framework.Graphics;
 
-namespace Y7C7GQzKnYimAyCdH3
+namespace ModelScenes
 {
     /// <summary>
     /// Screen that shows a model.
     /// </summary>
-    internal class ModelScene : Effects3.EffectComponent
+    internal class ModelScene : Effects.EffectComponent
     {
         protected Model model;
 
