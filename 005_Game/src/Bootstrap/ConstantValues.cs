@@ -5,6 +5,6 @@ namespace Bootstrap
 {
     internal static class ConstantValues
     {
-        public static RuntimeTypeHandle fieldimpl17;
+        public static RuntimeTypeHandle TypeHandle;
     }
 }

@@ -435,7 +435,7 @@ namespace ResourceContent
         }
         internal static RuntimeTypeHandle GetTypeHandle(int token)
         {
-            return ConstantValues.fieldimpl17;
+            return ConstantValues.TypeHandle;
         }
         internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
         {
