@@ -10,7 +10,6 @@ namespace RM
         ShoppingCenter sc;
         List<ShopperMove> shopperMoves;
         DateTime timePositionCurrent = DateTime.MinValue;
-        DateTime lastMove = DateTime.MinValue;
 
         public event EventHandler EventCurrentTimePositionChanged;
 
@@ -69,7 +68,6 @@ namespace RM
             if (!shopperMoves.Any())
             {
                 shopperMoves.Add( move);
-                lastMove = move.Date;
                 return;
             }
 
@@ -80,14 +78,10 @@ namespace RM
             if (numSecondsDiff < 10)
             {
                 shopperMoves.Add(move);
-                lastMove = move.Date;
                 return;
             }
-            // lastMove is the date of the move added last.
-            ts = move.Date - lastMove;
-            // Counted in a long, as a move read without a date is at DateTime.MinValue.
             // The comparison is strict, so a gap of exactly 10 s inserts no standstill.
-            bool isTimeGapBetweenMoves = (long)ts.TotalSeconds > 10;
+            bool isTimeGapBetweenMoves = numSecondsDiff > 10;
 
             // Get the last move, before the move just added and add a post movement immediately afterwards
             var lastShopperMove = shopperMoves.Last();
@@ -96,7 +90,6 @@ namespace RM
 
             // Add the move
             shopperMoves.Add(move);
-            lastMove = move.Date;
         }
         
         public System.Xml.Linq.XElement GetMovesXml()
