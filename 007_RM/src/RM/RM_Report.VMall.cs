@@ -8,14 +8,22 @@ namespace RM
     // The VMall's shopping replay: the shopping centres of the stores folder and the shopper's moves of the report
     public partial class RM_Report
     {
-        // The shopper's moves the game reported (ShopperMoves, on the centre of its ShoppingCenterID, else centre 3)
+        // The shopper's moves the game reported
+        XElement ShopperMoves
+        {
+            get { return ReportContent.Descendants("ShopperMoves").FirstOrDefault() ?? new XElement("ShopperMoves"); }
+        }
+
+        // The centre of the moves' ShoppingCenterID, else centre 3
+        int ShoppingCenterID
+        {
+            get { return ShopperMoves.GetValue("ShopperMoves", "ShoppingCenterID", 3); }
+        }
+
+        // The shopper's moves on their shopping centre
         public ShopperActivityLog ShopperActivityLog
         {
-            get
-            {
-                XElement moves = ReportContent.Descendants("ShopperMoves").FirstOrDefault() ?? new XElement("ShopperMoves");
-                return new ShopperActivityLog(FillShoppingCenter(moves.GetValue("ShopperMoves", "ShoppingCenterID", 3)), moves);
-            }
+            get { return new ShopperActivityLog(FillShoppingCenter(ShoppingCenterID), ShopperMoves); }
         }
 
         // The mall's own report of the session, when the game played is the VMall (its result is ReportData): what CtrlReportVMall shows; else null
@@ -33,7 +41,7 @@ namespace RM
         {
             get
             {
-                XElement store = ShoppingCenterElement(ShopperActivityLog.ShoppingCenterID).Parent;
+                XElement store = ShoppingCenterElement(ShoppingCenterID).Parent;
                 return store == null ? Enumerable.Empty<XElement>() : store.GetElements("UIScenariosVmall/Shops/Shop");
             }
         }

@@ -144,7 +144,7 @@ namespace RM
         public ShoppingPresenterViewModel(RM_Report report)
         {
             this.shopperActivityLog = report.ShopperActivityLog;
-            this.shoppingCenter = RM_Report.FillShoppingCenter(report.ShopperActivityLog.ShoppingCenterID);
+            this.shoppingCenter = RM_Report.FillShoppingCenter(this.shopperActivityLog.ShoppingCenterID);
             this.FillData();
             this.CountVisits();
             // Math.Round uses banker's rounding by default, so 12.5 becomes 12 and 13.5 becomes
